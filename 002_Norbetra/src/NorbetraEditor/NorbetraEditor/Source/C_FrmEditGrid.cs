@@ -1,0 +1,1018 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+
+namespace Norbetra
+{
+	public class FrmEditGrid:Form
+	{
+		private IContainer components;
+		private GridBox dgvMain;
+		private Button btnDel;
+		private Button btnCancel;
+		private Button btnOk;
+		private GroupBox groupBox1;
+		private CheckBox chkIR;
+		private TextBox txtHI;
+		private TextBox txtDR;
+		private Label lblHI;
+		private Label lblDR;
+		private RadioButton rdoIU2;
+		private RadioButton rdoIU1;
+		private TextBox txtRMAXY;
+		private Label lblRMAXY;
+		private Button btnMakeEnko;
+		private TextBox txtEnkoNum;
+		private Label lblEnkoNum;
+		private SaveFileDialog dlgSave;
+		private Button btnEditCancel;
+		private Button btnReView;
+		private CheckBox checkBox_Arc;
+		private NorbetraBox m_NorbetraBox;
+		private Form m_ParentForm;
+		private bool m_Update;
+		private bool m_ToEdit;
+		private bool m_PrgRun;
+		protected override void Dispose(bool disposing)
+		{
+			bool flag = disposing && this.components != null;
+			if (flag)
+			{
+				this.components.Dispose();
+			}
+			base.Dispose(disposing);
+		}
+		private void InitializeComponent()
+		{
+			this.btnDel = new Button();
+			this.btnCancel = new Button();
+			this.btnOk = new Button();
+			this.groupBox1 = new GroupBox();
+			this.txtEnkoNum = new TextBox();
+			this.lblEnkoNum = new Label();
+			this.rdoIU2 = new RadioButton();
+			this.rdoIU1 = new RadioButton();
+			this.txtRMAXY = new TextBox();
+			this.lblRMAXY = new Label();
+			this.chkIR = new CheckBox();
+			this.txtHI = new TextBox();
+			this.txtDR = new TextBox();
+			this.lblHI = new Label();
+			this.lblDR = new Label();
+			this.btnMakeEnko = new Button();
+			this.dlgSave = new SaveFileDialog();
+			this.btnEditCancel = new Button();
+			this.btnReView = new Button();
+			this.dgvMain = new GridBox();
+			this.checkBox_Arc = new CheckBox();
+			this.groupBox1.SuspendLayout();
+			base.SuspendLayout();
+			this.btnDel.Anchor = (AnchorStyles.Bottom | AnchorStyles.Right);
+			this.btnDel.Location = new Point(300, 189);
+			this.btnDel.Name = "btnDel";
+			this.btnDel.Size = new Size(74, 29);
+			this.btnDel.TabIndex = 64;
+			this.btnDel.Text = "要素削除";
+			this.btnDel.UseVisualStyleBackColor = true;
+			this.btnDel.Click += new EventHandler(this.btnDel_Click);
+			this.btnCancel.Anchor = (AnchorStyles.Bottom | AnchorStyles.Left);
+			this.btnCancel.Location = new Point(106, 189);
+			this.btnCancel.Name = "btnCancel";
+			this.btnCancel.Size = new Size(81, 29);
+			this.btnCancel.TabIndex = 63;
+			this.btnCancel.Text = "画面編集";
+			this.btnCancel.UseVisualStyleBackColor = true;
+			this.btnCancel.Click += new EventHandler(this.btnCancel_Click);
+			this.btnOk.Anchor = (AnchorStyles.Bottom | AnchorStyles.Right);
+			this.btnOk.Location = new Point(380, 189);
+			this.btnOk.Name = "btnOk";
+			this.btnOk.Size = new Size(127, 29);
+			this.btnOk.TabIndex = 62;
+			this.btnOk.Text = "円弧を作成せずに更新";
+			this.btnOk.UseVisualStyleBackColor = true;
+			this.btnOk.Click += new EventHandler(this.btnOk_Click);
+			this.groupBox1.Anchor = (AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right);
+			this.groupBox1.Controls.Add(this.checkBox_Arc);
+			this.groupBox1.Controls.Add(this.txtEnkoNum);
+			this.groupBox1.Controls.Add(this.lblEnkoNum);
+			this.groupBox1.Controls.Add(this.rdoIU2);
+			this.groupBox1.Controls.Add(this.rdoIU1);
+			this.groupBox1.Controls.Add(this.txtRMAXY);
+			this.groupBox1.Controls.Add(this.lblRMAXY);
+			this.groupBox1.Controls.Add(this.chkIR);
+			this.groupBox1.Controls.Add(this.txtHI);
+			this.groupBox1.Controls.Add(this.txtDR);
+			this.groupBox1.Controls.Add(this.lblHI);
+			this.groupBox1.Controls.Add(this.lblDR);
+			this.groupBox1.Location = new Point(236, 2);
+			this.groupBox1.Name = "groupBox1";
+			this.groupBox1.Padding = new Padding(3, 0, 3, 3);
+			this.groupBox1.Size = new Size(352, 181);
+			this.groupBox1.TabIndex = 65;
+			this.groupBox1.TabStop = false;
+			this.txtEnkoNum.Anchor = (AnchorStyles.Bottom | AnchorStyles.Left);
+			this.txtEnkoNum.BackColor = Color.LightCyan;
+			this.txtEnkoNum.Location = new Point(232, 150);
+			this.txtEnkoNum.Name = "txtEnkoNum";
+			this.txtEnkoNum.ReadOnly = true;
+			this.txtEnkoNum.Size = new Size(100, 19);
+			this.txtEnkoNum.TabIndex = 10;
+			this.txtEnkoNum.TextAlign = HorizontalAlignment.Right;
+			this.lblEnkoNum.Anchor = (AnchorStyles.Bottom | AnchorStyles.Left);
+			this.lblEnkoNum.AutoSize = true;
+			this.lblEnkoNum.Location = new Point(129, 153);
+			this.lblEnkoNum.Name = "lblEnkoNum";
+			this.lblEnkoNum.Size = new Size(98, 12);
+			this.lblEnkoNum.TabIndex = 9;
+			this.lblEnkoNum.Text = "作成済み円弧の数";
+			this.rdoIU2.AutoSize = true;
+			this.rdoIU2.Location = new Point(61, 149);
+			this.rdoIU2.Name = "rdoIU2";
+			this.rdoIU2.Size = new Size(47, 16);
+			this.rdoIU2.TabIndex = 8;
+			this.rdoIU2.Text = "下流";
+			this.rdoIU2.UseVisualStyleBackColor = true;
+			this.rdoIU1.AutoSize = true;
+			this.rdoIU1.Checked = true;
+			this.rdoIU1.Location = new Point(8, 149);
+			this.rdoIU1.Name = "rdoIU1";
+			this.rdoIU1.Size = new Size(47, 16);
+			this.rdoIU1.TabIndex = 7;
+			this.rdoIU1.TabStop = true;
+			this.rdoIU1.Text = "上流";
+			this.rdoIU1.UseVisualStyleBackColor = true;
+			this.txtRMAXY.Location = new Point(109, 118);
+			this.txtRMAXY.Name = "txtRMAXY";
+			this.txtRMAXY.Size = new Size(100, 19);
+			this.txtRMAXY.TabIndex = 6;
+			this.lblRMAXY.AutoSize = true;
+			this.lblRMAXY.Location = new Point(29, 121);
+			this.lblRMAXY.Name = "lblRMAXY";
+			this.lblRMAXY.Size = new Size(49, 12);
+			this.lblRMAXY.TabIndex = 5;
+			this.lblRMAXY.Text = "Ｙ座標値";
+			this.chkIR.AutoSize = true;
+			this.chkIR.Location = new Point(8, 96);
+			this.chkIR.Name = "chkIR";
+			this.chkIR.Size = new Size(241, 16);
+			this.chkIR.TabIndex = 4;
+			this.chkIR.Text = "最大半径を与えるＹ座標値の自動設定をする";
+			this.chkIR.UseVisualStyleBackColor = true;
+			this.chkIR.CheckedChanged += new EventHandler(this.chkIR_CheckedChanged);
+			this.txtHI.Location = new Point(109, 40);
+			this.txtHI.Name = "txtHI";
+			this.txtHI.Size = new Size(100, 19);
+			this.txtHI.TabIndex = 3;
+			this.txtDR.Location = new Point(109, 15);
+			this.txtDR.Name = "txtDR";
+			this.txtDR.Size = new Size(100, 19);
+			this.txtDR.TabIndex = 2;
+			this.lblHI.AutoSize = true;
+			this.lblHI.Location = new Point(6, 43);
+			this.lblHI.Name = "lblHI";
+			this.lblHI.Size = new Size(97, 12);
+			this.lblHI.TabIndex = 1;
+			this.lblHI.Text = "円弧最小土被り厚";
+			this.lblDR.AutoSize = true;
+			this.lblDR.Location = new Point(6, 18);
+			this.lblDR.Name = "lblDR";
+			this.lblDR.Size = new Size(52, 12);
+			this.lblDR.TabIndex = 0;
+			this.lblDR.Text = "円弧刻み";
+			this.btnMakeEnko.Anchor = (AnchorStyles.Bottom | AnchorStyles.Right);
+			this.btnMakeEnko.Location = new Point(513, 189);
+			this.btnMakeEnko.Name = "btnMakeEnko";
+			this.btnMakeEnko.Size = new Size(75, 29);
+			this.btnMakeEnko.TabIndex = 66;
+			this.btnMakeEnko.Text = "円弧作成";
+			this.btnMakeEnko.UseVisualStyleBackColor = true;
+			this.btnMakeEnko.Click += new EventHandler(this.btnMakeEnko_Click);
+			this.btnEditCancel.Anchor = (AnchorStyles.Bottom | AnchorStyles.Left);
+			this.btnEditCancel.Location = new Point(12, 189);
+			this.btnEditCancel.Name = "btnEditCancel";
+			this.btnEditCancel.Size = new Size(88, 29);
+			this.btnEditCancel.TabIndex = 67;
+			this.btnEditCancel.Text = "編集ｷｬﾝｾﾙ";
+			this.btnEditCancel.UseVisualStyleBackColor = true;
+			this.btnEditCancel.Click += new EventHandler(this.btnEditCancel_Click);
+			this.btnReView.Anchor = (AnchorStyles.Bottom | AnchorStyles.Left);
+			this.btnReView.Location = new Point(213, 189);
+			this.btnReView.Name = "btnReView";
+			this.btnReView.Size = new Size(69, 29);
+			this.btnReView.TabIndex = 68;
+			this.btnReView.Text = "再描画";
+			this.btnReView.UseVisualStyleBackColor = true;
+			this.btnReView.Click += new EventHandler(this.btnReView_Click);
+			this.dgvMain.AllowUserToAddRows = false;
+			this.dgvMain.AllowUserToDeleteRows = false;
+			this.dgvMain.AutoHeight = true;
+			this.dgvMain.ColumnsNum = 2;
+			this.dgvMain.ColumnsText = ":85:1/";
+			this.dgvMain.CurrentCol = 0;
+			this.dgvMain.CurrentRow = 0;
+			this.dgvMain.EditMode = DataGridViewEditMode.EditOnKeystrokeOrF2;
+			this.dgvMain.EditModeAlign = DataGridViewContentAlignment.NotSet;
+			this.dgvMain.HeadersVisible = false;
+			this.dgvMain.LastColumnAutoMaxSize = true;
+			this.dgvMain.Location = new Point(12, 10);
+			this.dgvMain.Margin = new Padding(1);
+			this.dgvMain.MoveToReadOnly = true;
+			this.dgvMain.MultiSelect = false;
+			this.dgvMain.Name = "dgvMain";
+			this.dgvMain.RowHeadersVisible = false;
+			this.dgvMain.RowsNum = 8;
+			this.dgvMain.SelectedRowIndex = -1;
+			this.dgvMain.SelectionMode = DataGridViewSelectionMode.RowHeaderSelect;
+			this.dgvMain.Size = new Size(212, 169);
+			this.dgvMain.TabIndex = 6;
+			this.dgvMain.EnterKeyDown += new CancelEventHandler(this.dgvMain_EnterKeyDown);
+			this.checkBox_Arc.AutoSize = true;
+			this.checkBox_Arc.Location = new Point(8, 74);
+			this.checkBox_Arc.Name = "checkBox_Arc";
+			this.checkBox_Arc.Size = new Size(316, 16);
+			this.checkBox_Arc.TabIndex = 4;
+			this.checkBox_Arc.Text = "格子点ごとに最大半径から、最小半径の順で円弧を作成する";
+			this.checkBox_Arc.UseVisualStyleBackColor = true;
+			base.AutoScaleDimensions = new SizeF(6f, 12f);
+			base.AutoScaleMode = AutoScaleMode.Font;
+			base.ClientSize = new Size(600, 230);
+			base.Controls.Add(this.btnReView);
+			base.Controls.Add(this.btnEditCancel);
+			base.Controls.Add(this.btnMakeEnko);
+			base.Controls.Add(this.groupBox1);
+			base.Controls.Add(this.btnDel);
+			base.Controls.Add(this.btnCancel);
+			base.Controls.Add(this.btnOk);
+			base.Controls.Add(this.dgvMain);
+			this.MaximizeBox = false;
+			this.MinimizeBox = false;
+			base.Name = "FrmEditGrid";
+			this.ShowIcon = false;
+			this.ShowInTaskbar = false;
+			this.SizeGripStyle = SizeGripStyle.Hide;
+			base.StartPosition = FormStartPosition.CenterParent;
+			this.Text = "格子要素の編集";
+			base.Load += new EventHandler(this.FrmEditGrid_Load);
+			base.Shown += new EventHandler(this.FrmEditGrid_Shown);
+			base.FormClosing += new FormClosingEventHandler(this.FrmEditGrid_FormClosing);
+			this.groupBox1.ResumeLayout(false);
+			this.groupBox1.PerformLayout();
+			base.ResumeLayout(false);
+		}
+		public FrmEditGrid()
+		{
+			this.InitializeComponent();
+			this.dgvMain.SetBackColorDefCol(0, SystemColors.ControlLight);
+			this.dgvMain.EditMode = DataGridViewEditMode.EditOnEnter;
+			this.dgvMain.SetAlignDefCol(1, DataGridViewContentAlignment.MiddleRight);
+		}
+		private void FrmEditGrid_Load(object sender, EventArgs e)
+		{
+			this.text_set();
+		}
+		private void FrmEditGrid_Shown(object sender, EventArgs e)
+		{
+			bool flag = !this.m_ParentForm.Equals(this.m_NorbetraBox.FindForm());
+			if (flag)
+			{
+				this.m_ParentForm.Hide();
+			}
+			this.dgvMain.SetCurrentCell(0, 1);
+			this.dgvMain.Focus();
+		}
+		private void text_set()
+		{
+			string text = "FrmEditGrid_tit";
+			string text2 = stDll.gl(text, null, -1, true);
+			text = "";
+			string text3 = stDll.gl(text, null, -1, true);
+			this.Text = text2;
+			this.btnMakeEnko.Text = stDll.gl("FrmEditGrid_btnMakeEnko", null, -1, true);
+			this.btnOk.Text = text3;
+			this.btnDel.Text = text3;
+			this.btnCancel.Text = stDll.gl("FrmEditGrid_btnCancel", null, -1, true);
+			this.btnEditCancel.Text = stDll.gl("PageEditElem_btnCancel", null, -1, true);
+			this.btnReView.Text = stDll.gl("FrmEditGrid_btnReView", null, -1, true);
+		}
+		public bool ShowEdit(NorbetraBox vNorbetraBox)
+		{
+			return this.ShowEdit(vNorbetraBox, (vNorbetraBox == null) ? null : vNorbetraBox.FindForm());
+		}
+		public bool ShowEdit(NorbetraBox vNorbetraBox, Form vOwnerForm)
+		{
+			this.m_NorbetraBox = vNorbetraBox;
+			bool flag = this.m_NorbetraBox == null;
+			checked
+			{
+				bool result;
+				if (flag)
+				{
+					result = false;
+				}
+				else
+				{
+					this.m_ParentForm = vOwnerForm;
+					this.ReLoad();
+					Form form = this.m_NorbetraBox.FindForm();
+					int x = form.Left + stcc.DevInt(form.Width, 2) - stcc.DevInt(this.Width, 2);
+					int y = form.Top + stcc.DevInt(form.Height, 2) - stcc.DevInt(this.Height, 2);
+					base.Location = new Point(x, y);
+					this.m_Update = false;
+					this.ShowDialog(this.m_ParentForm);
+					result = this.m_Update;
+				}
+				return result;
+			}
+		}
+		private void ReInfoNum()
+		{
+			checked
+			{
+				base.Height = this.dgvMain.Bottom + 12 + this.btnOk.Height + 12 + (base.Height - base.ClientSize.Height);
+				base.Width = this.groupBox1.Right + 10 + (base.Width - base.ClientSize.Width);
+				bool flag = base.Width < 240;
+				if (flag)
+				{
+					base.Width = 240;
+				}
+			}
+		}
+		private void ReLoad()
+		{
+			bool flag = this.m_NorbetraBox.PickElement == null;
+			checked
+			{
+				if (!flag)
+				{
+					bool flag2 = this.m_NorbetraBox.PickElement.Type != ElementType.GeoDiaGrid;
+					if (!flag2)
+					{
+						Point3d point3d = default(Point3d);
+						double num = 0.0;
+						double num2 = 0.0;
+						double num3 = 0.0;
+						int num4 = 2;
+						int nd = 2;
+						this.dgvMain.RowsNum = 8;
+						this.dgvMain.SetCell(0, 0, "ID");
+						this.dgvMain.SetCell(1, 0, stDll.gl("FrmEditInfo_col_4", null, -1, true));
+						this.dgvMain.SetCell(2, 0, stDll.gl("FrmEditInfo_col_5", null, -1, true));
+						this.dgvMain.SetCell(3, 0, stDll.gl("FrmEditInfo_col_6", null, -1, true));
+						this.dgvMain.SetCell(4, 0, stDll.gl("FrmEditInfo_col_7", null, -1, true));
+						this.dgvMain.SetCell(5, 0, stDll.gl("FrmEditInfo_col_8", null, -1, true));
+						this.dgvMain.SetCell(6, 0, stDll.gl("FrmEditInfo_col_9", null, -1, true));
+						this.dgvMain.SetCell(7, 0, stDll.gl("FrmEditInfo_col_10", null, -1, true));
+						this.lblDR.Text = stDll.gl("", null, -1, true);
+						this.lblHI.Text = stDll.gl("", null, -1, true);
+						this.chkIR.Text = stDll.gl("", null, -1, true);
+						this.lblRMAXY.Text = stDll.gl("", null, -1, true);
+						this.rdoIU1.Text = stDll.gl("", null, -1, true);
+						this.rdoIU2.Text = stDll.gl("", null, -1, true);
+						this.lblEnkoNum.Text = stDll.gl("", null, -1, true);
+						this.btnMakeEnko.Text = stDll.gl("", null, -1, true);
+						this.checkBox_Arc.Text = stDll.gl("", null, -1, true);
+						bool flag3 = this.m_NorbetraBox.PickElement.GeoPoints.Length > 0;
+						if (flag3)
+						{
+							point3d.X = this.m_NorbetraBox.PickElement.GeoPoints[0].X;
+							point3d.Y = this.m_NorbetraBox.PickElement.GeoPoints[0].Y;
+							point3d.Z = this.m_NorbetraBox.PickElement.GeoPoints[0].Z;
+						}
+						else
+						{
+							point3d.X = 0.0;
+							point3d.Y = 0.0;
+							point3d.Z = 0.0;
+						}
+						bool flag4 = this.m_NorbetraBox.PickElement.GeoValues.Length >= 5;
+						if (flag4)
+						{
+							num = this.m_NorbetraBox.PickElement.GeoValues[0];
+							num2 = this.m_NorbetraBox.PickElement.GeoValues[1];
+							num3 = this.m_NorbetraBox.PickElement.GeoValues[2];
+							num4 = stcc.IntRound((double)this.m_NorbetraBox.PickElement.GeoValues[3]);
+							nd = stcc.IntRound((double)this.m_NorbetraBox.PickElement.GeoValues[4]);
+						}
+						bool flag5 = this.m_NorbetraBox.PickElement.GetInfoInt("set", 0) == 1;
+						if (flag5)
+						{
+							this.txtDR.Text = stcc.Str(this.m_NorbetraBox.PickElement.GetInfoDouble("DR", 0.0));
+							this.txtHI.Text = stcc.Str(this.m_NorbetraBox.PickElement.GetInfoDouble("HI", 0.0));
+							this.txtRMAXY.Text = stcc.Str(this.m_NorbetraBox.PickElement.GetInfoDouble("RMAXY", 0.0));
+							this.chkIR.Checked = (this.m_NorbetraBox.PickElement.GetInfoInt("IR", 0) == 1);
+							this.rdoIU1.Checked = (this.m_NorbetraBox.PickElement.GetInfoInt("IU", 0) == 1);
+							this.rdoIU2.Checked = (this.m_NorbetraBox.PickElement.GetInfoInt("IU", 0) == 2);
+							this.checkBox_Arc.Checked = (this.m_NorbetraBox.PickElement.GetInfoInt("ARC", 0) == 1);
+						}
+						this.dgvMain.SetCell(0, 1, this.m_NorbetraBox.PickElement.ID);
+						this.dgvMain.SetCell(1, 1, stcc.StrNum((double)point3d.X, "0.00000", false));
+						this.dgvMain.SetCell(2, 1, stcc.StrNum((double)point3d.Y, "0.00000", false));
+						this.dgvMain.SetCell(3, 1, stcc.StrNum(num, "0.00000", false));
+						this.dgvMain.SetCell(4, 1, stcc.StrNum(num2, "0.00000", false));
+						this.dgvMain.SetCell(5, 1, stcc.StrNum(num3, "0.00000", false));
+						this.dgvMain.SetCell(6, 1, stcc.StrNum((double)num4, "0", false));
+						this.dgvMain.SetCell(7, 1, stcc.StrNum((double)nd, "0", false));
+						int num5 = 0;
+						foreach (KeyValuePair<int, Element> keyValuePair in this.m_NorbetraBox.Data.Objects[stDll.EnkoLayer].Elements)
+						{
+							bool flag6 = keyValuePair.Value.Type == ElementType.GeoArc_2D && keyValuePair.Value.GetInfoInt("GRID_ID", 0) == this.m_NorbetraBox.PickElement.ID;
+							if (flag6)
+							{
+								num5++;
+							}
+						}
+						this.txtEnkoNum.Text = stcc.StrNum((double)num5, null, false);
+						this.ReInfoNum();
+						this.ReDisp();
+					}
+				}
+			}
+		}
+		private void btnCancel_Click(object sender, EventArgs e)
+		{
+			this.m_Update = false;
+			this.m_ToEdit = true;
+			this.Close();
+		}
+		private void btnOk_Click(object sender, EventArgs e)
+		{
+			checked
+			{
+				Point3d point3d = default(Point3d);
+				bool flag = this.m_NorbetraBox.PickElementBase != null;
+				if (flag)
+				{
+					bool flag2 = false;
+					point3d = this.m_NorbetraBox.PickElementBase.GeoPoints[0];
+					bool flag3 = !stcc.Compare((double)point3d.X, stcc.Double(this.dgvMain.GetCell(1, 1)));
+					if (flag3)
+					{
+						flag2 = true;
+					}
+					bool flag4 = !stcc.Compare((double)point3d.Y, stcc.Double(this.dgvMain.GetCell(2, 1)));
+					if (flag4)
+					{
+						flag2 = true;
+					}
+					bool flag5 = !stcc.Compare(this.m_NorbetraBox.PickElementBase.GeoValues[0], stcc.Double(this.dgvMain.GetCell(3, 1)));
+					if (flag5)
+					{
+						flag2 = true;
+					}
+					bool flag6 = !stcc.Compare(this.m_NorbetraBox.PickElementBase.GeoValues[1], stcc.Double(this.dgvMain.GetCell(4, 1)));
+					if (flag6)
+					{
+						flag2 = true;
+					}
+					bool flag7 = !stcc.Compare(this.m_NorbetraBox.PickElementBase.GeoValues[2], stcc.Double(this.dgvMain.GetCell(5, 1)));
+					if (flag7)
+					{
+						flag2 = true;
+					}
+					bool flag8 = !stcc.Compare(this.m_NorbetraBox.PickElementBase.GeoValues[3], stcc.Double(this.dgvMain.GetCell(6, 1)));
+					if (flag8)
+					{
+						flag2 = true;
+					}
+					bool flag9 = !stcc.Compare(this.m_NorbetraBox.PickElementBase.GeoValues[4], stcc.Double(this.dgvMain.GetCell(7, 1)));
+					if (flag9)
+					{
+						flag2 = true;
+					}
+					bool flag10 = !stcc.Compare(this.m_NorbetraBox.PickElementBase.GetInfoDouble("DR", 0.0), stcc.Double(this.txtDR.Text));
+					if (flag10)
+					{
+						flag2 = true;
+					}
+					bool flag11 = !stcc.Compare(this.m_NorbetraBox.PickElementBase.GetInfoDouble("HI", 0.0), stcc.Double(this.txtHI.Text));
+					if (flag11)
+					{
+						flag2 = true;
+					}
+					bool flag12 = !stcc.Compare(this.m_NorbetraBox.PickElementBase.GetInfoDouble("RMAXY", 0.0), stcc.Double(this.txtRMAXY.Text));
+					if (flag12)
+					{
+						flag2 = true;
+					}
+					bool flag13 = this.m_NorbetraBox.PickElementBase.GetInfoInt("IR", 0) != ((!this.chkIR.Checked) ? 0 : 1);
+					if (flag13)
+					{
+						flag2 = true;
+					}
+					bool flag14 = this.m_NorbetraBox.PickElementBase.GetInfoInt("IU", 0) != ((!this.rdoIU1.Checked) ? 2 : 1);
+					if (flag14)
+					{
+						flag2 = true;
+					}
+					bool flag15 = this.m_NorbetraBox.PickElementBase.GetInfoInt("ARC", 0) != ((!this.checkBox_Arc.Checked) ? 0 : 1);
+					if (flag15)
+					{
+						flag2 = true;
+					}
+					bool flag16 = flag2;
+					if (flag16)
+					{
+						MessageBox.Show(this, stDll.gl("FrmEditGrid_m_7", null, -1, true), stDll.gl("FrmEditGrid_m_7_tit", null, -1, true), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+						this.EnkoAllDelete();
+					}
+				}
+				this.ProcUpdate();
+				bool flag17 = this.m_NorbetraBox.EditUpdate(false, true);
+				if (flag17)
+				{
+					this.Close();
+				}
+			}
+		}
+		private void ProcUpdate()
+		{
+			bool flag = this.m_NorbetraBox.PickElement == null;
+			if (!flag)
+			{
+				Point3d point = default(Point3d);
+				ElementType type = this.m_NorbetraBox.PickElement.Type;
+				if (type == ElementType.GeoDiaGrid)
+				{
+					checked
+					{
+						point.X = stcc.Double(this.dgvMain.GetCell(1, 1));
+						point.Y = stcc.Double(this.dgvMain.GetCell(2, 1));
+						point.Z = 0.0;
+						short num = (short)this.m_NorbetraBox.PickElement.GeoPoints.Length;
+						if (num <= 0)
+						{
+							this.m_NorbetraBox.PickElement.InitGeoPoint(4);
+							this.m_NorbetraBox.PickElement.InitGeoValue(5);
+							Element pickElement = this.m_NorbetraBox.PickElement;
+							int num2 = 0;
+							checked
+							{
+								pickElement.GeoValues[num2] = 0f;
+								Element pickElement2 = this.m_NorbetraBox.PickElement;
+								int num3 = 1;
+								pickElement2.GeoValues[num3] = 0f;
+								Element pickElement3 = this.m_NorbetraBox.PickElement;
+								int num4 = 2;
+								pickElement3.GeoValues[num4] = 0f;
+								Element pickElement4 = this.m_NorbetraBox.PickElement;
+								int num5 = 3;
+								pickElement4.GeoValues[num5] = 2f;
+								Element pickElement5 = this.m_NorbetraBox.PickElement;
+								int num6 = 4;
+								pickElement5.GeoValues[num6] = 2f;
+							}
+						}
+						this.m_NorbetraBox.PickElement.ID = stcc.Int(this.dgvMain.GetCell(0, 1));
+						this.m_NorbetraBox.PickElement.GeoPoints[0] = point;
+						this.m_NorbetraBox.SetDiaGridPoints(this.m_NorbetraBox.PickElement);
+						this.m_NorbetraBox.PickElement.GeoValues[0] = stcc.Double(this.dgvMain.GetCell(3, 1));
+						this.m_NorbetraBox.PickElement.GeoValues[1] = stcc.Double(this.dgvMain.GetCell(4, 1));
+						this.m_NorbetraBox.PickElement.GeoValues[2] = stcc.Double(this.dgvMain.GetCell(5, 1));
+						this.m_NorbetraBox.PickElement.GeoValues[3] = stcc.Double(this.dgvMain.GetCell(6, 1));
+						this.m_NorbetraBox.PickElement.GeoValues[4] = stcc.Double(this.dgvMain.GetCell(7, 1));
+						this.m_NorbetraBox.PickElement.SetInfoInt("set", 1);
+						this.m_NorbetraBox.PickElement.SetInfoDouble("DR", stcc.Double(this.txtDR.Text));
+						this.m_NorbetraBox.PickElement.SetInfoDouble("HI", stcc.Double(this.txtHI.Text));
+						this.m_NorbetraBox.PickElement.SetInfoDouble("RMAXY", stcc.Double(this.txtRMAXY.Text));
+						this.m_NorbetraBox.PickElement.SetInfoInt("IR", this.chkIR.Checked ? 1 : 0);
+						this.m_NorbetraBox.PickElement.SetInfoInt("IN", 1);
+						this.m_NorbetraBox.PickElement.SetInfoInt("IU", this.rdoIU1.Checked ? 1 : 2);
+						this.m_NorbetraBox.PickElement.SetInfoInt("ARC", this.checkBox_Arc.Checked ? 1 : 0);
+						this.m_NorbetraBox.PickElemEdit();
+						this.m_NorbetraBox.PickState = 0;
+					}
+				}
+				this.m_NorbetraBox.Invalidate();
+				this.m_Update = true;
+			}
+		}
+		private void dgvMain_EnterKeyDown(object sender, CancelEventArgs e)
+		{
+			bool flag = this.dgvMain.CurrentRow == checked(this.dgvMain.RowsNum - 1);
+			if (flag)
+			{
+				this.ProcUpdate();
+				this.Close();
+			}
+		}
+		private void btnDel_Click(object sender, EventArgs e)
+		{
+			bool flag = this.m_NorbetraBox == null;
+			if (!flag)
+			{
+				bool flag2 = this.m_NorbetraBox.EditUpdate(true, false);
+				if (flag2)
+				{
+					this.m_ToEdit = true;
+					this.Close();
+				}
+			}
+		}
+		private void chkIR_CheckedChanged(object sender, EventArgs e)
+		{
+			this.ReDisp();
+		}
+		private void ReDisp()
+		{
+			bool flag = this.chkIR.Checked;
+			bool enabled;
+			checked
+			{
+				if (flag)
+				{
+					enabled = false;
+				}
+				else
+				{
+					enabled = true;
+				}
+			}
+			this.txtRMAXY.Enabled = enabled;
+			bool flag2 = this.chkIR.Checked;
+			checked
+			{
+				if (flag2)
+				{
+					enabled = false;
+				}
+				else
+				{
+					enabled = true;
+				}
+			}
+			this.lblRMAXY.Enabled = enabled;
+		}
+		private void btnMakeEnko_Click(object sender, EventArgs e)
+		{
+			bool flag = this.txtHI.Text.Trim().Length == 0 || (!this.chkIR.Checked && this.txtRMAXY.Text.Trim().Length == 0) || stcc.Double(this.txtDR.Text) <= 0.0 || stcc.Double(this.txtHI.Text) < 0.0;
+			checked
+			{
+				if (flag)
+				{
+					MessageBox.Show(this, stDll.gl("FrmEditGrid_m_8", null, -1, true), stDll.gl("FrmEditGrid_m_8_tit", null, -1, true), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+				}
+				else
+				{
+					this.ProcUpdate();
+					this.m_NorbetraBox.Data.Objects[this.m_NorbetraBox.PickObjectID].RemoveElem(this.m_NorbetraBox.PickElementBase);
+					this.m_NorbetraBox.Data.Objects[this.m_NorbetraBox.PickObjectID].AddElem(this.m_NorbetraBox.PickElement);
+					this.m_NorbetraBox.PickElementBase = this.m_NorbetraBox.PickElement;
+					bool flag2 = this.m_NorbetraBox.PickElement.SetID == 0;
+					if (flag2)
+					{
+						Group group = null;
+						Dictionary<int, Group>.Enumerator enumerator = this.m_NorbetraBox.Data.Objects[this.m_NorbetraBox.PickObjectID].Groups.GetEnumerator();
+						while (enumerator.MoveNext())
+						{
+							KeyValuePair<int, Group> current = enumerator.Current;
+							int num = 0;
+							while (num < current.Value.ListLinkElemID.Count)
+							{
+								bool flag3 = current.Value.ListLinkElemID[num] == this.m_NorbetraBox.PickElement.ID;
+								if (flag3)
+								{
+									group = current.Value;
+									break;
+								}
+								num++;
+							}
+							bool flag4 = group != null;
+							if (flag4)
+							{
+								break;
+							}
+						}
+						bool flag5 = group == null;
+						if (flag5)
+						{
+							group = new Group();
+							group.SetID = 0;
+							group.UserType = 101;
+							group.Title = string.Concat(new object[]
+							{
+								stDll.gl("frmmain_mn_7", null, -1, true),
+								"(ID:",
+								this.m_NorbetraBox.PickElement.ID,
+								")"
+							});
+							group.ListLinkElemID.Add(this.m_NorbetraBox.PickElement.ID);
+							this.m_NorbetraBox.Data.Objects[this.m_NorbetraBox.PickObjectID].AddGroup(group);
+						}
+						this.m_NorbetraBox.PickElement.SetID = group.SetID;
+						this.m_NorbetraBox.Data.Objects[this.m_NorbetraBox.PickObjectID].view_set_id = group.SetID;
+					}
+					string text = this.m_NorbetraBox.Data.FileName;
+					bool flag6 = text == "" || !stFile.Exist(text);
+					if (flag6)
+					{
+						this.dlgSave.DefaultExt = "emd";
+						this.dlgSave.Filter = stDll.gl("frmmain_openDlg_emd", null, -1, true);
+						DialogResult dialogResult = this.dlgSave.ShowDialog(this);
+						bool flag7 = dialogResult == DialogResult.Cancel;
+						if (flag7)
+						{
+							return;
+						}
+						text = this.dlgSave.FileName;
+						this.m_NorbetraBox.Data.SaveFile(text);
+						this.m_NorbetraBox.Data.ClearData();
+						bool flag8 = this.m_NorbetraBox.Data.OpenFile(text);
+						if (flag8)
+						{
+							this.m_NorbetraBox.ViewModelAll();
+							this.m_NorbetraBox.Refresh();
+							this.m_NorbetraBox.Data.active_obj_id = 2;
+						}
+					}
+					string folderName = stFile.GetFolderName(stDll.EnkoMakeExeFile);
+					string Path = "GeoPad.dat";
+					string Path2 = "GeoPad.out";
+					string Path3 = "GeoPad.csv";
+					int num2 = this.EnkoAllDelete();
+					bool flag9 = !this.m_NorbetraBox.Data.Objects[2].ExportStable(folderName + "\\" + Path, this.m_NorbetraBox.Data, this);
+					if (flag9)
+					{
+						MessageBox.Show(this, stDll.gl("FrmEditGrid_m_1", null, -1, true), stDll.gl("FrmEditGrid_m_1_tit", null, -1, true), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+					}
+					else
+					{
+						bool flag10 = !stFile.Exist(stDll.EnkoMakeExeFile);
+						if (flag10)
+						{
+							MessageBox.Show(this, "'EnkoMakeExeFile' Not Found.", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+						}
+						else
+						{
+							WaitDialog waitDialog = new WaitDialog();
+							waitDialog.MainMsg = "...";
+							waitDialog.progBarMeter.Visible = false;
+							waitDialog.Show(this);
+							bool flag11 = false;
+							try
+							{
+								waitDialog.MainMsg = stDll.gl("FrmEditGrid_m_2", null, -1, true);
+								StreamWriter streamWriter = stFile.CreateStreamWriterSJIS(folderName + "\\File.Lst");
+								try
+								{
+									streamWriter.WriteLine(".\\" + Path);
+									streamWriter.WriteLine(".\\" + Path2);
+									streamWriter.WriteLine(".\\" + Path3);
+								}
+								finally
+								{
+									bool flag12 = streamWriter != null;
+									if (flag12)
+									{
+										streamWriter.Dispose();
+									}
+								}
+								Application.DoEvents();
+								bool isAborting = waitDialog.IsAborting;
+								if (isAborting)
+								{
+									return;
+								}
+								waitDialog.MainMsg = stDll.gl("FrmEditGrid_m_3", null, -1, true);
+								this.m_PrgRun = true;
+								string fileName = stDll.EnkoMakeExeFile;
+								bool flag13 = stFile.Exist(folderName + "\\PlotView.Plt");
+								if (flag13)
+								{
+									stFile.Delete(folderName + "\\PlotView.Plt");
+								}
+								Directory.SetCurrentDirectory(folderName + "\\");
+								bool flag14 = !stFile.Exist(fileName);
+								if (flag14)
+								{
+									MessageBox.Show(this, stDll.gl("FrmEditGrid_m_4", null, -1, true), stDll.gl("FrmEditGrid_m_4_tit", null, -1, true), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+									return;
+								}
+								Process process = Process.Start(fileName);
+								try
+								{
+									process.EnableRaisingEvents = true;
+									process.SynchronizingObject = this;
+									process.Exited += new EventHandler(this.p_Exited);
+									do
+									{
+										Application.DoEvents();
+										bool hasExited = process.HasExited;
+										if (hasExited)
+										{
+											this.m_PrgRun = false;
+										}
+										bool flag16 = waitDialog != null && waitDialog.IsAborting;
+										if (flag16)
+										{
+											break;
+										}
+									}
+									while (this.m_PrgRun);
+									process.Exited -= new EventHandler(this.p_Exited);
+								}
+								finally
+								{
+									if (process != null)
+									{
+										((IDisposable)process).Dispose();
+									}
+								}
+								bool flag17 = this.m_PrgRun;
+								if (flag17)
+								{
+									return;
+								}
+								bool flag18 = !stFile.Exist(folderName + "\\PlotView.Plt");
+								if (flag18)
+								{
+									MessageBox.Show(this, stDll.gl("FrmEditGrid_m_5", null, -1, true), stDll.gl("FrmEditGrid_m_5_tit", null, -1, true), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+									return;
+								}
+								bool flag19 = !stFile.Exist(folderName + "\\" + Path3);
+								if (flag19)
+								{
+									MessageBox.Show(this, stDll.gl("FrmEditGrid_m_5", null, -1, true) + "(2)", stDll.gl("FrmEditGrid_m_5_tit", null, -1, true), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+									return;
+								}
+								int num4 = stcc.IntRound((double)this.m_NorbetraBox.PickElement.GeoValues[4]);
+								int iD = this.m_NorbetraBox.PickElement.ID;
+								int setID = this.m_NorbetraBox.PickElement.SetID;
+								Element pickElementBase = this.m_NorbetraBox.PickElementBase;
+								Element pickElement = this.m_NorbetraBox.PickElement;
+								int pickState = this.m_NorbetraBox.PickState;
+								int num5 = 0;
+								int num6 = 0;
+								StreamReader streamReader = stFile.CreateStreamReaderSJIS(folderName + "\\" + Path3);
+								try
+								{
+									int csvIndex = 0;
+									while (streamReader.Peek() > -1)
+									{
+										string rowText = streamReader.ReadLine();
+										csvIndex++;
+										if (csvIndex != 1)
+										{
+											string[] splitedData = stStr.SplitCsv(rowText);
+											if (splitedData.Length >= 10)
+											{
+												num2++;
+												this.m_NorbetraBox.PickObjectID = stDll.EnkoLayer;
+												this.m_NorbetraBox.PickElement = null;
+												this.m_NorbetraBox.PickElements = new Element[0];
+												this.m_NorbetraBox.PickElement = new Element();
+												this.m_NorbetraBox.PickElement.ID = 0;
+												this.m_NorbetraBox.PickElement.SetID = setID;
+												this.m_NorbetraBox.PickElement.Type = ElementType.GeoArc_2D;
+												this.m_NorbetraBox.PickElement.Prop = Property.NullProperty;
+												this.m_NorbetraBox.PickElement.LineColor = Color.Red;
+												this.m_NorbetraBox.PickElement.UserType = 101;
+												this.m_NorbetraBox.PickElement.InitGeoValue(0);
+												this.m_NorbetraBox.PickElementBase = null;
+												int arcID = stcc.Int(splitedData[1]);
+												int ensekiY = stcc.ModInt(arcID - 1, num4 + 1);
+												int ensekiX = stcc.DevInt(arcID - 1, num4 + 1);
+												if (arcID != num6)
+												{
+													num5 = 0;
+												}
+												num5++;
+												num6 = arcID;
+												bool flag20 = this.m_NorbetraBox.PickElement.GeoValues.Length < 4;
+												if (flag20)
+												{
+													this.m_NorbetraBox.PickElement.InitGeoValue(4);
+												}
+												this.m_NorbetraBox.PickElement.GeoValues[0] = stcc.Double(splitedData[3]);
+												this.m_NorbetraBox.PickElement.GeoValues[1] = stcc.Double(splitedData[4]);
+												this.m_NorbetraBox.PickElement.GeoValues[2] = 0.0;
+												this.m_NorbetraBox.PickElement.GeoValues[3] = stcc.Double(splitedData[5]);
+												this.m_NorbetraBox.PickElement.SetInfoInt("JORYU_FLG", stcc.Int(splitedData[2]));
+												this.m_NorbetraBox.PickElement.SetInfoStr("TITLE", "No=" + arcID.ToString() + " - " + stcc.Str(num5));
+												this.m_NorbetraBox.PickElement.SetInfoInt("SLINFO", 0);
+												this.m_NorbetraBox.PickElement.SetInfoInt("GRID_ID", iD);
+												this.m_NorbetraBox.PickElement.SetInfoInt("ENKO_NO", arcID);
+												this.m_NorbetraBox.PickElement.SetInfoInt("ENKO_NO_X", ensekiX);
+												this.m_NorbetraBox.PickElement.SetInfoInt("ENKO_NO_Y", ensekiY);
+												this.m_NorbetraBox.PickElemEdit();
+												this.m_NorbetraBox.BuildEnko();
+												this.m_NorbetraBox.PickState = 0;
+												this.m_NorbetraBox.Data.Objects[stDll.EnkoLayer].AddElem(this.m_NorbetraBox.PickElement);
+											}
+										}
+									}
+									streamReader.Close();
+								}
+								finally
+								{
+									if (streamReader != null)
+									{
+										((IDisposable)streamReader).Dispose();
+									}
+								}
+								this.m_NorbetraBox.PickElement = pickElement;
+								this.m_NorbetraBox.PickElementBase = pickElementBase;
+								this.m_NorbetraBox.PickState = pickState;
+								flag11 = true;
+								waitDialog.Close();
+								waitDialog.Dispose();
+								waitDialog = null;
+								MessageBox.Show(this, stDll.gl("FrmEditGrid_m_6", null, -1, true), stDll.gl("FrmEditGrid_m_6_tit", null, -1, true), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+							}
+							finally
+							{
+								bool flag21 = waitDialog != null;
+								if (flag21)
+								{
+									waitDialog.Close();
+									waitDialog.Dispose();
+								}
+								bool flag22 = flag11;
+								if (flag22)
+								{
+									bool flag23 = this.m_NorbetraBox.EditUpdate(false, true);
+									if (flag23)
+									{
+										this.Close();
+									}
+								}
+							}
+						}
+					}
+				}
+			}
+		}
+		private int EnkoAllDelete()
+		{
+			int num = 0;
+			List<int> list = new List<int>();
+			foreach (KeyValuePair<int, Element> keyValuePair in this.m_NorbetraBox.Data.Objects[stDll.EnkoLayer].Elements)
+			{
+				bool flag = keyValuePair.Value.Type != ElementType.GeoArc_2D || keyValuePair.Value.GetInfoInt("GRID_ID", 0) != this.m_NorbetraBox.PickElement.ID;
+				checked
+				{
+					if (flag)
+					{
+						bool flag2 = num < keyValuePair.Key;
+						if (flag2)
+						{
+							num = keyValuePair.Key;
+						}
+					}
+					else
+					{
+						list.Add(keyValuePair.Key);
+					}
+				}
+			}
+			checked
+			{
+				int num2 = 0;
+				int num3 = list.Count - 1;
+				for (int i = num2; i <= num3; i++)
+				{
+					bool flag3 = this.m_NorbetraBox.Data.Objects[stDll.EnkoLayer].Elements.ContainsKey(list[i]);
+					if (flag3)
+					{
+						this.m_NorbetraBox.Data.Objects[stDll.EnkoLayer].Elements.Remove(list[i]);
+					}
+				}
+				foreach (KeyValuePair<int, Element> keyValuePair2 in this.m_NorbetraBox.Data.Objects[stDll.EnkoLayer].Elements)
+				{
+					bool flag4 = num < keyValuePair2.Key;
+					if (flag4)
+					{
+						num = keyValuePair2.Key;
+					}
+					list.Add(keyValuePair2.Key);
+				}
+				return num;
+			}
+		}
+		private void p_Exited(object sender, EventArgs e)
+		{
+			this.m_PrgRun = false;
+		}
+		private void btnEditCancel_Click(object sender, EventArgs e)
+		{
+			this.m_Update = false;
+			this.m_ToEdit = false;
+			this.Close();
+		}
+		private void FrmEditGrid_FormClosing(object sender, FormClosingEventArgs e)
+		{
+			bool flag = !this.m_Update && !this.m_ToEdit;
+			if (flag)
+			{
+				this.m_NorbetraBox.EditCancel(true);
+			}
+		}
+		private void btnReView_Click(object sender, EventArgs e)
+		{
+			this.ProcUpdate();
+		}
+	}
+}
