@@ -93,7 +93,7 @@ namespace Gallerex
             norbetraMain.Data.Objects[(int)DataObjectKind.Model2].LineColor = Color.Yellow;
             norbetraMain.Data.Objects[(int)DataObjectKind.Model2].BrushStyle = NorbetraBrushStyle.Vertical;
             norbetraMain.Data.Objects[(int)DataObjectKind.Model2].ElementLabelStyle = NorbetraElementLabelStyle.Center;
-            norbetraMain.Data.Objects[(int)DataObjectKind.Model2].NodeLabelStyle = NorbetraNodeLabelStyle.None;
+            norbetraMain.Data.Objects[(int)DataObjectKind.Model2].NodeLabelStyle = NorbetraNodeLabelStyle.Nothing;
             norbetraMain.Data.Objects[ (int)DataObjectKind.Model2 ].NodeVisible = true;
             norbetraMain.Data.Objects[ (int)DataObjectKind.Model2 ].NodeColor = Color.Cyan;
 
@@ -284,17 +284,17 @@ namespace Gallerex
 
             switch (stApp.DlgPosition)
             {
-                case (int)RectSidePosition.Left:
-                    norbetraMain.DlgPosition = RectSidePosition.Left;
+                case (int)RectSidePosition.LeftTop:
+                    norbetraMain.DlgPosition = RectSidePosition.LeftTop;
                     break;
-                case (int)RectSidePosition.Top:
-                    norbetraMain.DlgPosition = RectSidePosition.Top;
+                case (int)RectSidePosition.RightTop:
+                    norbetraMain.DlgPosition = RectSidePosition.RightTop;
                     break;
-                case (int)RectSidePosition.Right:
-                    norbetraMain.DlgPosition = RectSidePosition.Right;
+                case (int)RectSidePosition.LeftBottom:
+                    norbetraMain.DlgPosition = RectSidePosition.LeftBottom;
                     break;
-                case (int)RectSidePosition.Bottom:
-                    norbetraMain.DlgPosition = RectSidePosition.Bottom;
+                case (int)RectSidePosition.RightBottom:
+                    norbetraMain.DlgPosition = RectSidePosition.RightBottom;
                     break;
             }
             norbetraMain.EditInfoSize = new System.Drawing.Size(stApp.EditInfoWidth, stApp.EditInfoHeight);
@@ -322,17 +322,17 @@ namespace Gallerex
             }
             switch (norbetraMain.DlgPosition)
             {
-                case RectSidePosition.Left:
-                    stApp.DlgPosition = (int)RectSidePosition.Left;
+                case RectSidePosition.LeftTop:
+                    stApp.DlgPosition = (int)RectSidePosition.LeftTop;
                     break;
-                case RectSidePosition.Top:
-                    stApp.DlgPosition = (int)RectSidePosition.Top;
+                case RectSidePosition.RightTop:
+                    stApp.DlgPosition = (int)RectSidePosition.RightTop;
                     break;
-                case RectSidePosition.Right:
-                    stApp.DlgPosition = (int)RectSidePosition.Right;
+                case RectSidePosition.LeftBottom:
+                    stApp.DlgPosition = (int)RectSidePosition.LeftBottom;
                     break;
-                case RectSidePosition.Bottom:
-                    stApp.DlgPosition = (int)RectSidePosition.Bottom;
+                case RectSidePosition.RightBottom:
+                    stApp.DlgPosition = (int)RectSidePosition.RightBottom;
                     break;
             }
             stApp.EditInfoWidth = norbetraMain.EditInfoSize.Width;
@@ -353,16 +353,16 @@ namespace Gallerex
             }
             if (sender.Equals(toolFreeMode))
             {
-                norbetraMain.MouseMode = NorbetraMouseMode.FreeMode;
+                norbetraMain.MouseMode = NorbetraMouseMode.Free;
                 toolFreeMode.Checked = true;
             }
             else if (sender.Equals(toolMoveMode))
             {
-                norbetraMain.MouseMode = NorbetraMouseMode.ViewMove;
+                norbetraMain.MouseMode = NorbetraMouseMode.Grab;
             }
             else if (sender.Equals(toolZoomMode))
             {
-                norbetraMain.MouseMode = NorbetraMouseMode.ViewZoom;
+                norbetraMain.MouseMode = NorbetraMouseMode.Zoom;
             }
         }
 
@@ -2083,7 +2083,7 @@ namespace Gallerex
                                 p1.X = wkx1; p1.Y = min_y;
                                 p2.X = wkx1; p2.Y = max_y;
                                 Point2d p4 = ar_list_pnt[ii];
-                                if (stDraw.LineCrossCheck(p1, p2, cur_p, p4, ref cross_p) != 0)
+                                if (stDraw.LineCrossCheck(p1, p2, cur_p, p4, out cross_p) != 0)
                                 {
                                     cross_p.X = cross_p.X + stApp.w_adj_value;
                                     if (cross_p.X < ar_list_pnt[ii].X)
@@ -2694,7 +2694,7 @@ namespace Gallerex
             this.norbetraMain.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.norbetraMain.Cursor = System.Windows.Forms.Cursors.Default;
             this.norbetraMain.DlgLocation = new System.Drawing.Point(-1, -1);
-            this.norbetraMain.DlgPosition = RectSidePosition.Bottom;
+            this.norbetraMain.DlgPosition = RectSidePosition.RightBottom;
             this.norbetraMain.Dock = System.Windows.Forms.DockStyle.Fill;
             this.norbetraMain.EditInfoSize = new System.Drawing.Size(340, 600);
             this.norbetraMain.EditMode = default(NorbetraEditMode);
@@ -2705,7 +2705,7 @@ namespace Gallerex
             this.norbetraMain.MinimumSize = new System.Drawing.Size(102, 102);
             this.norbetraMain.MoudePoint1 = new System.Drawing.Point(0, 0);
             this.norbetraMain.MoudePoint2 = new System.Drawing.Point(0, 0);
-            this.norbetraMain.MouseMode = NorbetraMouseMode.FreeMode;
+            this.norbetraMain.MouseMode = NorbetraMouseMode.Free;
             this.norbetraMain.Name = "norbetraMain";
             this.norbetraMain.PickElement = null;
             this.norbetraMain.PickElementBase = null;

@@ -610,7 +610,7 @@ public class GridBox : System.Windows.Forms.UserControl {
 		System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle1 = new System.Windows.Forms.DataGridViewCellStyle();
 		System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle2 = new System.Windows.Forms.DataGridViewCellStyle();
 		System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle3 = new System.Windows.Forms.DataGridViewCellStyle();
-		this.dgView = new Norbetra.GridEx();
+		this.dgView = new Norbetra.GridDx();
 		((System.ComponentModel.ISupportInitialize)(this.dgView)).BeginInit();
 		this.SuspendLayout();
 		// 
@@ -694,7 +694,7 @@ public class GridBox : System.Windows.Forms.UserControl {
 	/// Required designer variable.
 	/// </summary>
 	private System.ComponentModel.IContainer components;
-	private Norbetra.GridEx dgView;
+	private Norbetra.GridDx dgView;
 	#endregion
 }
 }

@@ -12,6 +12,16 @@ namespace Norbetra {
         /// <summary>
         /// プロパティカラー色で描画
         /// </summary>
-        PropertyColor = 10
+        PropertyColor = 10,
+
+        /// <summary>
+        /// 塗りつぶさない
+        /// </summary>
+        NoBrush = 1,
+
+        /// <summary>
+        /// 縦線で描画
+        /// </summary>
+        Vertical = 2
     }
 }

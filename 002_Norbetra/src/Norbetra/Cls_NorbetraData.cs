@@ -864,7 +864,7 @@ namespace Norbetra
                         foreach (KeyValuePair<int, NorbetraObject> item in m_Objects)
                         {
                             NorbetraObject o = item.Value;
-                            if (o.ElementLabelStyle != NorbetraElementLabelStyle.None && o.Visible)
+                            if (o.ElementLabelStyle != NorbetraElementLabelStyle.Nothing && o.Visible)
                             {
                                 foreach (KeyValuePair<int, Element> item2 in item.Value.Elements)
                                 {
@@ -897,7 +897,7 @@ namespace Norbetra
                         foreach (KeyValuePair<int, NorbetraObject> item in m_Objects)
                         {
                             NorbetraObject o = item.Value;
-                            if (o.NodeLabelStyle != NorbetraNodeLabelStyle.None || o.NodeVisible)
+                            if (o.NodeLabelStyle != NorbetraNodeLabelStyle.Nothing || o.NodeVisible)
                             {
                                 if (o.Visible)
                                 {
@@ -919,7 +919,7 @@ namespace Norbetra
                                             3 * m_ScaleVM,
                                             3 * m_ScaleVM);
                                         }
-                                        if (o.NodeLabelStyle != NorbetraNodeLabelStyle.None)
+                                        if (o.NodeLabelStyle != NorbetraNodeLabelStyle.Nothing)
                                         {
                                             n.X += 2 * m_ScaleVM;
                                             n.Y -= zj.Height + 1 * m_ScaleVM;

@@ -301,6 +301,11 @@ namespace Norbetra
             }
         }
 
+        public int GetInfoInt(string vKey, int vDefault)
+        {
+            return m_InfoInt.ContainsKey(vKey) ? GetInfoInt(vKey) : vDefault;
+        }
+
         /// <summary>
         /// 整型信息赋值
         /// </summary>
@@ -333,6 +338,11 @@ namespace Norbetra
             {
                 return 0.0;
             }
+        }
+
+        public double GetInfoDouble(string vKey, double vDefault)
+        {
+            return m_InfoDouble.ContainsKey(vKey) ? GetInfoDouble(vKey) : vDefault;
         }
 
         /// <summary>

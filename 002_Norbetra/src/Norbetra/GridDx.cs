@@ -759,6 +759,13 @@ namespace Norbetra {
             this.Columns[vCol].DefaultCellStyle.Alignment = vAlign;
         }
 
+        /// <summary>
+        /// 列名から列のインデックスを取得します（無い場合は -1）
+        /// </summary>
+        public int GetColumnIndex( string vColumnName ) {
+            return this.Columns.Contains( vColumnName ) ? this.Columns[vColumnName].Index : -1;
+        }
+
     }
 
 }

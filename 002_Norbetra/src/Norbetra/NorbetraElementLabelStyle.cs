@@ -16,6 +16,11 @@ namespace Norbetra {
         /// <summary>
         /// プロパティIDで描画
         /// </summary>
-        PropID
+        PropID,
+
+        /// <summary>
+        /// 要素の中心に描画
+        /// </summary>
+        Center
     }
 }

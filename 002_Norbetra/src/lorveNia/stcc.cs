@@ -522,6 +522,10 @@ internal static class stcc
 	{
 		return StrNum(vVal, 0, vFrm);
 	}
+	public static String StrNum(object vVal, string vFrm, bool vFlg)
+	{
+		return StrNum(vVal, 0, vFrm);
+	}
 	/// <summary>
 	/// Object型を数値として指定書式で編集し、指定桁数で右寄せした文字列に変換して返す。
 	/// </summary>

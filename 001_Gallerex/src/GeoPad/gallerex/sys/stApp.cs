@@ -263,6 +263,8 @@ namespace Gallerex
         public static bool flg_x_adj = true;
         public static int WaterLayer = 2;
         public static int EnkoLayer = 2;
+        public static int EnkoType = (int)Norbetra.ElementType.GeoArc_2D;
+        public static int TriType = (int)Norbetra.ElementType.Plane;
 
         public static SortedList<string, string> glbl = new SortedList<string, string>(); // 言語マスター情報リスト
 

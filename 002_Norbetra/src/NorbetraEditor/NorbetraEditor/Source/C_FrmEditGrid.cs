@@ -665,7 +665,7 @@ namespace Norbetra
 					if (flag2)
 					{
 						Group group = null;
-						Dictionary<int, Group>.Enumerator enumerator = this.m_NorbetraBox.Data.Objects[this.m_NorbetraBox.PickObjectID].Groups.GetEnumerator();
+						SortedDictionary<int, Group>.Enumerator enumerator = this.m_NorbetraBox.Data.Objects[this.m_NorbetraBox.PickObjectID].Groups.GetEnumerator();
 						while (enumerator.MoveNext())
 						{
 							KeyValuePair<int, Group> current = enumerator.Current;

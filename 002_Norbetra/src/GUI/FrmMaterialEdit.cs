@@ -1,0 +1,12 @@
+using System.Windows.Forms;
+
+namespace Norbetra
+{
+    public class FrmMaterialEdit : Form
+    {
+        public bool ShowEdit(NorbetraBox vNorbetraBox)
+        {
+            return false;
+        }
+    }
+}
