@@ -9,7 +9,7 @@ namespace Gallerex.Tests
 {
     /// <summary>
     /// stApp reads its language files and ini beside the running exe: under the test host
-    /// that is the host's path, so the built files are put there for the run and removed after.
+    /// that is the host's path, so the built language files are copied there.
     /// </summary>
     static class TestEnv
     {
@@ -31,10 +31,6 @@ namespace Gallerex.Tests
                 {
                     File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Gallerex" + s), BesideExe(s), true);
                 }
-                AppDomain.CurrentDomain.ProcessExit += (o, e) =>
-                {
-                    foreach (string s in new[] { "_msg.ini", "_lang.csv", ".ini", "2.ini" }) File.Delete(BesideExe(s));
-                };
                 s_Ready = true;
             }
             stApp.InitAll();
