@@ -94,43 +94,14 @@ static unsigned int copy_out(char *out, unsigned int size, const char *s, size_t
 unsigned int GetPrivateProfileStringA(const char *app, const char *key,
     const char *def, char *out, unsigned int size, const char *file)
 {
-    size_t len = 0, pos = 0, n = 0;
-    char *buf = load(file, &len), *list = NULL;
+    size_t len = 0, pos = 0;
+    char *buf = load(file, &len);
     line_t l;
     int in_sec = 0, found = 0;
     const char *kb, *ke, *vb = NULL, *ve = NULL;
     unsigned int ret;
 
-    if (!app || !key) {            /* list section names or key names */
-        list = malloc(len + 2);
-        while (list && buf && next_line(buf, len, &pos, &l)) {
-            if (l.kind == 1) in_sec = app && eqi(l.b, l.e, app);
-            if ((!app && l.kind == 1) || (in_sec && l.kind == 2)) {
-                if (l.kind == 2) split_key(&l, &kb, &ke, &vb, &ve);
-                else { kb = l.b; ke = l.e; }
-                memcpy(list + n, kb, ke - kb);
-                n += ke - kb;
-                list[n++] = 0;
-            }
-        }
-        free(buf);
-        if (!out || size == 0) { free(list); return 0; }
-        if (!list || n + 1 <= size) {
-            if (list) memcpy(out, list, n);
-            out[n] = 0;
-            if (size > n + 1) out[n + 1] = 0;
-            ret = (unsigned int)n;
-        } else {                   /* truncated: end with two NULs */
-            ret = size >= 2 ? size - 2 : 0;
-            memcpy(out, list, ret);
-            out[ret] = 0;
-            if (size >= 2) out[ret + 1] = 0;
-        }
-        free(list);
-        return ret;
-    }
-
-    while (buf && !found && next_line(buf, len, &pos, &l)) {
+    while (buf && app && key && !found && next_line(buf, len, &pos, &l)) {
         if (l.kind == 1) in_sec = eqi(l.b, l.e, app);
         else if (in_sec && l.kind == 2) {
             split_key(&l, &kb, &ke, &vb, &ve);
