@@ -754,6 +754,10 @@ namespace Gallerex
                     {
                         log_file = stFile.ReplaceExtension(norbetraMain.Data.FileName, "_slice.log");
                     }
+                    if (!frmSliceSet.ShowSet(ref stable_file, ref out_file, ref dat_file, ref plt_file, this))
+                    {
+                        return;
+                    }
                     //ƒtƒ@ƒCƒ‹‚ğ•Û‘¶
                     if (!norbetraMain.Data.Objects[(int)DataObjectKind.Model2].ExportStable(stable_file, norbetraMain.Data, this))
                     {
@@ -849,7 +853,7 @@ namespace Gallerex
                                     {
                                         int error = stcc.Int(st);
                                         int cnt = stcc.Int(ed);
-                                        if (line_no >= 1 && line_no <= 12)
+                                        if (line_no >= 1 && line_no <= 12 && error != 0)
                                         {
                                             //˜AŠÛ(01)‰ö‹Ë(01)F”z—ñŠO‚Åƒf[ƒ^‚ğ“Ç‚İž‚ñ‚Å‚é
                                             msg += string.Format("円弧（{0}）：", id);

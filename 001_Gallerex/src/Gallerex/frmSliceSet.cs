@@ -89,8 +89,8 @@ namespace Gallerex
 
         private void text_set()
         {
-            btnClose.Text = stApp.gl("");
-            btnOk.Text = stApp.gl("");
+            btnClose.Text = stApp.gl("btn_cancel");
+            btnOk.Text = stApp.gl("FrmSliceSet_btnOk");
             label1.Text = stApp.gl("FrmSliceSet_label1");
             btn_stable.Text = stApp.gl("btn_sansyou");
             btn_out.Text = stApp.gl("btn_sansyou");
