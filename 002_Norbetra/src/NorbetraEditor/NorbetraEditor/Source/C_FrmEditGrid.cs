@@ -728,22 +728,22 @@ namespace Norbetra
 							this.m_NorbetraBox.Data.active_obj_id = 2;
 						}
 					}
-					string folderName = stFile.GetFolderName(stDll.EnkoMakeExeFile);
-					string Path = "GeoPad.dat";
-					string Path2 = "GeoPad.out";
-					string Path3 = "GeoPad.csv";
-					int num2 = this.EnkoAllDelete();
-					bool flag9 = !this.m_NorbetraBox.Data.Objects[2].ExportStable(folderName + "\\" + Path, this.m_NorbetraBox.Data, this);
-					if (flag9)
+					bool flag10 = !stFile.Exist(stDll.EnkoMakeExeFile);
+					if (flag10)
 					{
-						MessageBox.Show(this, stDll.gl("FrmEditGrid_m_1", null, -1, true), stDll.gl("FrmEditGrid_m_1_tit", null, -1, true), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+						MessageBox.Show(this, "'EnkoMakeExeFile' Not Found.", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 					}
 					else
 					{
-						bool flag10 = !stFile.Exist(stDll.EnkoMakeExeFile);
-						if (flag10)
+						string folderName = stFile.GetFolderName(stDll.EnkoMakeExeFile);
+						string Path = "GeoPad.dat";
+						string Path2 = "GeoPad.out";
+						string Path3 = "GeoPad.csv";
+						int num2 = this.EnkoAllDelete();
+						bool flag9 = !this.m_NorbetraBox.Data.Objects[2].ExportStable(folderName + "\\" + Path, this.m_NorbetraBox.Data, this);
+						if (flag9)
 						{
-							MessageBox.Show(this, "'EnkoMakeExeFile' Not Found.", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+							MessageBox.Show(this, stDll.gl("FrmEditGrid_m_1", null, -1, true), stDll.gl("FrmEditGrid_m_1_tit", null, -1, true), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 						}
 						else
 						{
