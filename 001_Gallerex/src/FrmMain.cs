@@ -381,7 +381,7 @@ namespace Gallerex
 
         private void mnuClose_Click(object sender, EventArgs e)
         {
-            if (MessageBox.Show(this,  stApp.gl("frmmain_m_8") , stApp.gl("frmmain_m_8_tit"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation) == DialogResult.Cancel)
+            if (MessageBox.Show(this,  stApp.gl("frmmain_m_8") , stApp.gl("frmmain_m_8_tit"), MessageBoxButtons.OKCancel, MessageBoxIcon.Exclamation) == DialogResult.Cancel)
             {
                 return;
             }

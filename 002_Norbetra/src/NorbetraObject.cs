@@ -1833,7 +1833,7 @@ namespace Norbetra
                     {
                         if (secid == 402)
                         {
-                            m_PropertysTmp.Clear();
+                            m_PropertysTmp = new SortedDictionary<int, Property>();
                             for (int j = 0; j < vIdList.Count; j++)
                             {
                                 if (this.Propertys.ContainsKey(vIdList[j]) == true)
