@@ -1344,6 +1344,7 @@ namespace Gallerex
                         {
                             prop = new Property();
                             prop.ID = target_prp.ID;
+                            prop.title = target_prp.title;
                             norbetraNormal.AddProp(prop);
                         }
                         //µ‚Ì•¨«’l‚ğƒRƒs[
