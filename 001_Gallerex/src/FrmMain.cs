@@ -1348,6 +1348,7 @@ namespace Gallerex
                         {
                             prop = new Property();
                             prop.ID = target_prp.ID;
+                            prop.title = target_prp.title;
                             norbetraNormal.AddProp(prop);
                         }
                         //µ‚Ì•¨«’l‚ğƒRƒs[
