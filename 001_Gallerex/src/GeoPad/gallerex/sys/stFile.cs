@@ -400,7 +400,7 @@ namespace Gallerex
         /// <returns>ファイル名</returns>
         public static string GetName(string v_FilePath, bool v_RetExtension)
         {
-            if (v_FilePath == null)
+            if (string.IsNullOrEmpty(v_FilePath))
                 return "";
 
             System.IO.FileInfo fi = new System.IO.FileInfo(v_FilePath);
