@@ -145,7 +145,7 @@ public class GridBox : System.Windows.Forms.UserControl {
 		}
 	}
 	public int RowsNum{
-		get{ return m_RowsNum; }
+		get{ return dgView.RowCount; }
 		set{
 			if(m_RowsNum == value){ return; }
 			m_RowsNum = value;
@@ -460,6 +460,7 @@ public class GridBox : System.Windows.Forms.UserControl {
 
 			dgView.Columns[i].SortMode = DataGridViewColumnSortMode.NotSortable;
 		}
+		if(m_RowsNum <= 0 && dgView.AllowUserToAddRows){ m_RowsNum = 1; }
 		dgView.RowCount = m_RowsNum;
 
 		m_EventsStop = false;
@@ -573,6 +574,7 @@ public class GridBox : System.Windows.Forms.UserControl {
 	}
 
 	private void dgView_RowsRemoved(object sender, DataGridViewRowsRemovedEventArgs e) {
+		if(dgView.ColumnCount == 0){ return; }
 		RowsNum = dgView.Rows.Count;
 	}
 

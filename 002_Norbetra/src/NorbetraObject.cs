@@ -1105,7 +1105,7 @@ namespace Norbetra
                 isReDraw = true;
             }
             RectangleF vDrawZone = vTrans.GetViewRectangleF(m_PointMfMin, m_PointMfMax);
-            vG.DrawImage(m_Mf, vDrawZone);
+            if (m_Mf.Width > 0) vG.DrawImage(m_Mf, vDrawZone);
             return isReDraw;
         }
 

@@ -934,7 +934,7 @@ namespace Norbetra
             }
             #endregion
             m_Trans.ScaleChanged = false;
-            if (m_Mf == null) { return null; }
+            if (m_Mf == null || m_Mf.Width == 0) { return null; }
             g.DrawImage(m_Mf, m_Trans.GetViewRectangleF(m_PointMfMin, m_PointMfMax));
             return null;
         }

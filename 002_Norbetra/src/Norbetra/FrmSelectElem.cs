@@ -45,6 +45,7 @@ namespace Norbetra
 			}
 			m_ParentForm = m_NorbetraBox.FindForm();
 
+			text_set();
 			//データ再読み込み
 			if (!ReLoad())
 			{

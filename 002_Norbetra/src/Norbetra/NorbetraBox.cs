@@ -191,6 +191,7 @@ namespace Norbetra
 			this.m_PageRight.Location = new System.Drawing.Point(0, 0); 
 			this.m_PageRight.Size = new System.Drawing.Size(100, 28); 
 			this.m_PageRight.Dock = System.Windows.Forms.DockStyle.Right;
+			this.m_PageRight.AllClose += new System.EventHandler(m_PagePanel_AllClose);
 
 			// 
 			// m_PnlTools
@@ -4015,8 +4016,10 @@ namespace Norbetra
 
 			m_PageSelectElem = new PageSelectElem();
 			m_PageSelectElem.SetNorbetraBox( this );
+			m_PageSelectElem.MouseDown += new MouseEventHandler( page_MouseDown );
+			m_PageSelectElem.MouseMove += new MouseEventHandler( page_MouseMove );
 
-			m_PageSelectElem.Left = m_PpnlLeft.Width;
+			m_PpnlCenter.Left = m_PpnlLeft.Width;
 			m_PageSelectElem.ShowPage(m_PpnlCenter);
 
 
@@ -4337,6 +4340,8 @@ namespace Norbetra
 
 			m_PageEditElem = new PageEditElem();
 			m_PageEditElem.SetNorbetraBox( this );			// 編集用データプロパティ設定
+			m_PageEditElem.MouseDown += new MouseEventHandler( page_MouseDown );
+			m_PageEditElem.MouseMove += new MouseEventHandler( page_MouseMove );
 
 			m_PageEditElem.ID = PickElement.ID;
 

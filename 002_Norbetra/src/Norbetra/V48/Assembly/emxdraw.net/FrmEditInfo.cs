@@ -125,6 +125,7 @@ namespace Norbetra
 			}
 			m_ParentForm = vOwnerForm;
 
+			text_set();
 			ReLoad();
 
 			//ダイアログ表示

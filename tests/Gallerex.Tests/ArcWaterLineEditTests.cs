@@ -1,0 +1,222 @@
+using System.Drawing;
+using System.Reflection;
+using System.Windows.Forms;
+using Norbetra;
+using Xunit;
+
+namespace Gallerex.Tests
+{
+    /// <summary>
+    /// Process menu drawing jobs: arcs and water lines in object 2, started as FrmMain starts them,
+    /// carried on with the mouse and the strip pages PageEditElem / PageSelectElem.
+    /// </summary>
+    public class ArcWaterLineEditTests
+    {
+        const BindingFlags Priv = BindingFlags.NonPublic | BindingFlags.Instance;
+
+        static T Field<T>(object vObj, string vName)
+        {
+            return (T)vObj.GetType().GetField(vName, Priv).GetValue(vObj);
+        }
+
+        static void Click(Control vPage, string vButton)
+        {
+            ((Button)vPage.Controls[vButton]).PerformClick();
+        }
+
+        static void MouseDown(NorbetraBox vBox, Point vViewPoint)
+        {
+            typeof(Control).GetMethod("OnMouseDown", Priv).Invoke(vBox,
+                new object[] { new MouseEventArgs(MouseButtons.Left, 1, vViewPoint.X, vViewPoint.Y, 0) });
+        }
+
+        /// <summary>
+        /// main window with a model outline (UserType 990, 0..100 x 0..50) in object 2
+        /// </summary>
+        static FrmMain OpenMain(out NorbetraBox rBox)
+        {
+            TestEnv.InitApp();
+            FrmMain frm = new FrmMain();
+            frm.Show();
+            Application.DoEvents();
+            rBox = Field<NorbetraBox>(frm, "norbetraMain");
+
+            NorbetraObject obj = rBox.Data.Objects[stApp.EnkoLayer];
+            Element outline = new Element();
+            outline.NodesInit(4);
+            double[,] xy = { { 0, 0 }, { 100, 0 }, { 100, 50 }, { 0, 50 } };
+            for (int i = 0; i < 4; i++)
+            {
+                Node n = new Node(0, xy[i, 0], xy[i, 1], 0);
+                obj.AddNode(n);
+                outline.Nodes[i] = n;
+            }
+            outline.Prop = Property.NullProperty;
+            outline.Type = ElementType.Polygon;
+            outline.UserType = 990;
+            obj.AddElem(outline);
+            rBox.ViewModelAll();
+            return frm;
+        }
+
+        /// <summary>
+        /// Process > Add arc: centre and radius set as FrmTip/FrmEditInfo set them,
+        /// the ID typed on the page, then the page's "apply and end"
+        /// </summary>
+        static Element AddArc(NorbetraBox vBox, int vID)
+        {
+            vBox.AddEnko();
+            vBox.PickElement.InitGeoValue(4);
+            vBox.PickElement.GeoValues[0] = 50;
+            vBox.PickElement.GeoValues[1] = 80;
+            vBox.PickElement.GeoValues[3] = 40;
+            PageEditElem page = Field<PageEditElem>(vBox, "m_PageEditElem");
+            page.Controls["txtID"].Text = vID.ToString();
+            Click(page, "btnOkEnd");
+            return vBox.Data.Objects[stApp.EnkoLayer].Elements[vID];
+        }
+
+        [Fact]
+        public void AddArcPutsTheArcWithTheIDTypedOnThePageIntoObject2()
+        {
+            NorbetraBox box;
+            using (FrmMain frm = OpenMain(out box))
+            {
+                Element arc = AddArc(box, 50);
+                Assert.Equal(ElementType.GeoArc_2D, arc.Type);
+                Assert.Equal(12, arc.GeoValues.Length);
+                Assert.Equal(40, arc.GeoValues[3]);
+                Assert.Equal(NorbetraEditMode.NotEdit, box.EditMode);
+                frm.Close();
+            }
+        }
+
+        [Fact]
+        public void EditArcChangesThePickedArcWhenThePickIsConfirmedOnThePage()
+        {
+            NorbetraBox box;
+            using (FrmMain frm = OpenMain(out box))
+            {
+                Element arc = AddArc(box, 7);
+                box.EditEnko();
+                box.PickElement = arc;
+                Click(Field<PageSelectElem>(box, "m_PageSelectElem"), "btnOk");
+                Assert.Equal(NorbetraEditMode.EditEnko, box.EditMode);
+                PageEditElem page = Field<PageEditElem>(box, "m_PageEditElem");
+                Assert.Equal("7", page.Controls["txtID"].Text);
+
+                box.PickElement.GeoValues[3] = 45;
+                Click(page, "btnOkEnd");
+                Assert.Equal(45, box.Data.Objects[stApp.EnkoLayer].Elements[7].GeoValues[3]);
+                Assert.Equal(NorbetraEditMode.NotEdit, box.EditMode);
+                frm.Close();
+            }
+        }
+
+        [Fact]
+        public void ConfirmingOnThePageWithNothingPickedKeepsSelecting()
+        {
+            NorbetraBox box;
+            using (FrmMain frm = OpenMain(out box))
+            {
+                box.EditEnko();
+                Click(Field<PageSelectElem>(box, "m_PageSelectElem"), "btnOk");
+                Assert.Equal(NorbetraEditMode.SelectElement, box.EditMode);
+                Click(Field<PageSelectElem>(box, "m_PageSelectElem"), "btnCancel");
+                Assert.Equal(NorbetraEditMode.NotEdit, box.EditMode);
+                frm.Close();
+            }
+        }
+
+        [Fact]
+        public void ArcListAppliesAChangedRadius()
+        {
+            NorbetraBox box;
+            using (FrmMain frm = OpenMain(out box))
+            using (Form owner = new Form())
+            {
+                AddArc(box, 3);
+                EnkoList list = new EnkoList();
+                owner.Controls.Add(list);
+                owner.Show();
+                list.LoadData(box);
+                GridDx grid = Field<GridDx>(list, "gridDx1");
+                Assert.Equal(3, grid.GetCellInt(0, 0));
+                grid.SetCell(0, 5, 42.5);
+                Assert.True(list.Update());
+                Assert.Equal(42.5, box.Data.Objects[stApp.EnkoLayer].Elements[3].GeoValues[3]);
+                Assert.Equal(12, box.Data.Objects[stApp.EnkoLayer].Elements[3].GeoValues.Length);
+                frm.Close();
+            }
+        }
+
+        [Fact]
+        public void WaterLineIsDrawnAndEditedFromTheRightClickMenuWithTheMouse()
+        {
+            NorbetraBox box;
+            using (FrmMain frm = OpenMain(out box))
+            {
+                TransFormer tr = box.Data.TransFormer;
+                Point[] pts = {
+                    tr.GetViewPoint(new Point3d(10, 60, 0)),
+                    tr.GetViewPoint(new Point3d(50, 70, 0)),
+                    tr.GetViewPoint(new Point3d(90, 60, 0)) };
+
+                // right-click menu > Add water line, click three points, apply and end
+                box.FreeMenu.MenuItems[5].PerformClick();
+                foreach (Point p in pts)
+                {
+                    MouseDown(box, p);
+                }
+                Click(Field<PageEditElem>(box, "m_PageEditElem"), "btnOkEnd");
+                Element line = null;
+                foreach (Element e in box.Data.Objects[stApp.WaterLayer].Elements.Values)
+                {
+                    if (e.Type == ElementType.GeoPolyline) line = e;
+                }
+                Assert.Equal(110, line.UserType);
+                Assert.Equal(3, line.GeoPoints.Length);
+
+                // right-click menu > Edit water line, pick it, move its middle point, apply and end
+                box.FreeMenu.MenuItems[6].PerformClick();
+                MouseDown(box, pts[1]);
+                Assert.Equal(NorbetraEditMode.EditElement, box.EditMode);
+                Point moved = tr.GetViewPoint(new Point3d(50, 90, 0));
+                MouseDown(box, pts[1]);
+                MouseDown(box, moved);
+                Click(Field<PageEditElem>(box, "m_PageEditElem"), "btnOkEnd");
+                Point3d p1 = box.Data.Objects[stApp.WaterLayer].Elements[line.ID].GeoPoints[1];
+                Assert.Equal(tr.GetGlobalPoint(moved).Y, p1.Y);
+                Assert.Equal(NorbetraEditMode.NotEdit, box.EditMode);
+                frm.Close();
+            }
+        }
+
+        [Fact]
+        public void ElementInformationKeepsEveryPointOfTheWaterLine()
+        {
+            NorbetraBox box;
+            using (FrmMain frm = OpenMain(out box))
+            {
+                box.AddElem(stApp.WaterLayer, ElementType.GeoPolyline, Color.Cyan, 110);
+                for (int i = 0; i < 3; i++)
+                {
+                    box.PickElement.AddGeoPoint(new Point3d(10 * i, 60, 0));
+                }
+
+                // the steps of FrmEditInfo.ShowEdit without its modal ShowDialog, then its own apply step
+                FrmEditInfo info = new FrmEditInfo();
+                typeof(FrmEditInfo).GetField("m_NorbetraBox", Priv).SetValue(info, box);
+                typeof(FrmEditInfo).GetField("m_ParentForm", Priv).SetValue(info, frm);
+                typeof(FrmEditInfo).GetMethod("text_set", Priv).Invoke(info, null);
+                typeof(FrmEditInfo).GetMethod("ReLoad", Priv).Invoke(info, null);
+                info.Show(frm);
+                Application.DoEvents();
+                typeof(FrmEditInfo).GetMethod("ProcUpdate", Priv).Invoke(info, null);
+                Assert.Equal(3, box.PickElement.GeoPoints.Length);
+                Assert.Equal(20, box.PickElement.GeoPoints[2].X);
+                frm.Close();
+            }
+        }
+    }
+}
