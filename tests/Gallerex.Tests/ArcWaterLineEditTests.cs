@@ -192,27 +192,49 @@ namespace Gallerex.Tests
             }
         }
 
+        /// <summary>
+        /// a water line with three points, then the steps of FrmEditInfo.ShowEdit without its modal ShowDialog and its own apply step
+        /// </summary>
+        static void AddWaterLineWithElementInformation(FrmMain vFrm, NorbetraBox vBox)
+        {
+            vBox.AddElem(stApp.WaterLayer, ElementType.GeoPolyline, Color.Cyan, 110);
+            for (int i = 0; i < 3; i++)
+            {
+                vBox.PickElement.AddGeoPoint(new Point3d(10 * i, 60, 0));
+            }
+            FrmEditInfo info = new FrmEditInfo();
+            typeof(FrmEditInfo).GetField("m_NorbetraBox", Priv).SetValue(info, vBox);
+            typeof(FrmEditInfo).GetField("m_ParentForm", Priv).SetValue(info, vFrm);
+            typeof(FrmEditInfo).GetMethod("text_set", Priv).Invoke(info, null);
+            typeof(FrmEditInfo).GetMethod("ReLoad", Priv).Invoke(info, null);
+            info.Show(vFrm);
+            Application.DoEvents();
+            typeof(FrmEditInfo).GetMethod("ProcUpdate", Priv).Invoke(info, null);
+        }
+
+        [Fact]
+        public void ElementInformationUpdatesAWaterLineAfterAnArcSelection()
+        {
+            NorbetraBox box;
+            using (FrmMain frm = OpenMain(out box))
+            {
+                box.EditEnko();
+                Click(Field<PageSelectElem>(box, "m_PageSelectElem"), "btnCancel");
+                AddWaterLineWithElementInformation(frm, box);
+                int id = box.PickElement.ID;
+                Click(Field<PageEditElem>(box, "m_PageEditElem"), "btnOkEnd");
+                Assert.Equal(ElementType.GeoPolyline, box.Data.Objects[stApp.WaterLayer].Elements[id].Type);
+                frm.Close();
+            }
+        }
+
         [Fact]
         public void ElementInformationKeepsEveryPointOfTheWaterLine()
         {
             NorbetraBox box;
             using (FrmMain frm = OpenMain(out box))
             {
-                box.AddElem(stApp.WaterLayer, ElementType.GeoPolyline, Color.Cyan, 110);
-                for (int i = 0; i < 3; i++)
-                {
-                    box.PickElement.AddGeoPoint(new Point3d(10 * i, 60, 0));
-                }
-
-                // the steps of FrmEditInfo.ShowEdit without its modal ShowDialog, then its own apply step
-                FrmEditInfo info = new FrmEditInfo();
-                typeof(FrmEditInfo).GetField("m_NorbetraBox", Priv).SetValue(info, box);
-                typeof(FrmEditInfo).GetField("m_ParentForm", Priv).SetValue(info, frm);
-                typeof(FrmEditInfo).GetMethod("text_set", Priv).Invoke(info, null);
-                typeof(FrmEditInfo).GetMethod("ReLoad", Priv).Invoke(info, null);
-                info.Show(frm);
-                Application.DoEvents();
-                typeof(FrmEditInfo).GetMethod("ProcUpdate", Priv).Invoke(info, null);
+                AddWaterLineWithElementInformation(frm, box);
                 Assert.Equal(3, box.PickElement.GeoPoints.Length);
                 Assert.Equal(20, box.PickElement.GeoPoints[2].X);
                 frm.Close();

@@ -1408,7 +1408,7 @@ namespace Norbetra
 			}
 
 			// 条件：編集対象図形の種類
-			if ( PickElementType == ElementType.GeoArc_2D ) {
+			if ( PickElement.Type == ElementType.GeoArc_2D ) {
 				m_mouse1 = Data.TransFormer.GetViewPoint(
 					new Point3d( PickElement.GeoValues[ 0 ],
 								  PickElement.GeoValues[ 1 ],

@@ -19,19 +19,19 @@ namespace Norbetra
             lblMessage = new Label();
             SuspendLayout();
             lblLeftClick.Location = new Point(2, 0);
-            lblLeftClick.Size = new Size(160, 28);
+            lblLeftClick.Size = new Size(80, 28);
             lblLeftClick.TextAlign = ContentAlignment.MiddleLeft;
-            lblRightClick.Location = new Point(164, 0);
-            lblRightClick.Size = new Size(160, 28);
+            lblRightClick.Location = new Point(84, 0);
+            lblRightClick.Size = new Size(80, 28);
             lblRightClick.TextAlign = ContentAlignment.MiddleLeft;
-            lblMessage.Location = new Point(326, 0);
-            lblMessage.Size = new Size(260, 28);
+            lblMessage.Location = new Point(166, 0);
+            lblMessage.Size = new Size(80, 28);
             lblMessage.TextAlign = ContentAlignment.MiddleLeft;
             Controls.Add(lblLeftClick);
             Controls.Add(lblRightClick);
             Controls.Add(lblMessage);
             Name = "PageStatus";
-            Size = new Size(590, 28);
+            Size = new Size(250, 28);
             ResumeLayout(false);
         }
 
