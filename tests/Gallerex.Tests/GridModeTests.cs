@@ -23,6 +23,26 @@ namespace Gallerex.Tests
             vObj.GetType().GetMethod(vName, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(vObj, null);
         }
 
+        /// <summary>
+        /// a 2 x 1 search grid in object 2, in an arc-grid group (UserType 101) that the view shows
+        /// </summary>
+        static Element AddGridInItsGroup(NorbetraObject vModel2)
+        {
+            Element grid = new Element();
+            grid.Type = ElementType.GeoDiaGrid;
+            grid.InitGeoPoint(4);
+            grid.InitGeoValue(5);
+            grid.GeoValues[3] = 2;
+            grid.GeoValues[4] = 1;
+            vModel2.AddElem(grid);
+            Group grp = new Group();
+            grp.UserType = 101;
+            grp.ListLinkElemID.Add(grid.ID);
+            grid.SetID = vModel2.AddGroup(grp);
+            vModel2.view_set_id = grp.SetID;
+            return grid;
+        }
+
         [Fact]
         public void CreateArcsGivesArcsCentredOnEveryGridNode()
         {
@@ -77,6 +97,30 @@ namespace Gallerex.Tests
         }
 
         [Fact]
+        public void GridUpdatedWithoutArcsKeepsItsGroupAndIsFoundAgain()
+        {
+            TestEnv.InitApp();
+            stApp.GridMode = 1;
+            using (FrmMain frm = new FrmMain())
+            {
+                frm.Show();
+                NorbetraBox box = (NorbetraBox)Field(frm, "norbetraMain");
+                NorbetraObject model2 = box.Data.Objects[2];
+                Element grid = AddGridInItsGroup(model2);
+
+                // EditElem's steps for an existing grid, with a pick state that skips the modal FrmEditGrid,
+                // then the update its "update without creating arcs" calls
+                Assert.True(box.PickGridActive(2));
+                Assert.True(box.EditStart(2, ElementType.GeoDiaGrid, false, -1));
+                Assert.True(box.EditUpdate(false, true));
+                Assert.Equal(model2.view_set_id, model2.Elements[grid.ID].SetID);
+                Assert.True(box.PickGridActive(2));
+                frm.Close();
+            }
+            stApp.GridMode = 0;
+        }
+
+        [Fact]
         public void GridToolbarCountsTheArcsOfTheChosenNode()
         {
             TestEnv.InitApp();
@@ -85,18 +129,7 @@ namespace Gallerex.Tests
             {
                 frm.Show();
                 NorbetraObject model2 = ((NorbetraBox)Field(frm, "norbetraMain")).Data.Objects[2];
-                Element grid = new Element();
-                grid.Type = ElementType.GeoDiaGrid;
-                grid.InitGeoPoint(4);
-                grid.InitGeoValue(5);
-                grid.GeoValues[3] = 2;
-                grid.GeoValues[4] = 1;
-                model2.AddElem(grid);
-                Group grp = new Group();
-                grp.UserType = 101;
-                grp.ListLinkElemID.Add(grid.ID);
-                grid.SetID = model2.AddGroup(grp);
-                model2.view_set_id = grp.SetID;
+                Element grid = AddGridInItsGroup(model2);
                 foreach (int no in new[] { 1, 4, 4 })
                 {
                     Element arc = new Element();

@@ -126,6 +126,7 @@ namespace Norbetra
             h_Elem.Type = this.Type;
             h_Elem.UserType = this.UserType;
             h_Elem.UserSubType = this.UserSubType;
+            h_Elem.SetID = this.SetID;
             h_Elem.Visible = this.Visible;
             h_Elem.NodesInit(this.NodesCount());
             for (int i = 0; i < this.NodesCount(); i++)
