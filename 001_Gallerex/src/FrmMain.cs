@@ -714,6 +714,7 @@ namespace Gallerex
                 }
 
                 file = dlgSave.FileName;
+                norbetraMain.Data.slice_stable_file = file;
                 if (norbetraMain.Data.Objects[(int)DataObjectKind.Model2].ExportStable(file, norbetraMain.Data, this))
                 {
                     MessageBox.Show(this, stApp.gl("frmmain_mn_2"), stApp.gl("frmmain_mn_2_tit"), MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -758,6 +759,11 @@ namespace Gallerex
                     {
                         return;
                     }
+                    norbetraMain.Data.slice_stable_file = stable_file;
+                    norbetraMain.Data.slice_out_file = out_file;
+                    norbetraMain.Data.slice_dat_file = dat_file;
+                    norbetraMain.Data.slice_plt_file = plt_file;
+                    norbetraMain.Data.slice_log_file = log_file;
                     //ƒtƒ@ƒCƒ‹‚ğ•Û‘¶
                     if (!norbetraMain.Data.Objects[(int)DataObjectKind.Model2].ExportStable(stable_file, norbetraMain.Data, this))
                     {
