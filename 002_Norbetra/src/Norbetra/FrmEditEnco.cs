@@ -41,7 +41,7 @@ namespace Norbetra
                 this.toolLeftBottom.ToolTipText = stDll.gl("toolLeftBottom");
                 this.toolRightBottom.ToolTipText = stDll.gl("toolRightBottom");
 
-                this.chkArcX.Text = stDll.gl("");
+                this.chkArcX.Text = stDll.gl("FrmEditElement_chkArcX");
 
                 this.btnDelete.Text = stDll.gl("btn_del");
                 this.richLabel1.Text = stDll.gl("FrmEditElement_richLabel1");

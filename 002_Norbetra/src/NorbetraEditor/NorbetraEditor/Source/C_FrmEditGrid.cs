@@ -288,12 +288,12 @@ namespace Norbetra
 		{
 			string text = "FrmEditGrid_tit";
 			string text2 = stDll.gl(text, null, -1, true);
-			text = "";
+			text = "FrmEditGrid_btnOk";
 			string text3 = stDll.gl(text, null, -1, true);
 			this.Text = text2;
 			this.btnMakeEnko.Text = stDll.gl("FrmEditGrid_btnMakeEnko", null, -1, true);
 			this.btnOk.Text = text3;
-			this.btnDel.Text = text3;
+			this.btnDel.Text = stDll.gl("btn_del", null, -1, true);
 			this.btnCancel.Text = stDll.gl("FrmEditGrid_btnCancel", null, -1, true);
 			this.btnEditCancel.Text = stDll.gl("PageEditElem_btnCancel", null, -1, true);
 			this.btnReView.Text = stDll.gl("FrmEditGrid_btnReView", null, -1, true);
@@ -366,15 +366,15 @@ namespace Norbetra
 						this.dgvMain.SetCell(5, 0, stDll.gl("FrmEditInfo_col_8", null, -1, true));
 						this.dgvMain.SetCell(6, 0, stDll.gl("FrmEditInfo_col_9", null, -1, true));
 						this.dgvMain.SetCell(7, 0, stDll.gl("FrmEditInfo_col_10", null, -1, true));
-						this.lblDR.Text = stDll.gl("", null, -1, true);
-						this.lblHI.Text = stDll.gl("", null, -1, true);
-						this.chkIR.Text = stDll.gl("", null, -1, true);
-						this.lblRMAXY.Text = stDll.gl("", null, -1, true);
-						this.rdoIU1.Text = stDll.gl("", null, -1, true);
-						this.rdoIU2.Text = stDll.gl("", null, -1, true);
-						this.lblEnkoNum.Text = stDll.gl("", null, -1, true);
-						this.btnMakeEnko.Text = stDll.gl("", null, -1, true);
-						this.checkBox_Arc.Text = stDll.gl("", null, -1, true);
+						this.lblDR.Text = stDll.gl("FrmEditGrid_lblDR", null, -1, true);
+						this.lblHI.Text = stDll.gl("FrmEditGrid_lblHI", null, -1, true);
+						this.chkIR.Text = stDll.gl("FrmEditGrid_chkIR", null, -1, true);
+						this.lblRMAXY.Text = stDll.gl("FrmEditGrid_lblRMAXY", null, -1, true);
+						this.rdoIU1.Text = stDll.gl("FrmEditGrid_rdoIU1", null, -1, true);
+						this.rdoIU2.Text = stDll.gl("FrmEditGrid_rdoIU2", null, -1, true);
+						this.lblEnkoNum.Text = stDll.gl("FrmEditGrid_lblEnkoNum", null, -1, true);
+						this.btnMakeEnko.Text = stDll.gl("FrmEditGrid_btnMakeEnko", null, -1, true);
+						this.checkBox_Arc.Text = stDll.gl("FrmEditGrid_checkBox_Arc", null, -1, true);
 						bool flag3 = this.m_NorbetraBox.PickElement.GeoPoints.Length > 0;
 						if (flag3)
 						{

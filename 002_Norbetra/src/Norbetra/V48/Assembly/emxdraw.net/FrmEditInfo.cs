@@ -89,7 +89,7 @@ namespace Norbetra
 
 			btnOk.Text = stDll.gl("btn_kousin");
 
-			gridInfo.ColumnsText = string.Format("{0}:120/{1}:120",stDll.gl("") ,stDll.gl(""));
+			gridInfo.ColumnsText = string.Format("{0}:120/{1}:120",stDll.gl("PageEditEnko_lbl_x") ,stDll.gl("PageEditEnko_lbl_y"));
 
 			toolStripButton1.Text = stDll.gl("cm_line_add");
 			toolStripButton2.Text = stDll.gl("cm_line_del");
@@ -98,7 +98,7 @@ namespace Norbetra
 
 			richLabel2.Text = stDll.gl("FrmEditInfo_richLabel2");
 
-			btnDel.Text = stDll.gl("");
+			btnDel.Text = stDll.gl("btn_del");
 			btnCancel.Text = stDll.gl("btn_cancel");
 		}
 
@@ -195,8 +195,8 @@ namespace Norbetra
 				case ElementType.GeoArc_2D:
 					dgvMain.RowsNum = 7;
 					dgvMain.SetCell(0, 0, "ID");
-					dgvMain.SetCell(1, 0, stDll.gl(""));
-					dgvMain.SetCell(2, 0, stDll.gl(""));
+					dgvMain.SetCell(1, 0, stDll.gl("FrmEditInfo_col_11"));
+					dgvMain.SetCell(2, 0, stDll.gl("FrmEditInfo_col_12"));
 					dgvMain.SetCell(3, 0, stDll.gl("FrmEditInfo_col_1"));
 					dgvMain.SetCell(4, 0, stDll.gl("FrmEditInfo_col_2"));
 					dgvMain.SetCell(5, 0, stDll.gl("lbl_title"));
