@@ -113,7 +113,7 @@ namespace Gallerex.Tests
                 Assert.True(box.PickGridActive(2));
                 Assert.True(box.EditStart(2, ElementType.GeoDiaGrid, false, -1));
                 Assert.True(box.EditUpdate(false, true));
-                Assert.Equal(model2.view_set_id, model2.Elements[grid.ID].SetID);
+                Assert.Equal(grid.SetID, model2.Elements[grid.ID].SetID);
                 Assert.True(box.PickGridActive(2));
                 frm.Close();
             }
