@@ -763,7 +763,6 @@ namespace Gallerex
                     norbetraMain.Data.slice_out_file = out_file;
                     norbetraMain.Data.slice_dat_file = dat_file;
                     norbetraMain.Data.slice_plt_file = plt_file;
-                    norbetraMain.Data.slice_log_file = log_file;
                     //ƒtƒ@ƒCƒ‹‚ğ•Û‘¶
                     if (!norbetraMain.Data.Objects[(int)DataObjectKind.Model2].ExportStable(stable_file, norbetraMain.Data, this))
                     {

@@ -735,6 +735,10 @@ namespace Norbetra
             }
             FileName = "";
             spg_file = "";
+            slice_stable_file = "";
+            slice_out_file = "";
+            slice_dat_file = "";
+            slice_plt_file = "";
             if (m_Mf != null) { m_Mf.Dispose(); }
             m_Mf = null;
             if (m_MfMs != null) { m_MfMs.Dispose(); }
