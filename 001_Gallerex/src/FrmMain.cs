@@ -681,7 +681,11 @@ namespace Gallerex
                     return;
                 }
                 data_file = dlgSave.FileName;
-                this.norbetraMain.Data.SaveFile(data_file);
+                if (!this.norbetraMain.Data.SaveFile(data_file))
+                {
+                    MessageBox.Show(this, stApp.gl("frmmain_m_6"), stApp.gl("frmmain_m_6_tit"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    return;
+                }
                 this.norbetraMain.Data.ClearData();
                 if (norbetraMain.Data.OpenFile(data_file))
                 {
@@ -849,7 +853,7 @@ namespace Gallerex
                             {
                                 line_no++;
                                 string[] sp = line.Split(',');
-                                if (sp.Length > 0)
+                                if (sp.Length > 4)
                                 {
                                     string st = sp[0].Trim().ToLower();
                                     string ed = sp[1].Trim().ToLower();

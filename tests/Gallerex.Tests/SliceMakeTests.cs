@@ -138,5 +138,14 @@ namespace Gallerex.Tests
             Assert.Equal(new[] { "0,5,15.000,20.000,1", "3,0,15.000,20.000,2" }, log);
             Assert.Equal(6, File.ReadAllLines(dat_file).Length);
         }
+
+        [Fact]
+        public void SliceFileNamesReplaceOnlyTheModelsExtension()
+        {
+            // FrmMain.mnuSliceMake_Click names the slice files after the model's file
+            string dir = Path.Combine(Dir(), "run.emd");
+            Assert.Equal(Path.Combine(dir, "m_cmd.dat"), stFile.ReplaceExtension(Path.Combine(dir, "m.emd"), "_cmd.dat"));
+            Assert.Equal(Path.Combine(dir, "m_slice.log"), stFile.ReplaceExtension(Path.Combine(dir, "m"), "_slice.log"));
+        }
     }
 }

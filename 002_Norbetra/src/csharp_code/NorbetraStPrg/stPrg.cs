@@ -106,7 +106,7 @@ namespace Norbetra
 			{
 				if (v_FilePath == null) return "";
 				FileInfo Fi = new FileInfo(v_FilePath);
-				return v_FilePath.Replace(Fi.Extension, vNewExt);
+				return v_FilePath.Substring(0, v_FilePath.Length - Fi.Extension.Length) + vNewExt;
 			}
 			catch
 			{

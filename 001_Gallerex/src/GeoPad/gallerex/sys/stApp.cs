@@ -27,6 +27,14 @@ namespace Gallerex
 
             j_value = stcc.Double(stIni.GetIniData("SLICE", "Jvalue", ini_file));
             w_adj_value = stcc.Double(stIni.GetIniData("SLICE", "w_adj_value", ini_file));
+            if (j_value == 0)
+            {
+                j_value = stcc.Double("1.0E-06");
+            }
+            if (w_adj_value == 0)
+            {
+                w_adj_value = stcc.Double("1.0E-03");
+            }
             flg_x_adj = (stcc.Int(stIni.GetIniData("SLICE", "flg_x_adj", ini_file)) == 0) ? false : true;
 
             MainFrmLeft = stcc.Int(stIni.GetIniData("SLICE", "MainFrmLeft", ini_file));

@@ -112,7 +112,7 @@ namespace Gallerex
             Uri uri2 = new Uri(uri1, v_des_path);
             string ret_path = uri1.MakeRelativeUri(uri2).ToString();
 
-            ret_path = System.Web.HttpUtility.UrlDecode(ret_path).Replace('/', '\\');
+            ret_path = Uri.UnescapeDataString(ret_path).Replace('/', '\\');
 
             return ret_path;
         }
@@ -144,7 +144,7 @@ namespace Gallerex
                 if (v_FilePath == null)
                     return "";
                 System.IO.FileInfo fi = new System.IO.FileInfo(v_FilePath);
-                return v_FilePath.Replace(fi.Extension, vNewExt);
+                return v_FilePath.Substring(0, v_FilePath.Length - fi.Extension.Length) + vNewExt;
             }
             catch
             {
@@ -243,11 +243,12 @@ namespace Gallerex
             if (Exist(vOldFilePath) == false)
                 return false;
 
-            Delete(vNewFilePath); //同名ファイルは直前に削除しておく
-
             try
             {
-                System.IO.File.Move(vOldFilePath, vNewFilePath);
+                if (Exist(vNewFilePath))
+                    System.IO.File.Replace(vOldFilePath, vNewFilePath, null); //同名ファイルは置き換える
+                else
+                    System.IO.File.Move(vOldFilePath, vNewFilePath);
                 return true;
             }
             catch
