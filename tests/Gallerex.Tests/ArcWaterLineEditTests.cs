@@ -240,5 +240,64 @@ namespace Gallerex.Tests
                 frm.Close();
             }
         }
+
+        /// <summary>
+        /// the steps of FrmTip.ShowTip for an arc's radius (pick state 2), shown without its modal ShowDialog
+        /// </summary>
+        [Fact]
+        public void PickTipKeepsTheTitleAndButtonOfItsPickState()
+        {
+            NorbetraBox box;
+            using (FrmMain frm = OpenMain(out box))
+            using (FrmTip tip = new FrmTip())
+            {
+                box.AddEnko();
+                box.PickElement.InitGeoValue(4);
+                box.PickElement.GeoValues[3] = 40;
+                typeof(FrmTip).GetField("m_NorbetraBox", Priv).SetValue(tip, box);
+                typeof(FrmTip).GetField("m_PickState", Priv).SetValue(tip, 2);
+                typeof(FrmTip).GetField("m_LoadFromElem", Priv).SetValue(tip, true);
+                typeof(FrmTip).GetMethod("ReLoad", Priv).Invoke(tip, null);
+                tip.Show(frm);
+                Assert.Equal(stDll.gl("arc_kakudo"), Field<RichLabel>(tip, "lblTitle").Text);
+                Assert.Equal(stDll.gl("btn_kousin"), Field<Button>(tip, "btnUpdate").Text);
+                frm.Close();
+            }
+        }
+
+        [Fact]
+        public void DisabledHoverImageShowingImage2PaintsItGreyed()
+        {
+            using (HoverImg img = new HoverImg())
+            using (Bitmap image2 = new Bitmap(16, 16))
+            using (Bitmap canvas = new Bitmap(16, 16))
+            using (Graphics g = Graphics.FromImage(canvas))
+            {
+                using (Graphics g2 = Graphics.FromImage(image2))
+                {
+                    g2.Clear(Color.Red);
+                }
+                img.ImageTypeNo = 2;
+                img.Image2 = image2;
+                img.Enabled = false;
+                typeof(Control).GetMethod("OnPaint", Priv).Invoke(img, new object[] { new PaintEventArgs(g, new Rectangle(0, 0, 16, 16)) });
+                Assert.NotEqual(0, canvas.GetPixel(8, 8).A);
+            }
+        }
+
+        [Fact]
+        public void PageOfAPanelWithoutAutoSizeIsPlacedAtTheTopForATopAlignment()
+        {
+            using (PagePanel panel = new PagePanel())
+            using (PageBase page = new PageBase())
+            {
+                panel.AutoSize = false;
+                panel.Size = new Size(300, 200);
+                panel.PageAlignment = ContentAlignment.TopCenter;
+                page.Size = new Size(100, 50);
+                page.ShowPage(panel);
+                Assert.Equal(new Point(100, 0), page.Location);
+            }
+        }
     }
 }

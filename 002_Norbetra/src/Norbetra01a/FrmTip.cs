@@ -409,6 +409,7 @@ namespace Norbetra
         public FrmTip()
         {
             InitializeComponent();
+            this.text_set();
 
             this.dgvMain.SetBackColorDefCol(0, SystemColors.ControlLight);
             this.dgvMain.EditMode = DataGridViewEditMode.EditOnEnter;
@@ -567,7 +568,7 @@ namespace Norbetra
                             this.btnDel.Visible = true;
 							break;
 						case 2:
-							if (this.m_PickState == 0)
+							if (this.m_NorbetraBox.PickIndex < 0 || this.m_NorbetraBox.PickIndex >= this.m_NorbetraBox.PickElement.GeoPoints.Length)
 							{
                                 this.lblTitle.Text = stDll.gl(
 "titles_add_nyuuryoku");
@@ -1102,7 +1103,6 @@ namespace Norbetra
 
         private void FrmTip_Load(object sender, EventArgs e)
         {
-            this.text_set();
         }
     }
 }

@@ -10,6 +10,11 @@ namespace Norbetra.ExCommon
     {
         private Orientation m_Orientation = Orientation.Horizontal;
 
+        public SeparaterLine()
+        {
+            ResizeRedraw = true;
+        }
+
         public Orientation Orientation
         {
             get { return m_Orientation; }

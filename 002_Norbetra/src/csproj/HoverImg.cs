@@ -246,7 +246,13 @@ namespace Norbetra
 				}
 				return;
 			}
-			ControlPaint.DrawImageDisabled(pe.Graphics, this.Image, 0, 0, this.BackColor);
+			Image vImage = m_ImageType == 2 ? mImage2 : this.Image;
+			if (vImage == null)
+			{
+				base.OnPaint(pe);
+				return;
+			}
+			ControlPaint.DrawImageDisabled(pe.Graphics, vImage, 0, 0, this.BackColor);
 		}
 
 		protected override void Dispose(bool disposing)

@@ -20,6 +20,7 @@ public class PagePanel : System.Windows.Forms.Panel
     private ContentAlignment m_PageAlignment = System.Drawing.ContentAlignment.MiddleCenter;
     private List<PageBase> m_Pages = new List<PageBase>();
     private object m_Result;
+    private Control m_ResizeParent;
 
     /// <summary>
     /// 現在表示しているページ。
@@ -96,6 +97,9 @@ public class PagePanel : System.Windows.Forms.Panel
 
     private void PagePanel_ParentChanged(object sender, System.EventArgs e)
     {
+        if (m_ResizeParent != null)
+            m_ResizeParent.Resize -= Parent_Resize;
+        m_ResizeParent = this.Parent;
         if (this.Parent != null) {
             this.Parent.Resize += Parent_Resize;
             SetMinSize();
@@ -280,6 +284,11 @@ public class PagePanel : System.Windows.Forms.Panel
                     break;
             }
             switch (PageAlignment) {
+                case System.Drawing.ContentAlignment.TopLeft:
+                case System.Drawing.ContentAlignment.TopCenter:
+                case System.Drawing.ContentAlignment.TopRight:
+                    _Y = 0;
+                    break;
                 case System.Drawing.ContentAlignment.MiddleLeft:
                 case System.Drawing.ContentAlignment.MiddleCenter:
                 case System.Drawing.ContentAlignment.MiddleRight:
@@ -318,6 +327,8 @@ public class PagePanel : System.Windows.Forms.Panel
             else
                 PageSetNow(m_Pages[vIndex].ActivePageOnClose);
         }
+        if ((m_Pages[vIndex] == pageNow))
+            pageNow = null;
         PageDispose(vIndex);
         m_Pages.RemoveAt(vIndex);
         if ((m_Pages.Count == 0)) {

@@ -49,6 +49,7 @@ namespace Norbetra
             g.DrawLine(Pen, 0, InSetX, 0, Size_Height - InSetX - 1);
             g.DrawLine(Pen, Size_Width - 1, InSetX, Size_Width - 1, Size_Height - InSetX - 1);
             g.DrawLine(Pen, InSetX, Size_Height - 1, Size_Width - InSetX - 1, Size_Height - 1);
+            Pen.Dispose();
             base.OnPaint(pe);
         }
     }

@@ -62,11 +62,13 @@ namespace Norbetra
             Graphics g = e.Graphics;
 
             // 邪魔くさい
-            g.FillRectangle(new SolidBrush(pnlNode.BackColor), pnlNode.ClientRectangle);
+            using (SolidBrush vBrush = new SolidBrush(pnlNode.BackColor))
+                g.FillRectangle(vBrush, pnlNode.ClientRectangle);
 
 
             // 枠線
-            g.DrawRectangle(new Pen(stDraw.AdjColorHsb(pnlNode.BackColor, 0, 0, -0.1f)),
+            using (Pen vPen = new Pen(stDraw.AdjColorHsb(pnlNode.BackColor, 0, 0, -0.1f)))
+                g.DrawRectangle(vPen,
                 new Rectangle(pnlNode.ClientRectangle.X, pnlNode.ClientRectangle.Y,
                 pnlNode.ClientRectangle.Width - 1, pnlNode.ClientRectangle.Height - 1));
         }
