@@ -434,6 +434,12 @@ namespace Norbetra
 			Property vProperty = new Property();
 			vProperty.ID = vID;
 			vProperty.Color = m_Color;
+			vProperty.ID2 = m_ID2;
+			vProperty.IFLG = m_IFLG;
+			vProperty.title = title;
+			vProperty.InfoInt = new SortedList<String, int>(InfoInt);
+			vProperty.InfoDouble = new SortedList<String, double>(InfoDouble);
+			vProperty.InfoStr = new SortedList<String, String>(InfoStr);
 			return vProperty;
 		}
 	}

@@ -708,6 +708,7 @@ namespace Norbetra
             m_ElementMaxID = 0;
             m_Lines.Clear();
             //イベント
+            m_MetaChange = true;
             m_MetaChangeOnStop = true;
             if (m_StopEvents == false)
                 if (MetaChange != null)
@@ -964,6 +965,9 @@ namespace Norbetra
                 Node nd = kvp.Value;
                 nd.ID = ++i;
             }
+            List<Node> nodes = new List<Node>(m_Nodes.Values);
+            m_Nodes.Clear();
+            foreach (Node nd in nodes) m_Nodes.Add(nd.ID, nd);
             m_NodeMaxID = i;
         }
 
@@ -976,6 +980,9 @@ namespace Norbetra
                 Element elem = kvp.Value;
                 elem.ID = ++i;
             }
+            List<Element> elems = new List<Element>(m_Elements.Values);
+            m_Elements.Clear();
+            foreach (Element elem in elems) m_Elements.Add(elem.ID, elem);
             m_ElementMaxID = i;
         }
 
@@ -988,6 +995,9 @@ namespace Norbetra
                 Property prop = kvp.Value;
                 prop.ID = ++i;
             }
+            List<Property> props = new List<Property>(m_Propertys.Values);
+            m_Propertys.Clear();
+            foreach (Property prop in props) m_Propertys.Add(prop.ID, prop);
             m_PropertyMaxID = i;
         }
         #endregion ナンバリング
@@ -1683,10 +1693,10 @@ namespace Norbetra
             dlgWait.MainMsg = stDll.gl("NorbetraObject_ImportNorbetraDat_msg_1");
             dlgWait.Show(vFileSize, vOwnerForm);
 
-            StreamReader sr = new StreamReader(vFile, System.Text.Encoding.GetEncoding(932));
+            StreamReader sr = null;
             try
             {
-                this.ClearObject();
+                sr = new StreamReader(vFile, System.Text.Encoding.GetEncoding(932));
                 while (sr.Peek() > -1)
                 {
                     sline = sr.ReadLine();
@@ -1772,7 +1782,7 @@ namespace Norbetra
             {
                 dlgWait.Close();
                 dlgWait.Dispose();
-                sr.Close();
+                if (sr != null) sr.Close();
                 //イベントリジューム
                 this.EventResume();
             }
@@ -1821,10 +1831,10 @@ namespace Norbetra
             dlgWait.MainMsg = stDll.gl("NorbetraObject_ImportNue_msg_1");
             dlgWait.Show(vFileSize, vOwnerForm);
 
-            StreamReader sr = new StreamReader(vFile, System.Text.Encoding.GetEncoding(932));
+            StreamReader sr = null;
             try
             {
-                this.ClearObject();
+                sr = new StreamReader(vFile, System.Text.Encoding.GetEncoding(932));
                 while (sr.Peek() > -1)
                 {
                     sline = sr.ReadLine();
@@ -2044,7 +2054,7 @@ namespace Norbetra
                                         {
                                             elem.ID = vRenban;
                                             //存在しなければはじく
-                                            if (this.Propertys.ContainsKey(vPropNo) == false) continue;
+                                            if (this.Propertys.ContainsKey(vPropNo) == false) { elem.ID = -1; secsubid = 2; continue; }
                                             elem.Prop = this.Propertys[vPropNo];
                                             elem.Topology = (Topology)vShapeKind;
                                             secsubid = 2;
@@ -2081,7 +2091,7 @@ namespace Norbetra
                                                 elem.Nodes[j + 10] = this.Nodes[vNodeCount];
                                             }
                                         }
-                                        this.AddElem(elem);
+                                        if (elem.ID >= 0) this.AddElem(elem);
                                         secsubid = 4;
                                         break;
                                     case 4:
@@ -2111,7 +2121,7 @@ namespace Norbetra
             {
                 dlgWait.Close();
                 dlgWait.Dispose();
-                sr.Close();
+                if (sr != null) sr.Close();
                 this.EventResume();
             }
             

@@ -89,5 +89,32 @@ namespace Gallerex.Tests
                 Assert.True(trans.Scale > s1);
             }
         }
+    
+
+        [Fact]
+        public void ClearingTheElementsAsksForTheObjectToBeRedrawn()
+        {
+            TestEnv.InitApp();
+            using (FrmMain main = new FrmMain())
+            {
+                main.Show();
+                NorbetraBox box = Get<NorbetraBox>(main, "norbetraMain");
+                NorbetraObject model = box.Data.Objects[(int)DataObjectKind.Model2];
+                Element line = new Element();
+                line.NodesInit(2);
+                line.Nodes[0] = new Node(1, 0, 0, 0);
+                line.Nodes[1] = new Node(2, 40, 10, 0);
+                model.AddNode(line.Nodes[0]);
+                model.AddNode(line.Nodes[1]);
+                line.Type = ElementType.Line;
+                model.AddElem(line);
+                box.ViewModelAll();
+                box.Refresh();
+                Assert.False(model.MetaChangeFlg);
+
+                model.ClearElem();
+                Assert.True(model.MetaChangeFlg);
+            }
+        }
     }
 }

@@ -159,6 +159,7 @@ namespace Norbetra
         private void obj_MetaChange(object sender, EventArgs e)
         {
             m_ReDraw = true;
+            if (m_Mf != null) { m_Mf.Dispose(); }
             m_Mf = null;
             if (m_ParentBox != null) m_ParentBox.Invalidate();
         }
@@ -380,7 +381,7 @@ namespace Norbetra
                         f.WriteLine("infodouble,{0}", e.InfoDouble.Count);
                         for (int i = 0; i < e.InfoDouble.Count; i++)
                         {
-                            f.WriteLine("1,{0},{1:0.00000}", e.InfoDouble.Keys[i], e.InfoDouble.Values[i]);
+                            f.WriteLine("1,{0},{1:0.##########}", e.InfoDouble.Keys[i], e.InfoDouble.Values[i]);
                         }
                         f.WriteLine("end,infodouble");
                     }
@@ -858,6 +859,7 @@ namespace Norbetra
 
 
                     m_ScaleVM = stcc.Float(m_Trans.Scale * m_MfTrans.ScaleGtoV);
+                    m_Font.Dispose();
                     m_Font = new Font("MS UI Gothic", 9f * m_ScaleVM);
 
                     PointF n;
@@ -930,6 +932,7 @@ namespace Norbetra
                                             gr.DrawString(s, m_Font, Brushes.White, n);
                                         }
                                     }
+                                    b.Dispose();
                                 }
                             }
                         }

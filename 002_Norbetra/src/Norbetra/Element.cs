@@ -110,6 +110,7 @@ namespace Norbetra
             h_Elem.ID = this.ID;
             h_Elem.LineColor = this.LineColor;
             h_Elem.EnkoColor = this.EnkoColor;
+            h_Elem.Prop = this.Prop;
             h_Elem.InitGeoValue(this.GeoValues.Length);
             for (int i = 0; i < this.GeoValues.Length; i++)
             {
@@ -584,7 +585,7 @@ namespace Norbetra
                     case ElementType.Line:
                         if (this.NodesCount() == 3)
                         {
-                            m_Topo = Topology.Line;
+                            m_Topo = Topology.Line3;
                         }
                         else
                         {
