@@ -156,5 +156,12 @@ namespace Gallerex.Tests
             }
             stApp.GridMode = 0;
         }
+
+        [Fact]
+        public void NumberTextOfAnEmptyValueIsZero()
+        {
+            // the grid toolbar labels are made with stcc.StrNum
+            Assert.Equal("0", stcc.StrNum(null));
+        }
     }
 }

@@ -138,5 +138,32 @@ namespace Gallerex.Tests
             Assert.Equal(new[] { "0,5,15.000,20.000,1", "3,0,15.000,20.000,2" }, log);
             Assert.Equal(6, File.ReadAllLines(dat_file).Length);
         }
+
+        [Fact]
+        public void ArcTitleOfHalfWidthKanaIsWrittenWhole()
+        {
+            TestEnv.InitApp();
+            NorbetraData data = SmallModel();
+            string title = "A" + new string('\uFF71', 19);
+            foreach (Element e in data.Objects[(int)DataObjectKind.Model2].Elements.Values.Where(x => x.Type == ElementType.GeoArc_2D))
+            {
+                e.SetInfoStr("TITLE", title);
+            }
+            string file = Path.Combine(Dir(), "m_kana_cmd.dat");
+            Assert.True(data.Objects[(int)DataObjectKind.Model2].ExportStable(file, data, null));
+
+            string[] lines = File.ReadAllLines(file, SJIS);
+            int cent = System.Array.IndexOf(lines, "CENT      ");
+            Assert.Equal(title, lines[cent + 1].Substring(50, 20));
+        }
+
+        [Fact]
+        public void ShiftJisCutsKeepNoHalfOfADoubleByteCharacter()
+        {
+            // "a" and a double-byte character: a cut after 2 bytes ends on its first byte; a cut of 0 bytes is empty
+            Assert.Equal("a ", stStr.LeftSJis("a\u3042", 2));
+            Assert.Equal("a", stStr.AdjApiStr(new StringBuilder("a\u3042"), 2));
+            Assert.Equal("", stStr.LeftSJis("abc", 0));
+        }
     }
 }

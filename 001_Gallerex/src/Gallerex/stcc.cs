@@ -105,7 +105,7 @@ namespace Gallerex
             {
                 s_m = 12;
             }
-            if (s_m == 0)
+            if (s_m <= 0)
             {
                 s_m = 1;
             }
@@ -307,11 +307,11 @@ namespace Gallerex
             string s_frm = "{0:" + vFrm + "}";
             if (vPadLeftLength == 0)
             {
-                return string.Format(s_frm, Double(vVal.ToString()));
+                return string.Format(s_frm, Double(vVal));
             }
             else
             {
-                return string.Format(s_frm, Double(vVal.ToString())).PadLeft(vPadLeftLength);
+                return string.Format(s_frm, Double(vVal)).PadLeft(vPadLeftLength);
             }
         }
 
@@ -390,6 +390,10 @@ namespace Gallerex
                             }
                             s_sb.Append(s_in.Trim()[i]);
                         }
+                        else
+                        {
+                            return "0";
+                        }
                         s_flg_e = false;
                         break;
                     case '.':
@@ -403,6 +407,10 @@ namespace Gallerex
                     case '7':
                     case '8':
                     case '9':
+                        if (s_flg_e)
+                        {
+                            s_sb.Append('E');
+                        }
                         s_sb.Append(s_in.Trim()[i]);
                         s_flg_e = false;
                         break;
@@ -441,6 +449,10 @@ namespace Gallerex
                             }
                             s_sb.Append(s_in.Trim()[i]);
                         }
+                        else
+                        {
+                            return false;
+                        }
                         s_flg_e = false;
                         break;
                     case '.':
@@ -454,6 +466,10 @@ namespace Gallerex
                     case '7':
                     case '8':
                     case '9':
+                        if (s_flg_e)
+                        {
+                            s_sb.Append('E');
+                        }
                         s_sb.Append(s_in.Trim()[i]);
                         s_flg_e = false;
                         break;
@@ -465,7 +481,7 @@ namespace Gallerex
                         return false;
                 }
             }
-            return true;
+            return double.TryParse(s_sb.ToString(), out double s_val);
         }
     }
 }

@@ -19,7 +19,7 @@ namespace Norbetra
 
         public static string gl(string v_key, string v_def = null, int v_len = -1, bool v_adj = true)
         {
-            if (!glbl.ContainsKey(v_key.ToLower().Trim())) return "";
+            if (!glbl.ContainsKey(v_key.ToLower().Trim())) return v_def ?? "";
             string v_cap = glbl[v_key.ToLower().Trim()];
             while (v_cap.EndsWith("\n") || v_cap.EndsWith("\r"))
             {

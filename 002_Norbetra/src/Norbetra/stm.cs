@@ -49,7 +49,7 @@ internal static class stf{
 			if(stcc.Int64(num3)>=stcc.Int64(Math.Pow(10.0, stcc.Double(vLengh)))){
 				return string.Format("{0:E3}", num3);
 			}
-			if(stcc.Int64(num3)<=stcc.Int64(Math.Pow(-10.0, stcc.Double(vLengh-1)))){
+			if(stcc.Int64(num3)<=stcc.Int64(-Math.Pow(10.0, stcc.Double(vLengh-1)))){
 				return string.Format("{0:E2}", num3);
 			}
 			if(Math.Abs(num3)<=0.01){

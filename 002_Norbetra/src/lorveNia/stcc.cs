@@ -189,13 +189,13 @@ internal static class stcc
 	/// <returns></returns>
 	public static DateTime makeDate(int v_Year, int v_Mon, int v_Day)
 	{
-		//月は１２を超えたら１２、０ならば１に補正する。
+		//月は１２を超えたら１２、０以下ならば１に補正する。
 		int wkMon = v_Mon;
 		if (12 < wkMon)
 		{
 			wkMon = 12;
 		}
-		if (0 == wkMon)
+		if (wkMon <= 0)
 		{
 			wkMon = 1;
 		}
@@ -491,7 +491,7 @@ internal static class stcc
 			{
 				return 0;
 			}
-			return (byte)(Math.Floor(double.Parse(AdjNumStr(vVal.ToString()) )));
+			return checked((byte)(Math.Floor(double.Parse(AdjNumStr(vVal.ToString()) ))));
 		}
 		catch
 		{
@@ -535,11 +535,11 @@ internal static class stcc
 
 		if (vPadLeftLength == 0)
 		{
-			return String.Format(strFrm, Double(vVal.ToString()));
+			return String.Format(strFrm, Double(vVal));
 		}
 		else
 		{
-			return String.Format(strFrm, Double(vVal.ToString())).PadLeft(vPadLeftLength);
+			return String.Format(strFrm, Double(vVal)).PadLeft(vPadLeftLength);
 		}
 	}
 	/// <summary>
@@ -640,6 +640,10 @@ internal static class stcc
 						}
 						wkStr.Append(Str102.Trim() [0 + i]);
 					}
+					else
+					{
+						return "0";
+					}
 					fugoF = false;
 					break;
 				case '.':
@@ -653,6 +657,10 @@ internal static class stcc
 				case '7':
 				case '8':
 				case '9':
+					if (fugoF == true)
+					{
+						wkStr.Append('E');
+					}
 					wkStr.Append(Str102.Trim() [0 + i]);
 					fugoF = false;
 					break;
@@ -695,6 +703,8 @@ internal static class stcc
 							wkStr.Append('E');
 						}
 						wkStr.Append(Str102.Trim()[0 + i]);
+					} else {
+						return false;
 					}
 					fugoF = false;
 					break;
@@ -709,6 +719,9 @@ internal static class stcc
 				case '7':
 				case '8':
 				case '9':
+					if (fugoF == true) {
+						wkStr.Append('E');
+					}
 					wkStr.Append(Str102.Trim()[0 + i]);
 					fugoF = false;
 					break;
@@ -721,7 +734,7 @@ internal static class stcc
 					return false;
 			}
 		}
-		return true;
+		return double.TryParse(wkStr.ToString(), out double wkVal);
 	}
 	#endregion
 }

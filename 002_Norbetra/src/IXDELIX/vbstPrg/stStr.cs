@@ -148,9 +148,15 @@ class stStr
         }
 
         byte[] NewB = new byte[Len];
+        bool IsKanji = false;
         for (int i = 0; i < Len; i++)
         {
             NewB[i] = B[i];
+            IsKanji = !IsKanji && ((0x81 <= B[i] && B[i] <= 0x9F) || 0xE0 <= B[i]);
+        }
+        if (IsKanji)
+        {
+            Array.Resize(ref NewB, Len - 1);
         }
         return ConvertFromSJis(NewB);
     }
@@ -282,7 +288,7 @@ class stStr
         for (int i = 0; i < B.Length; i++)
         {
             C = B[i];
-            if ((i == vStart))
+            if ((i == vStart) && k + 1 < vLength)
             {
                 k++;
                 if (IsKanji)
@@ -295,7 +301,7 @@ class stStr
                 }
             }
 
-            if (!IsKanji && C > 127)
+            if (!IsKanji && ((0x81 <= C && C <= 0x9F) || 0xE0 <= C))
             {
                 IsKanji = true;
             }

@@ -163,9 +163,15 @@ class stStr
 
 
         byte[] sjisDataAfter = new byte[v_len2k2];
+        bool SecondDouble = false;
         for (int i = 0; i < v_len2k2; i++)
         {
             sjisDataAfter[i] = sjisDataBefore[i];
+            SecondDouble = !SecondDouble && ((0x81 <= sjisDataBefore[i] && sjisDataBefore[i] <= 0x9F) || 0xE0 <= sjisDataBefore[i]);
+        }
+        if (SecondDouble)
+        {
+            Array.Resize(ref sjisDataAfter, v_len2k2 - 1);
         }
 
         return ConvertFromSJis(sjisDataAfter);
@@ -306,7 +312,7 @@ class stStr
         {
             b = data1[i];
 
-            if (i == vStart)
+            if (i == vStart && index + 1 < vLength)
             {
                 index++;
                 if (SecondDouble)
@@ -319,7 +325,7 @@ class stStr
                 }
             }
 
-            if (SecondDouble == false && 0x7F < b)
+            if (SecondDouble == false && ((0x81 <= b && b <= 0x9F) || 0xE0 <= b))
             {
                 //2バイト目になる事を教える
                 SecondDouble = true;
@@ -347,8 +353,6 @@ class stStr
                 {
                     data2[index] = b;
                 }
-
-                data2[index] = b;
             }
         }
 
