@@ -240,5 +240,87 @@ namespace Gallerex.Tests
                 frm.Close();
             }
         }
+
+        [Fact]
+        public void ArcTouchingTwoOutlinesOnceEachGetsNoEnds()
+        {
+            NorbetraBox box;
+            using (FrmMain frm = OpenMain(out box))
+            {
+                // two outlines below and above the circle (centre 50,200, radius 40), each touching it at one point
+                NorbetraObject obj = box.Data.Objects[stApp.EnkoLayer];
+                foreach (double[,] xy in new[] {
+                    new double[,] { { 40, 160 }, { 50, 150 }, { 60, 160 } },
+                    new double[,] { { 40, 240 }, { 60, 240 }, { 50, 250 } } })
+                {
+                    Element e = new Element();
+                    e.NodesInit(3);
+                    for (int i = 0; i < 3; i++)
+                    {
+                        Node n = new Node(0, xy[i, 0], xy[i, 1], 0);
+                        obj.AddNode(n);
+                        e.Nodes[i] = n;
+                    }
+                    e.Prop = Property.NullProperty;
+                    e.Type = ElementType.Polygon;
+                    e.UserType = 990;
+                    obj.AddElem(e);
+                }
+                box.AddEnko();
+                box.PickElement.InitGeoValue(4);
+                box.PickElement.GeoValues[0] = 50;
+                box.PickElement.GeoValues[1] = 200;
+                box.PickElement.GeoValues[3] = 40;
+                box.BuildEnko();
+                Assert.Equal(4, box.PickElement.GeoValues.Length);
+                box.EditCancel();
+                frm.Close();
+            }
+        }
+
+        [Fact]
+        public void EditWaterLineHighlightsOnlyWaterLinesUnderTheMouse()
+        {
+            NorbetraBox box;
+            using (FrmMain frm = OpenMain(out box))
+            {
+                foreach (int userType in new[] { 110, 120 })
+                {
+                    Element line = new Element();
+                    line.Type = ElementType.GeoPolyline;
+                    line.UserType = userType;
+                    line.AddGeoPoint(new Point3d(10, 60, 0));
+                    line.AddGeoPoint(new Point3d(90, 60, 0));
+                    box.Data.Objects[stApp.WaterLayer].AddElem(line);
+                }
+                // right-click menu > Edit water line, then the mouse over both lines
+                box.FreeMenu.MenuItems[6].PerformClick();
+                Point p = box.Data.TransFormer.GetViewPoint(new Point3d(50, 60, 0));
+                typeof(Control).GetMethod("OnMouseMove", Priv).Invoke(box,
+                    new object[] { new MouseEventArgs(MouseButtons.None, 0, p.X, p.Y, 0) });
+                Assert.Equal(110, Assert.Single(box.PickElements).UserType);
+                box.SelectCancel();
+                frm.Close();
+            }
+        }
+
+        [Fact]
+        public void SelectPickListsTheRadiusOfAPickedArc()
+        {
+            NorbetraBox box;
+            using (FrmMain frm = OpenMain(out box))
+            {
+                Element arc = AddArc(box, 4);
+                using (FrmSelectPick pick = new FrmSelectPick())
+                {
+                    Assert.True(pick.ShowSelect(box, stApp.EnkoLayer));
+                    box.PickElements = new[] { arc };
+                    Field<NorbetraBox.PickHandler>(box, "Pick").Invoke(box, System.EventArgs.Empty);
+                    Assert.EndsWith("半径40.000", (string)Field<ListBox>(pick, "lstSelect").Items[0]);
+                }
+                box.SelectCancel();
+                frm.Close();
+            }
+        }
     }
 }

@@ -89,5 +89,31 @@ namespace Gallerex.Tests
                 Assert.True(trans.Scale > s1);
             }
         }
+
+        [Fact]
+        public void MetafileKeepsTheProportionsOfTheExtent()
+        {
+            using (Bitmap bmp = new Bitmap(10, 10))
+            using (Graphics g = Graphics.FromImage(bmp))
+            {
+                System.Drawing.Imaging.Metafile mf = null;
+                System.IO.MemoryStream ms = null;
+                TransFormer tr = null;
+                stDraw.CreateMetafile(g, new Point3d(0, 0, 0), new Point3d(100, 50, 0), ref mf, ref ms, ref tr);
+                PointF min = tr.GetViewPointF(new Point3d(0, 0, 0));
+                PointF max = tr.GetViewPointF(new Point3d(100, 50, 0));
+                Assert.Equal(102400, max.X - min.X, 0);
+                Assert.Equal(51200, min.Y - max.Y, 0);
+                mf.Dispose();
+                ms.Dispose();
+            }
+        }
+
+        [Fact]
+        public void HueAdjustedBelowZeroWrapsAround()
+        {
+            // green (hue 120) turned back by 180 degrees is magenta (hue 300)
+            Assert.Equal(Color.FromArgb(255, 0, 255).ToArgb(), stDraw.AdjColorHsb(Color.FromArgb(0, 255, 0), -180, 0, 0).ToArgb());
+        }
     }
 }

@@ -271,6 +271,7 @@ namespace Norbetra
             double vRadius = 0;
 
             m_NorbetraBox.PickElement = null;
+            m_Elem = null;
 
             //===================
             // 入力されたデータで
@@ -283,8 +284,8 @@ namespace Norbetra
 
             vRadius = stcc.Double(txtRadius.Text);
 
-            if ((this.txtCenterX.Text != "") ||
-                (this.txtCenterY.Text != "") ||
+            if ((this.txtCenterX.Text != "") &&
+                (this.txtCenterY.Text != "") &&
                 (vRadius > 0.001))
             {
                 cp.X = P1.X;
@@ -485,8 +486,8 @@ namespace Norbetra
 
             if ((vPoint.X < 0 ) ||
                 (vPoint.Y < 0) ||
-                (vPoint.X + this.Width > vtp.X + vOwnBox.ClientSize.Width) ||
-                (vPoint.Y + this.Height > vtp.Y + vOwnBox.ClientSize.Height))
+                (vPoint.X + this.Width > vOwnBox.ClientSize.Width) ||
+                (vPoint.Y + this.Height > vOwnBox.ClientSize.Height))
             {
                 //-------------------------------
                 // はみ出すときは右下を基準にする

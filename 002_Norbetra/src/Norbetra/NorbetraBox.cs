@@ -314,11 +314,10 @@ namespace Norbetra
 		#endregion
 
 		/// <summary>
-		/// 削除前の処理を行います
+		/// 削除前の処理は Dispose で行います（ファイナライザスレッドからは行わない）
 		/// </summary>
 		~NorbetraBox()
 		{
-			MyDispose();
 		}
 
 		/// <summary>
@@ -365,12 +364,12 @@ namespace Norbetra
 				m_PageSelectElem.Dispose();
 			}
 
-			// 新規作成モード右クリックメニューの削除
-			m_NewMenu.Dispose();
+			// 新規作成モード右クリックメニューの削除（setGLbl 前は無い）
+			if ( m_NewMenu != null ) m_NewMenu.Dispose();
 			// 選択モード右クリックメニューの削除
-			m_SelectMenu.Dispose();
+			if ( m_SelectMenu != null ) m_SelectMenu.Dispose();
 			// 編集モード右クリックメニューの削除
-			m_EditMenu.Dispose();
+			if ( m_EditMenu != null ) m_EditMenu.Dispose();
 		}
 
 		/// <summary>
@@ -381,6 +380,9 @@ namespace Norbetra
 		{
 			if ( disposing && components != null ) {
 				components.Dispose();
+			}
+			if ( disposing ) {
+				MyDispose();
 			}
 			base.Dispose( disposing );
 		}
@@ -1229,6 +1231,7 @@ namespace Norbetra
 				Cen.Z = m_PickElem.GeoValues[ 2 ];
 				_Pv = m_Data.TransFormer.GetViewPointF( Cen );
 				g.FillRectangle( _NewBrush, _Pv.X-2, _Pv.Y-2, 5, 5 );
+				_NewBrush.Dispose();
 
 				// 条件：回転扇情報がない場合
 				if ( m_PickElem.GeoValues.Length == 4 ) {
@@ -1249,6 +1252,7 @@ namespace Norbetra
 						rcRectF = m_Data.TransFormer.GetViewRectangleF( GeoLeft, Cen );
 						g.DrawEllipse( _NewPen, rcRectF );
 					}
+					_NewPen.Dispose();
 				}
 				// 条件：回転扇情報がある場合
 				else {
@@ -1288,9 +1292,11 @@ namespace Norbetra
 					g.DrawEllipse( _NewPen, rcRectF );
 
 					// 回転扇を実線で表示
+					_NewPen.Dispose();
 					_NewPen = new Pen( _Col, 3.0f );
 
 					g.DrawArc( _NewPen, rcRectF, 360f - _P0 - _P1, _P1 );
+					_NewPen.Dispose();
 				}
 			}// of    条件：図形データがある場合
 		}
@@ -1353,6 +1359,8 @@ namespace Norbetra
 
 				m_Data.Objects[ PickObjectID ].DrawElements( g, Elem, pen, brush,
 											m_Data.TransFormer, m_EditPen );
+				pen.Dispose();
+				brush.Dispose();
 
 			}// of    条件：選択処理中図形データがあれば
 
@@ -1392,6 +1400,8 @@ namespace Norbetra
 					m_Data.Objects[ PickObjectID ].
 						DrawElements( g, Elem, pen2, brush2,
 										m_Data.TransFormer, m_EditPen );
+					pen2.Dispose();
+					brush2.Dispose();
 
 				}// of   Element Draw
 			}// of    条件：選択中図形があれば
@@ -1496,7 +1506,7 @@ namespace Norbetra
 			vElem.GeoPoints[ 2 ].X = vElem.GeoPoints[ 0 ].X + NX + NZ;
 			vElem.GeoPoints[ 2 ].Y = vElem.GeoPoints[ 0 ].Y - NY;
 
-			vElem.GeoPoints[ 3 ].X = vElem.GeoPoints[ 0 ].X + NX + NZ;
+			vElem.GeoPoints[ 3 ].X = vElem.GeoPoints[ 0 ].X + NX;
 			vElem.GeoPoints[ 3 ].Y = vElem.GeoPoints[ 0 ].Y;
 		}
 
@@ -2725,8 +2735,8 @@ namespace Norbetra
 							m_mouse1 = new Point( e.X, e.Y );
 
 							// 図形の検索
-							m_PickElems = m_Data.Objects[ 2 ].
-								PickElements( m_mouse1, m_Data.TransFormer, PickElementType );
+							m_PickElems = m_Data.Objects[ PickObjectID ].
+								PickElements( m_mouse1, m_Data.TransFormer, PickElementType, PickUserType );
 
 							Invalidate();
 						}
@@ -3556,7 +3566,7 @@ namespace Norbetra
 
 					// 原点編集支援処理の時のみ
 					case 0:
-						m_PageStatus.StatusRightClick = stDll.gl("NorbetraBox_msg_55");
+						m_PageStatus.StatusLeftClick = stDll.gl("NorbetraBox_msg_55");
 						m_PageStatus.StatusRightClick = stDll.gl("NorbetraBox_msg_56");
 						break;
 
@@ -3727,6 +3737,7 @@ namespace Norbetra
 
 				// クリア
 				CrossList.Clear();
+				cnt = 0;
 
 				for ( int i = 0; i < iPt; i++ ) {
 

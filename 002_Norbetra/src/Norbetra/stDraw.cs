@@ -356,13 +356,13 @@ namespace Norbetra
                 }
                 else
                 {
-                    if (p11.X == p22.X && p11.Y == p22.Y)
+                    if (p11.X == p22.X && p11.Y == p22.Y && (GetLength(p1_1, p2_1) <= GetLength(p1_1, p1_2) || p11.X != p32.X || p11.Y != p32.Y))
                     {
                         // p2_1가 선분 위에 위치 -> 선분이 겹치는 상태
                         return 2;
                     }
 
-                    if (p11.X == p32.X && p11.Y == p32.Y)
+                    if (p11.X == p32.X && p11.Y == p32.Y && (GetLength(p1_1, p2_2) <= GetLength(p1_1, p1_2) || p11.X != p22.X || p11.Y != p22.Y))
                     {
                         // p2_2가 선분 위에 위치 -> 선분이 겹치는 상태
                         return 2;
@@ -445,7 +445,7 @@ namespace Norbetra
                 return false;
             }
 
-            if (Math.Abs(pvReturn1.Y) != Math.Abs(pvReturn2.Y))
+            if (Math.Abs(pvReturn1.Y) != Math.Abs(pvReturn2.Y) || pvReturn1.X * pvReturn2.Y != pvReturn1.Y * pvReturn2.X)
             {
                 return false;
             }
@@ -671,7 +671,7 @@ namespace Norbetra
 
             // X축쪽의 길이를 기준으로 메타파일크기를 구한다
             float vMetaWidth = 102400;
-            float vMetaHeight = stcc.Float(stcc.Dev(vPointMax.X - vPointMin.X, (double)vMetaWidth) * (vPointMax.Y - vPointMin.Y));
+            float vMetaHeight = stcc.Float(stcc.Dev((double)vMetaWidth, vPointMax.X - vPointMin.X) * (vPointMax.Y - vPointMin.Y));
             var vMetaRectF = new RectangleF(0.0f, 0.0f, vMetaWidth, vMetaHeight); // 소수점이 붙어서 선이 흩어지는걸 방지
 
             // 메타파일 생성
@@ -726,7 +726,7 @@ namespace Norbetra
 
             if (hue < 0)
             {
-                hue = 0;
+                hue -= System.Math.Floor(hue);
             }
 
             if (sat < 0)

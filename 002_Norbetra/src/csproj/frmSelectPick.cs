@@ -89,7 +89,7 @@ namespace Norbetra
 					double vX, vY, vR;
 					vX = m_Elems[i].GeoValues[(int)ElementDataKind.Data1];
 					vY = m_Elems[i].GeoValues[(int)ElementDataKind.Data2];
-					vR = m_Elems[i].GeoValues[(int)ElementDataKind.Data2];
+					vR = m_Elems[i].GeoValues[3];
 					this.lstSelect.Items.Add(
 						string.Format("ID:{0} 中心:{1},{2} 半径{3}"
 						, stcc.StrPadLeft(m_Elems[i].ID, 4)
@@ -140,8 +140,8 @@ namespace Norbetra
 					(vPoint.X < 0)
 				 || (vPoint.Y < 0)
 				 || (
-						(vPoint.X + this.Width >vBoxPoint.X+ vOwnBox.ClientSize.Width)
-					|| (vPoint.Y + this.Height > vBoxPoint.Y + vOwnBox.ClientSize.Height)
+						(vPoint.X + this.Width > vOwnBox.ClientSize.Width)
+					|| (vPoint.Y + this.Height > vOwnBox.ClientSize.Height)
 					)
 			)
 			{
