@@ -1651,9 +1651,9 @@ namespace Norbetra
             switch (vFileType)
             {
                 case ModelFileType.FemapNuetral:
-                    return this.ImportNue(vFile, vOwnerForm);
+                    return this.ImportNue(vFile, vOwnerForm, vAppend);
                 case ModelFileType.NorbetraDatModel:
-                    return this.ImportNorbetraDat(vFile, vOwnerForm);
+                    return this.ImportNorbetraDat(vFile, vOwnerForm, vAppend);
             }
             return false;
         }
@@ -1663,7 +1663,7 @@ namespace Norbetra
         /// </summary>
         /// <param name="vFile">ファイル名</param>
         /// <returns>成否</returns>
-        private bool ImportNorbetraDat(string vFile, Form vOwnerForm)
+        private bool ImportNorbetraDat(string vFile, Form vOwnerForm, bool vAppend)
         {
             if (stFile.Exist(vFile) == false) return false;
             
@@ -1696,6 +1696,7 @@ namespace Norbetra
             StreamReader sr = null;
             try
             {
+                if (vAppend == false) this.ClearObject();
                 sr = new StreamReader(vFile, System.Text.Encoding.GetEncoding(932));
                 while (sr.Peek() > -1)
                 {
@@ -1794,7 +1795,7 @@ namespace Norbetra
         /// </summary>
         /// <param name="vFile">ファイル名</param>
         /// <returns>成否</returns>
-        private bool ImportNue(string vFile, Form vOwnerForm)
+        private bool ImportNue(string vFile, Form vOwnerForm, bool vAppend)
         {
             if (stFile.Exist(vFile) == false) return false;
             //ファイルの大きさ
@@ -1834,6 +1835,7 @@ namespace Norbetra
             StreamReader sr = null;
             try
             {
+                if (vAppend == false) this.ClearObject();
                 sr = new StreamReader(vFile, System.Text.Encoding.GetEncoding(932));
                 while (sr.Peek() > -1)
                 {
