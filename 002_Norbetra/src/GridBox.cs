@@ -347,7 +347,7 @@ public class GridBox : System.Windows.Forms.UserControl {
 
 
 	public void RemoveRow(int vRow) {
-		dgView.Rows.RemoveAt(vRow);
+		dgView.RemoveRow(vRow);
 	}
 	
 	public void InsertRow(int vRow) {
@@ -365,9 +365,13 @@ public class GridBox : System.Windows.Forms.UserControl {
 			ReRow();
 		}
 		if(vCol >= ColumnsNum){
-			ColumnsNum = vCol+1;	
+			for(int i=ColumnsNum;i<=vCol;i++){
+				dgView.Columns[dgView.Columns.Add(string.Format("Col{0}", i), "")].SortMode = DataGridViewColumnSortMode.NotSortable;
+			}
+			m_ColumnsNum = vCol+1;
+			if(this.ChangeColumnCount != null){ this.ChangeColumnCount(this, new EventArgs()); }
 
-			ReColumn();
+			ReColumnSize();
 		}
 
 		DataGridViewCell Cell = dgView.CurrentCell;

@@ -240,5 +240,107 @@ namespace Gallerex.Tests
                 frm.Close();
             }
         }
+
+        [Fact]
+        public void ArcListRowDeleteRemovesTheSelectedRows()
+        {
+            NorbetraBox box;
+            using (FrmMain frm = OpenMain(out box))
+            using (Form owner = new Form())
+            {
+                AddArc(box, 3);
+                AddArc(box, 4);
+                AddArc(box, 5);
+                EnkoList list = new EnkoList();
+                owner.Controls.Add(list);
+                owner.Show();
+                list.LoadData(box);
+                GridDx grid = Field<GridDx>(list, "gridDx1");
+                grid.ClearSelection();
+                grid.Rows[0].Cells[1].Selected = true;
+                grid.Rows[1].Cells[1].Selected = true;
+
+                // the row delete button asks first: answer OK from the form's message loop
+                Timer ok = new Timer { Interval = 50 };
+                ok.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms)
+                    {
+                        if (f.GetType().Name == "MessageBoxForm") { f.DialogResult = DialogResult.OK; break; }
+                    }
+                };
+                ok.Start();
+                Field<ToolStripButton>(list, "toolStripButton2").PerformClick();
+                ok.Dispose();
+
+                Assert.Equal(5, grid.GetCellInt(0, 0));
+                Assert.True(list.Update());
+                System.Collections.Generic.List<int> arcs = new System.Collections.Generic.List<int>();
+                foreach (Element e in box.Data.Objects[stApp.EnkoLayer].Elements.Values)
+                {
+                    if (e.Type == ElementType.GeoArc_2D) arcs.Add(e.ID);
+                }
+                Assert.Equal(new[] { 5 }, arcs);
+                frm.Close();
+            }
+        }
+
+        [Fact]
+        public void ElementInformationSetsTheGridCornersFromTheEnteredValues()
+        {
+            NorbetraBox box;
+            using (FrmMain frm = OpenMain(out box))
+            using (FrmEditInfo info = new FrmEditInfo())
+            {
+                box.AddElem(2, ElementType.GeoDiaGrid, Color.Green);
+                typeof(FrmEditInfo).GetField("m_NorbetraBox", Priv).SetValue(info, box);
+                typeof(FrmEditInfo).GetField("m_ParentForm", Priv).SetValue(info, frm);
+                typeof(FrmEditInfo).GetMethod("text_set", Priv).Invoke(info, null);
+                typeof(FrmEditInfo).GetMethod("ReLoad", Priv).Invoke(info, null);
+                info.Show(frm);
+                Application.DoEvents();
+                GridBox cells = Field<GridBox>(info, "dgvMain");
+                string[] values = { "10", "10", "10", "2", "1" };   // origin X, Y, width, height, skew
+                for (int i = 0; i < values.Length; i++) cells.SetCell(i + 1, 1, values[i]);
+                Element grid = box.PickElement;
+                Field<Button>(info, "btnOk").PerformClick();
+                Assert.Equal(21, grid.GeoPoints[2].X, 9);
+                Assert.Equal(8, grid.GeoPoints[2].Y, 9);
+                frm.Close();
+            }
+        }
+
+        [Fact]
+        public void ElementInformationPastesSpreadsheetRowsAsPoints()
+        {
+            NorbetraBox box;
+            using (FrmMain frm = OpenMain(out box))
+            using (FrmEditInfo info = new FrmEditInfo())
+            {
+                box.AddElem(stApp.WaterLayer, ElementType.GeoPolyline, Color.Cyan, 110);
+                for (int i = 0; i < 3; i++)
+                {
+                    box.PickElement.AddGeoPoint(new Point3d(10 * i, 60, 0));
+                }
+                typeof(FrmEditInfo).GetField("m_NorbetraBox", Priv).SetValue(info, box);
+                typeof(FrmEditInfo).GetField("m_ParentForm", Priv).SetValue(info, frm);
+                typeof(FrmEditInfo).GetMethod("text_set", Priv).Invoke(info, null);
+                typeof(FrmEditInfo).GetMethod("ReLoad", Priv).Invoke(info, null);
+                info.Show(frm);
+                Application.DoEvents();
+                GridBox points = Field<GridBox>(info, "gridInfo");
+                points.SetCurrentCell(3, 0);
+
+                // two copied spreadsheet rows (CR LF, ending with a line break), the Paste button, then OK
+                Clipboard.SetDataObject("30\t61\r\n40\t62\r\n", true);
+                Field<ToolStripButton>(info, "toolStripButton6").PerformClick();
+                Assert.Equal("61", points.GetCell(3, 1));
+                Element line = box.PickElement;
+                Field<Button>(info, "btnOk").PerformClick();
+                Assert.Equal(5, line.GeoPoints.Length);
+                Assert.Equal(62, line.GeoPoints[4].Y);
+                frm.Close();
+            }
+        }
     }
 }

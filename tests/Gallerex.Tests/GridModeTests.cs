@@ -156,5 +156,39 @@ namespace Gallerex.Tests
             }
             stApp.GridMode = 0;
         }
+
+        [Fact]
+        public void EnterOnTheLastRowOfTheGridEditorAppliesTheEnteredGridAsOkDoes()
+        {
+            TestEnv.InitApp();
+            using (FrmMain frm = new FrmMain())
+            using (FrmEditGrid dlg = new FrmEditGrid())
+            {
+                frm.Show();
+                NorbetraBox box = (NorbetraBox)Field(frm, "norbetraMain");
+                box.AddElem(2, ElementType.GeoDiaGrid, Color.Green);
+                typeof(FrmEditGrid).GetField("m_NorbetraBox", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(dlg, box);
+                typeof(FrmEditGrid).GetField("m_ParentForm", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(dlg, frm);
+                Call(dlg, "ReLoad");
+                dlg.Show(frm);
+                Application.DoEvents();
+                GridBox cells = (GridBox)Field(dlg, "dgvMain");
+                string[] values = { "10", "10", "10", "2", "1", "2", "1" };   // origin X, Y, width, height, skew, NX, NY
+                for (int i = 0; i < values.Length; i++) cells.SetCell(i + 1, 1, values[i]);
+
+                // Enter pressed in the grid's last row
+                cells.SetCurrentCell(7, 1);
+                GridDx view = (GridDx)Field(cells, "dgView");
+                typeof(DataGridView).GetMethod("ProcessDataGridViewKey", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(view, new object[] { new KeyEventArgs(Keys.Enter) });
+
+                Element grid = box.Data.Objects[2].Elements.Values.Single(e => e.Type == ElementType.GeoDiaGrid);
+                Assert.Equal(NorbetraEditMode.NotEdit, box.EditMode);
+                // its corners follow the entered width, height and skew
+                Assert.Equal(21, grid.GeoPoints[2].X, 9);
+                Assert.Equal(8, grid.GeoPoints[2].Y, 9);
+                frm.Close();
+            }
+        }
     }
 }

@@ -606,7 +606,8 @@ namespace Norbetra
 			else
 			{
 				if (MessageBox.Show(this, string.Format(stDll.gl("EnkoList_m_7"), rows.Count), stDll.gl("EnkoList_m_6_tit"), MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.Cancel) return;
-				for (int i = 0; i < rows.Count; i++)
+				rows.Sort();
+				for (int i = rows.Count - 1; i >= 0; i--)
 				{
 					gridDx1.RemoveRow(rows[i]);
 				}

@@ -252,6 +252,11 @@ namespace Norbetra {
             this.m_CellEdit = false;
             base.OnCellEndEdit(e);
 
+            if (this.m_SendTab) {
+                this.m_SendTab = false;
+                SendKeys.Send("{TAB}");
+            }
+
             if (this.m_EditModeAlign == DataGridViewContentAlignment.NotSet)
                 return;
 
@@ -260,11 +265,6 @@ namespace Norbetra {
 
             this.SetAlignCell(e.RowIndex, e.ColumnIndex, m_BackAlign);
 
-            if (this.m_SendTab) {
-                this.m_SendTab = false;
-                SendKeys.Send("{TAB}");
-            }
-
         }
 
         /// <summary>
@@ -272,16 +272,16 @@ namespace Norbetra {
         /// </summary>
         private void DataPaste()
         {
-            int X = this.CurrentColumnIndex;
-            int Y = this.CurrentRowIndex;
+            int X = Math.Max(this.CurrentColumnIndex, 0);
+            int Y = Math.Max(this.CurrentRowIndex, 0);
             this.Visible = false;
 
             //現在のClipboardの文字列を取得 
             IDataObject D = Clipboard.GetDataObject();
             if (D.GetDataPresent(DataFormats.Text)) {
-                System.String S = stcc.Str(D.GetData(DataFormats.Text));
+                System.String S = stcc.Str(D.GetData(DataFormats.Text), false);
 
-                string[] vRow = S.Split('\n');
+                string[] vRow = S.Replace("\r\n", "\n").TrimEnd('\n').Split('\n');
 
                 for (int jj = 0; jj < vRow.Length; jj++) {
                     string[] vCol = vRow[jj].Split('\t');
@@ -309,7 +309,8 @@ namespace Norbetra {
                 // FALSEやTRUEをそのままBoolクラスを文字列にしてエクスポートしたくないと
                 // 返し値が"False","True"になる。意味合いが曲がってExcelにそのまま入れたくない
                 string S = stcc.Str(D.GetData(DataFormats.Text));
-                S = S.Replace("False","0").Replace("True","1");
+                S = System.Text.RegularExpressions.Regex.Replace(S, @"(?<![^\t\r\n])False(?![^\t\r\n])", "0");
+                S = System.Text.RegularExpressions.Regex.Replace(S, @"(?<![^\t\r\n])True(?![^\t\r\n])", "1");
                 Clipboard.SetDataObject(S, true);
             }
         }
@@ -332,7 +333,7 @@ namespace Norbetra {
 
                 if (this.AllowUserToAddRows) {
                     if (vRow + 1 >= this.RowCount) {
-                        for (int ii = vRow; ii < vRow + 1; ii++) {
+                        for (int ii = this.RowCount - 1; ii < vRow + 1; ii++) {
                             this.RowCount += 1;
                             if (m_AutoNewRowMade != null) {
                                 DataGridViewRowEventArgs e = new DataGridViewRowEventArgs(this.Rows[ii]);
@@ -342,7 +343,7 @@ namespace Norbetra {
                     }
                 } else {
                     if (vRow >= this.RowCount) {
-                        for (int ii = vRow; ii < vRow + 1; ii++) {
+                        for (int ii = this.RowCount; ii < vRow + 1; ii++) {
                             this.RowCount += 1;
                             if (m_AutoNewRowMade != null) {
                                 DataGridViewRowEventArgs e = new DataGridViewRowEventArgs(this.Rows[ii]);
@@ -708,7 +709,7 @@ namespace Norbetra {
         /// </summary>
         public void RemoveRow( int vRow )
         {
-            if (this.Rows.Count - 1 <= vRow)
+            if (this.Rows.Count - (this.AllowUserToAddRows ? 1 : 0) <= vRow)
                 return;
             this.Rows.RemoveAt(vRow);
         }

@@ -568,12 +568,12 @@ namespace Norbetra
 						}
 						this.m_NorbetraBox.PickElement.ID = stcc.Int(this.dgvMain.GetCell(0, 1));
 						this.m_NorbetraBox.PickElement.GeoPoints[0] = point;
-						this.m_NorbetraBox.SetDiaGridPoints(this.m_NorbetraBox.PickElement);
 						this.m_NorbetraBox.PickElement.GeoValues[0] = stcc.Double(this.dgvMain.GetCell(3, 1));
 						this.m_NorbetraBox.PickElement.GeoValues[1] = stcc.Double(this.dgvMain.GetCell(4, 1));
 						this.m_NorbetraBox.PickElement.GeoValues[2] = stcc.Double(this.dgvMain.GetCell(5, 1));
 						this.m_NorbetraBox.PickElement.GeoValues[3] = stcc.Double(this.dgvMain.GetCell(6, 1));
 						this.m_NorbetraBox.PickElement.GeoValues[4] = stcc.Double(this.dgvMain.GetCell(7, 1));
+						this.m_NorbetraBox.SetDiaGridPoints(this.m_NorbetraBox.PickElement);
 						this.m_NorbetraBox.PickElement.SetInfoInt("set", 1);
 						this.m_NorbetraBox.PickElement.SetInfoDouble("DR", stcc.Double(this.txtDR.Text));
 						this.m_NorbetraBox.PickElement.SetInfoDouble("HI", stcc.Double(this.txtHI.Text));
@@ -595,8 +595,7 @@ namespace Norbetra
 			bool flag = this.dgvMain.CurrentRow == checked(this.dgvMain.RowsNum - 1);
 			if (flag)
 			{
-				this.ProcUpdate();
-				this.Close();
+				this.btnOk_Click(sender, e);
 			}
 		}
 		private void btnDel_Click(object sender, EventArgs e)
@@ -808,6 +807,7 @@ namespace Norbetra
 										bool flag16 = waitDialog != null && waitDialog.IsAborting;
 										if (flag16)
 										{
+											if (!hasExited) process.Kill();
 											break;
 										}
 									}

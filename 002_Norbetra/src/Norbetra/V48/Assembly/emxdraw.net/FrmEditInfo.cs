@@ -300,7 +300,7 @@ namespace Norbetra
 				mnuEditOK.Visible = true;
 				mnuEditOkEnd.Visible = true;
 				mnuEditCancel.Visible = true;
-				mnuEditCancel.Visible = false;
+				mnuEditCancelEnd.Visible = false;
 			}
 			else
 			{
@@ -309,7 +309,7 @@ namespace Norbetra
 				mnuEditOK.Visible = true;
 				mnuEditOkEnd.Visible = true;
 				mnuEditCancel.Visible = true;
-				mnuEditCancel.Visible = true;
+				mnuEditCancelEnd.Visible = true;
 			}
 
 
@@ -396,13 +396,13 @@ namespace Norbetra
 
 					m_NorbetraBox.PickElement.ID = stcc.Int(dgvMain.GetCell(0, 1));
 					m_NorbetraBox.PickElement.GeoPoints[0] = tCen;
-					m_NorbetraBox.SetDiaGridPoints(m_NorbetraBox.PickElement);
 
 					m_NorbetraBox.PickElement.GeoValues[0] = stcc.Double(dgvMain.GetCell(3, 1));
 					m_NorbetraBox.PickElement.GeoValues[1] = stcc.Double(dgvMain.GetCell(4, 1));
 					m_NorbetraBox.PickElement.GeoValues[2] = stcc.Double(dgvMain.GetCell(5, 1));
 					m_NorbetraBox.PickElement.GeoValues[3] = stcc.Double(dgvMain.GetCell(6, 1));
 					m_NorbetraBox.PickElement.GeoValues[4] = stcc.Double(dgvMain.GetCell(7, 1));
+					m_NorbetraBox.SetDiaGridPoints(m_NorbetraBox.PickElement);
 					m_NorbetraBox.PickElemEdit();
 					m_NorbetraBox.PickState = PickStates.NONE;
 					break;
@@ -513,8 +513,8 @@ namespace Norbetra
 			}
 
 			//クリップボードの取込。
-			string tClipboardGetText = stcc.Str(tContentInfo.GetData(DataFormats.Text));
-			string[] tClipboardGetLineText = tClipboardGetText.Split('\n');
+			string tClipboardGetText = stcc.Str(tContentInfo.GetData(DataFormats.Text), false);
+			string[] tClipboardGetLineText = tClipboardGetText.Replace("\r\n", "\n").TrimEnd('\n').Split('\n');
 			for (int i = 0; i < tClipboardGetLineText.Length; i++)
 			{
 				string[] tClipCells = tClipboardGetLineText[i].Split('\t');
