@@ -152,7 +152,7 @@ class stStr
         for (int i = 0; i < Len; i++)
         {
             NewB[i] = B[i];
-            IsKanji = !IsKanji && ((0x81 <= B[i] && B[i] <= 0x9F) || 0xE0 <= B[i]);
+            IsKanji = !IsKanji && IsLeadByteSJis(B[i]);
         }
         if (IsKanji)
         {
@@ -301,7 +301,7 @@ class stStr
                 }
             }
 
-            if (!IsKanji && ((0x81 <= C && C <= 0x9F) || 0xE0 <= C))
+            if (!IsKanji && IsLeadByteSJis(C))
             {
                 IsKanji = true;
             }
@@ -342,6 +342,14 @@ class stStr
     public static string ConvertFromSJis(byte[] v_Src)
     {
         return Encoding.GetEncoding("shift-jis").GetString(v_Src);
+    }
+
+    /// <summary>
+    /// Shift_JISの2バイト文字の1バイト目か（半角カナは1バイト）
+    /// </summary>
+    private static bool IsLeadByteSJis(byte b)
+    {
+        return (0x81 <= b && b <= 0x9F) || 0xE0 <= b;
     }
 
     /// <summary>

@@ -167,7 +167,7 @@ class stStr
         for (int i = 0; i < v_len2k2; i++)
         {
             sjisDataAfter[i] = sjisDataBefore[i];
-            SecondDouble = !SecondDouble && ((0x81 <= sjisDataBefore[i] && sjisDataBefore[i] <= 0x9F) || 0xE0 <= sjisDataBefore[i]);
+            SecondDouble = !SecondDouble && IsLeadByteSJis(sjisDataBefore[i]);
         }
         if (SecondDouble)
         {
@@ -325,7 +325,7 @@ class stStr
                 }
             }
 
-            if (SecondDouble == false && ((0x81 <= b && b <= 0x9F) || 0xE0 <= b))
+            if (SecondDouble == false && IsLeadByteSJis(b))
             {
                 //2バイト目になる事を教える
                 SecondDouble = true;
@@ -382,6 +382,14 @@ class stStr
         System.Text.Encoding eSJ = System.Text.Encoding.GetEncoding("shift-jis");
 
         return eSJ.GetString(v_Src);
+    }
+
+    /// <summary>
+    /// Shift_JISの2バイト文字の1バイト目か（半角カナは1バイト）
+    /// </summary>
+    private static bool IsLeadByteSJis(byte b)
+    {
+        return (0x81 <= b && b <= 0x9F) || 0xE0 <= b;
     }
 
     public static int Asc(char character)
