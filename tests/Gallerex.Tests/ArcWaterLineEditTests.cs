@@ -40,23 +40,43 @@ namespace Gallerex.Tests
             frm.Show();
             Application.DoEvents();
             rBox = Field<NorbetraBox>(frm, "norbetraMain");
+            AddOutline(rBox.Data.Objects[stApp.EnkoLayer], new double[,] { { 0, 0 }, { 100, 0 }, { 100, 50 }, { 0, 50 } });
+            rBox.ViewModelAll();
+            return frm;
+        }
 
-            NorbetraObject obj = rBox.Data.Objects[stApp.EnkoLayer];
+        /// <summary>
+        /// a model outline (UserType 990) through the points xy
+        /// </summary>
+        static void AddOutline(NorbetraObject vObj, double[,] xy)
+        {
             Element outline = new Element();
-            outline.NodesInit(4);
-            double[,] xy = { { 0, 0 }, { 100, 0 }, { 100, 50 }, { 0, 50 } };
-            for (int i = 0; i < 4; i++)
+            outline.NodesInit(xy.GetLength(0));
+            for (int i = 0; i < xy.GetLength(0); i++)
             {
                 Node n = new Node(0, xy[i, 0], xy[i, 1], 0);
-                obj.AddNode(n);
+                vObj.AddNode(n);
                 outline.Nodes[i] = n;
             }
             outline.Prop = Property.NullProperty;
             outline.Type = ElementType.Polygon;
             outline.UserType = 990;
-            obj.AddElem(outline);
-            rBox.ViewModelAll();
-            return frm;
+            vObj.AddElem(outline);
+        }
+
+        /// <summary>
+        /// the steps of FrmEditInfo.ShowEdit for the picked element, without its modal ShowDialog
+        /// </summary>
+        static FrmEditInfo ShowInfo(FrmMain vFrm, NorbetraBox vBox)
+        {
+            FrmEditInfo info = new FrmEditInfo();
+            typeof(FrmEditInfo).GetField("m_NorbetraBox", Priv).SetValue(info, vBox);
+            typeof(FrmEditInfo).GetField("m_ParentForm", Priv).SetValue(info, vFrm);
+            typeof(FrmEditInfo).GetMethod("text_set", Priv).Invoke(info, null);
+            typeof(FrmEditInfo).GetMethod("ReLoad", Priv).Invoke(info, null);
+            info.Show(vFrm);
+            Application.DoEvents();
+            return info;
         }
 
         /// <summary>
@@ -202,13 +222,7 @@ namespace Gallerex.Tests
             {
                 vBox.PickElement.AddGeoPoint(new Point3d(10 * i, 60, 0));
             }
-            FrmEditInfo info = new FrmEditInfo();
-            typeof(FrmEditInfo).GetField("m_NorbetraBox", Priv).SetValue(info, vBox);
-            typeof(FrmEditInfo).GetField("m_ParentForm", Priv).SetValue(info, vFrm);
-            typeof(FrmEditInfo).GetMethod("text_set", Priv).Invoke(info, null);
-            typeof(FrmEditInfo).GetMethod("ReLoad", Priv).Invoke(info, null);
-            info.Show(vFrm);
-            Application.DoEvents();
+            FrmEditInfo info = ShowInfo(vFrm, vBox);
             typeof(FrmEditInfo).GetMethod("ProcUpdate", Priv).Invoke(info, null);
         }
 
@@ -307,24 +321,8 @@ namespace Gallerex.Tests
             using (FrmMain frm = OpenMain(out box))
             {
                 // two outlines below and above the circle (centre 50,200, radius 40), each touching it at one point
-                NorbetraObject obj = box.Data.Objects[stApp.EnkoLayer];
-                foreach (double[,] xy in new[] {
-                    new double[,] { { 40, 160 }, { 50, 150 }, { 60, 160 } },
-                    new double[,] { { 40, 240 }, { 60, 240 }, { 50, 250 } } })
-                {
-                    Element e = new Element();
-                    e.NodesInit(3);
-                    for (int i = 0; i < 3; i++)
-                    {
-                        Node n = new Node(0, xy[i, 0], xy[i, 1], 0);
-                        obj.AddNode(n);
-                        e.Nodes[i] = n;
-                    }
-                    e.Prop = Property.NullProperty;
-                    e.Type = ElementType.Polygon;
-                    e.UserType = 990;
-                    obj.AddElem(e);
-                }
+                AddOutline(box.Data.Objects[stApp.EnkoLayer], new double[,] { { 40, 160 }, { 50, 150 }, { 60, 160 } });
+                AddOutline(box.Data.Objects[stApp.EnkoLayer], new double[,] { { 40, 240 }, { 60, 240 }, { 50, 250 } });
                 box.AddEnko();
                 box.PickElement.InitGeoValue(4);
                 box.PickElement.GeoValues[0] = 50;
@@ -431,15 +429,9 @@ namespace Gallerex.Tests
         {
             NorbetraBox box;
             using (FrmMain frm = OpenMain(out box))
-            using (FrmEditInfo info = new FrmEditInfo())
             {
                 box.AddElem(2, ElementType.GeoDiaGrid, Color.Green);
-                typeof(FrmEditInfo).GetField("m_NorbetraBox", Priv).SetValue(info, box);
-                typeof(FrmEditInfo).GetField("m_ParentForm", Priv).SetValue(info, frm);
-                typeof(FrmEditInfo).GetMethod("text_set", Priv).Invoke(info, null);
-                typeof(FrmEditInfo).GetMethod("ReLoad", Priv).Invoke(info, null);
-                info.Show(frm);
-                Application.DoEvents();
+                FrmEditInfo info = ShowInfo(frm, box);
                 GridBox cells = Field<GridBox>(info, "dgvMain");
                 string[] values = { "10", "10", "10", "2", "1" };   // origin X, Y, width, height, skew
                 for (int i = 0; i < values.Length; i++) cells.SetCell(i + 1, 1, values[i]);
@@ -456,19 +448,13 @@ namespace Gallerex.Tests
         {
             NorbetraBox box;
             using (FrmMain frm = OpenMain(out box))
-            using (FrmEditInfo info = new FrmEditInfo())
             {
                 box.AddElem(stApp.WaterLayer, ElementType.GeoPolyline, Color.Cyan, 110);
                 for (int i = 0; i < 3; i++)
                 {
                     box.PickElement.AddGeoPoint(new Point3d(10 * i, 60, 0));
                 }
-                typeof(FrmEditInfo).GetField("m_NorbetraBox", Priv).SetValue(info, box);
-                typeof(FrmEditInfo).GetField("m_ParentForm", Priv).SetValue(info, frm);
-                typeof(FrmEditInfo).GetMethod("text_set", Priv).Invoke(info, null);
-                typeof(FrmEditInfo).GetMethod("ReLoad", Priv).Invoke(info, null);
-                info.Show(frm);
-                Application.DoEvents();
+                FrmEditInfo info = ShowInfo(frm, box);
                 GridBox points = Field<GridBox>(info, "gridInfo");
                 points.SetCurrentCell(3, 0);
 
