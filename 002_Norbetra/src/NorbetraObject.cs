@@ -1836,6 +1836,7 @@ namespace Norbetra
             try
             {
                 if (vAppend == false) this.ClearObject();
+                SortedDictionary<int, Property> vHeldProps = new SortedDictionary<int, Property>(m_Propertys);   //足し込む前から持つプロパティ
                 sr = new StreamReader(vFile, System.Text.Encoding.GetEncoding(932));
                 while (sr.Peek() > -1)
                 {
@@ -1845,7 +1846,7 @@ namespace Norbetra
                     {
                         if (secid == 402)
                         {
-                            m_PropertysTmp = new SortedDictionary<int, Property>();
+                            m_PropertysTmp = new SortedDictionary<int, Property>(vHeldProps);
                             for (int j = 0; j < vIdList.Count; j++)
                             {
                                 if (this.Propertys.ContainsKey(vIdList[j]) == true)
@@ -1853,7 +1854,7 @@ namespace Norbetra
                                     prop = this.Propertys[vIdList[j]];
                                     tempID = prop.ID2;
                                     prop.ID = tempID;
-                                    m_PropertysTmp.Add(prop.ID, prop);
+                                    m_PropertysTmp[prop.ID] = prop;
                                 }
                             }
                             m_Propertys.Clear();

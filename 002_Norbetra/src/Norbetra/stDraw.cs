@@ -356,13 +356,13 @@ namespace Norbetra
                 }
                 else
                 {
-                    if (p11.X == p22.X && p11.Y == p22.Y && (GetLength(p1_1, p2_1) <= GetLength(p1_1, p1_2) || p11.X != p32.X || p11.Y != p32.Y))
+                    if (p11.X == p22.X && p11.Y == p22.Y && (GetLength(p1_1, p2_1) <= GetLength(p1_1, p1_2) || p11.X * p32.X + p11.Y * p32.Y < 0.0))
                     {
                         // p2_1가 선분 위에 위치 -> 선분이 겹치는 상태
                         return 2;
                     }
 
-                    if (p11.X == p32.X && p11.Y == p32.Y && (GetLength(p1_1, p2_2) <= GetLength(p1_1, p1_2) || p11.X != p22.X || p11.Y != p22.Y))
+                    if (p11.X == p32.X && p11.Y == p32.Y && (GetLength(p1_1, p2_2) <= GetLength(p1_1, p1_2) || p11.X * p22.X + p11.Y * p22.Y < 0.0))
                     {
                         // p2_2가 선분 위에 위치 -> 선분이 겹치는 상태
                         return 2;
