@@ -35,7 +35,8 @@ namespace Gallerex
             {
                 w_adj_value = stcc.Double("1.0E-03");
             }
-            flg_x_adj = (stcc.Int(stIni.GetIniData("SLICE", "flg_x_adj", ini_file)) == 0) ? false : true;
+            string x_adj = stIni.GetIniData("SLICE", "flg_x_adj", ini_file).Trim();
+            flg_x_adj = (x_adj.Length != 0 && stcc.Int(x_adj) == 0) ? false : true;
 
             MainFrmLeft = stcc.Int(stIni.GetIniData("SLICE", "MainFrmLeft", ini_file));
             MainFrmTop = stcc.Int(stIni.GetIniData("SLICE", "MainFrmTop", ini_file));
