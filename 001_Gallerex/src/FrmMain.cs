@@ -129,12 +129,12 @@ namespace Gallerex
         }
         private void m_OpeMenu_AddWater(object sender, EventArgs e)
         {
-            norbetraMain.AddElem( (int)DataObjectKind.Model2, (ElementType)ModelElemType.Plyline, Color.Cyan , 110 );
+            norbetraMain.AddElem( (int)DataObjectKind.Model2, (ElementType)ModelElemType.Polyline, Color.Cyan , 110 );
             return;
         }
         private void m_OpeMenu_EditWater(object sender, EventArgs e)
         {
-            norbetraMain.EditElem( (int)DataObjectKind.Model2, (ElementType)ModelElemType.Plyline, 110 );
+            norbetraMain.EditElem( (int)DataObjectKind.Model2, (ElementType)ModelElemType.Polyline, 110 );
             return;
         }
         private void m_OpeMenu_AddDiaGrid(object sender, EventArgs e)
@@ -618,11 +618,11 @@ namespace Gallerex
         }
         private void mnuAddWater_Click(object sender, EventArgs e)
         {
-            norbetraMain.AddElem(stApp.WaterLayer, (ElementType)ModelElemType.Plyline, Color.Cyan, 110 );
+            norbetraMain.AddElem(stApp.WaterLayer, (ElementType)ModelElemType.Polyline, Color.Cyan, 110 );
         }
         private void mnuEditWater_Click(object sender, EventArgs e)
         {
-            norbetraMain.EditElem(stApp.WaterLayer, (ElementType)ModelElemType.Plyline, 110 );
+            norbetraMain.EditElem(stApp.WaterLayer, (ElementType)ModelElemType.Polyline, 110 );
         }
         private void mnuWaterListEdit_Click(object sender, EventArgs e)
         {
@@ -1746,7 +1746,7 @@ namespace Gallerex
                     }
                     Element element = pair.Value;
                     //Cyan—L’èˆÈŠO‚Í‚·‚×‚ÄÁ‚·B
-                    if (element.Type == (ElementType)ModelElemType.Plyline && element.UserType == 110)
+                    if (element.Type == (ElementType)ModelElemType.Polyline && element.UserType == 110)
                     {
                         del_list.Add(element);
                     }
@@ -1992,7 +1992,7 @@ namespace Gallerex
                             Element elem = new Element();
                             elem.ID = 0;
                             elem.Prop = Property.NullProperty;
-                            elem.Type = (ElementType)ModelElemType.Plyline;
+                            elem.Type = (ElementType)ModelElemType.Polyline;
                             elem.Visible = true;
                             elem.UserType = 110;
                             elem.LineColor = Color.Cyan;
@@ -2130,7 +2130,7 @@ namespace Gallerex
                     Element elem1 = new Element();
                     elem1.ID = 0;
                     elem1.Prop = Property.NullProperty;
-                    elem1.Type = (ElementType)ModelElemType.Plyline;
+                    elem1.Type = (ElementType)ModelElemType.Polyline;
                     elem1.Visible = true;
                     elem1.UserType = 110;
                     elem1.LineColor = Color.Cyan;

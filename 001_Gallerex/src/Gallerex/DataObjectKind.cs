@@ -13,7 +13,7 @@ namespace Gallerex
 
     enum ModelElemType
     {
-        Plyline = ElementType.GeoPolyline,
+        Polyline = ElementType.GeoPolyline,
         DiaGrid = ElementType.GeoDiaGrid
     }
 
