@@ -1915,7 +1915,7 @@ namespace Gallerex
                             }
                         }
                     }
-                    List<ElPlyline> list_plyline = new List<ElPlyline>();
+                    List<ElPolyline> list_polyline = new List<ElPolyline>();
                     while (true)
                     {
                         Application.DoEvents();
@@ -1927,7 +1927,7 @@ namespace Gallerex
                         {
                             break;
                         }
-                        ElPlyline pl = new ElPlyline();
+                        ElPolyline pl = new ElPolyline();
                         ElLine cln = list_c_line.Values[0];
                         pl.list_line = new List<ElLine>();
                         pl.list_line.Add(cln);
@@ -1983,9 +1983,9 @@ namespace Gallerex
                                 }
                             }
                         } while (flg_set_R);
-                        list_plyline.Add(pl);
+                        list_polyline.Add(pl);
                     }
-                    if (list_plyline.Count == 0)
+                    if (list_polyline.Count == 0)
                     {
                         if (flg_first_is_s1)
                         {
@@ -2011,9 +2011,9 @@ namespace Gallerex
                     }
                     int max_i = 0;
                     double top_y = double.MinValue;
-                    for (int i = 0; i < list_plyline.Count; i++)
+                    for (int i = 0; i < list_polyline.Count; i++)
                     {
-                        List<ElLine> list_l = list_plyline[i].list_line;
+                        List<ElLine> list_l = list_polyline[i].list_line;
                         if (list_l.Count == 0)
                         {
                             continue;
@@ -2037,7 +2037,7 @@ namespace Gallerex
                             }
                         }
                     }
-                    List<ElLine> list_line = list_plyline[max_i].list_line;
+                    List<ElLine> list_line = list_polyline[max_i].list_line;
                     if (list_line.Count == 0)
                     {
                         continue;

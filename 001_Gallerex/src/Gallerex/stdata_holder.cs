@@ -90,7 +90,7 @@ namespace Gallerex
         public double cspg;
     }
 
-    struct ElPlyline
+    struct ElPolyline
     {
         public List<ElLine> list_line;   //線分リスト
     }
