@@ -310,11 +310,11 @@ namespace Gallerex
         {
             if (this.WindowState == FormWindowState.Maximized)
             {
-                stApp.MainFrmState = 1;
+                stApp.MainFrmState = (int)WinState.Maximized;
             }
             else
             {
-                stApp.MainFrmState = 0;
+                stApp.MainFrmState = (int)WinState.Normal;
                 stApp.MainFrmLeft = this.Left;
                 stApp.MainFrmTop = this.Top;
                 stApp.MainFrmWidth = this.Width;
@@ -2724,7 +2724,7 @@ namespace Gallerex
             this.norbetraMain.PickElement = null;
             this.norbetraMain.PickElementBase = null;
             this.norbetraMain.PickElements = null;
-            this.norbetraMain.PickElementType = ((ElementType)(255));
+            this.norbetraMain.PickElementType = ElementType.Null;
             this.norbetraMain.PickIndex = 0;
             this.norbetraMain.PickObjectID = 0;
             this.norbetraMain.PickState = 0;
