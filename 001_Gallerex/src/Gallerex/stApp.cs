@@ -55,7 +55,7 @@ namespace Gallerex
             DlgPosition = stcc.Int(stIni.GetIniData("SLICE", "DlgPosition", ini_file));
             if (DlgPosition == 0)
             {
-                DlgPosition = 0x04;
+                DlgPosition = (int)Norbetra.RectSidePosition.RightBottom;
             }
 
             EditInfoWidth = stcc.Int(stIni.GetIniData("SLICE", "EditInfoWidth", ini_file));
@@ -287,7 +287,7 @@ namespace Gallerex
         public static int MainFrmHeight = 600;
         public static int MainFrmState = 0;// 0:初期　1：最小化　2：最大化
         
-        public static int DlgPosition = 4;
+        public static int DlgPosition = (int)Norbetra.RectSidePosition.RightBottom;
         public static int EditInfoWidth = 340;
         public static int EditInfoHeight = 500;
         public static int DispLen = 5;
