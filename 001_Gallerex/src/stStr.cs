@@ -150,28 +150,28 @@ class stStr
 
         sjisDataBefore = ConvertToSJis(v_Str.ToString());
 
-        int v_len2k2;
+        int copyLen;
 
         if (sjisDataBefore.Length < v_Len)
         {
-            v_len2k2 = sjisDataBefore.Length;
+            copyLen = sjisDataBefore.Length;
         }
         else
         {
-            v_len2k2 = v_Len;
+            copyLen = v_Len;
         }
 
 
-        byte[] sjisDataAfter = new byte[v_len2k2];
+        byte[] sjisDataAfter = new byte[copyLen];
         bool SecondDouble = false;
-        for (int i = 0; i < v_len2k2; i++)
+        for (int i = 0; i < copyLen; i++)
         {
             sjisDataAfter[i] = sjisDataBefore[i];
             SecondDouble = !SecondDouble && IsLeadByteSJis(sjisDataBefore[i]);
         }
         if (SecondDouble)
         {
-            Array.Resize(ref sjisDataAfter, v_len2k2 - 1);
+            Array.Resize(ref sjisDataAfter, copyLen - 1);
         }
 
         return ConvertFromSJis(sjisDataAfter);
@@ -196,11 +196,11 @@ class stStr
     /// </summary>
     public static string LeftCut(object v_Str, int vCutLength)
     {
-        string v_Str2k2 = stcc.Str(v_Str, false);
-                    if ((v_Str2k2.Length - vCutLength) <= 0)
+        string str = stcc.Str(v_Str, false);
+        if ((str.Length - vCutLength) <= 0)
             return "";
 
-        return stStr.Right(v_Str2k2, v_Str2k2.Length - vCutLength);
+        return stStr.Right(str, str.Length - vCutLength);
 
     }
     /// <summary>
@@ -208,11 +208,11 @@ class stStr
     /// </summary>
     public static string RightCut(object v_Str, int vCutLength)
     {
-        string v_Str2k2 = stcc.Str(v_Str, false);
-                    if ((v_Str2k2.Length - vCutLength) <= 0)
+        string str = stcc.Str(v_Str, false);
+        if ((str.Length - vCutLength) <= 0)
             return "";
 
-        return stStr.Left(v_Str2k2, v_Str2k2.Length - vCutLength);
+        return stStr.Left(str, str.Length - vCutLength);
     }
 
 
