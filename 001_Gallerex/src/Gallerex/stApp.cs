@@ -195,18 +195,18 @@ namespace Gallerex
                         string v_msg = (items.Length > 2) ? items[2] : "";
                         string v_msg_en = (items.Length > 3) ? items[3] : "";
                         if (v_msg_num == 0 || v_key == "") continue;
-                        string v_msg2k2 = "";
+                        string disp_msg = "";
 
                         //日本語
                         if (disp_col_no == 0)
                         {
                             if (v_msg.Trim() != "")
                             {
-                                v_msg2k2 = v_msg;
+                                disp_msg = v_msg;
                             }
                             else
                             {
-                                v_msg2k2 = v_msg_en;
+                                disp_msg = v_msg_en;
                             }
                         }
                         //英語
@@ -214,21 +214,21 @@ namespace Gallerex
                         {
                             if (v_msg_en.Trim() != "")
                             {
-                                v_msg2k2 = v_msg_en;
+                                disp_msg = v_msg_en;
                             }
                             else
                             {
-                                v_msg2k2 = v_msg;
+                                disp_msg = v_msg;
                             }
                         }
 
                         if (glbl.ContainsKey(v_key))
                         {
-                            glbl[v_key] = v_msg2k2.Replace("\\n", "\n");
+                            glbl[v_key] = disp_msg.Replace("\\n", "\n");
                         }
                         else
                         {
-                            glbl.Add(v_key, v_msg2k2.Replace("\\n", "\n"));
+                            glbl.Add(v_key, disp_msg.Replace("\\n", "\n"));
                         }
 
                     }
@@ -248,12 +248,12 @@ namespace Gallerex
         }
         private static string gladj(string v_cap)
         {
-            string v_cap2k2 = v_cap;
-            while (stStr.Right(v_cap2k2, 1) == "\n" || stStr.Right(v_cap2k2, 1) == "\r")
+            string s_cap = v_cap;
+            while (stStr.Right(s_cap, 1) == "\n" || stStr.Right(s_cap, 1) == "\r")
             {
-                v_cap2k2 = stStr.RightCut(v_cap2k2, 1);
+                s_cap = stStr.RightCut(s_cap, 1);
             }
-            return v_cap2k2;
+            return s_cap;
         }
 
         public static void gs(ref string r_text, string v_key)
