@@ -6,11 +6,11 @@ namespace Gallerex
     class stcc
     {
         public static DateTime NullDate = Date("");
-        public static int AdjPlus(int v_vaule)
+        public static int AdjPlus(int v_value)
         {
-            if (v_vaule >= 0)
+            if (v_value >= 0)
             {
-                return v_vaule;
+                return v_value;
             }
             else
             {
