@@ -68,8 +68,7 @@ namespace Gallerex
             {
                 EditInfoHeight = 500;
             }
-            string v_data = "";
-            v_data = stIni.GetIniData("SLICE", "DispLen", ini_file).Trim();
+            string v_data = stIni.GetIniData("SLICE", "DispLen", ini_file).Trim();
             if (v_data.Trim().Length != 0)
             {
                 DispLen = stcc.Int(v_data);
