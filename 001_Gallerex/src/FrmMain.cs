@@ -857,7 +857,7 @@ namespace Gallerex
                                 {
                                     string st = sp[0].Trim().ToLower();
                                     string ed = sp[1].Trim().ToLower();
-                                    string id = sp[4].Trim().ToString();
+                                    string id = sp[4].Trim();
                                     if (!(st != "" && st.Substring(0, 1) == "*"))
                                     {
                                         int error = stcc.Int(st);
@@ -1126,11 +1126,9 @@ namespace Gallerex
         }
         List<Node[]> getOutLine(Element[] v_ar_elem)
         {
-            List<Node[]> ret = new List<Node[]>();
             List<int> list_ng_node = new List<int>();
             List<int> list_del_node = new List<int>();
-            ret = getOutLine(v_ar_elem, list_ng_node, list_del_node, false);
-            return ret;
+            return getOutLine(v_ar_elem, list_ng_node, list_del_node, false);
         }
 
         List<Node[]> getOutLine(Element[] v_ar_elem, List<int> list_ng_node, List<int> list_del_node, bool flg_smooth)
