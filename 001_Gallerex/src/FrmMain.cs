@@ -1216,8 +1216,7 @@ namespace Gallerex
                         }
                         if (!bInner)
                         {
-                            Line y = new Line(n1, n2);
-                            med_lines.Add(y);
+                            med_lines.Add(new Line(n1, n2));
                         }
                     }
                 }
@@ -1279,11 +1278,11 @@ namespace Gallerex
                 }
             }
             Element[] ar_elem_nm = new Element[this.norbetraMain.Data.Objects[(int)DataObjectKind.Model1].Elements.Count];
-            int zz = 0;
+            int idx = 0;
             foreach (KeyValuePair<int, Element> pair in norbetraMain.Data.Objects[(int)DataObjectKind.Model1].Elements)
             {
-                ar_elem_nm[zz] = pair.Value;
-                zz++;
+                ar_elem_nm[idx] = pair.Value;
+                idx++;
             }
             listArNode = this.getOutLine(ar_elem_nm);
             List<int> list_ng_node = new List<int>();
@@ -1299,14 +1298,14 @@ namespace Gallerex
             }
             for (int i = 0; i < list_p_nl.Count; i++)
             {
-                int ii = 3;
+                int ng_prop_cnt = 3;
                 int nl_id = list_p_nl.Keys[i];
                 if (list_tmp_node.Contains(nl_id))
                 {
-                    ii = 2;
+                    ng_prop_cnt = 2;
                 }
                 List<int> list_pe = list_p_nl.Values[i];
-                if (list_pe.Count >= ii)
+                if (list_pe.Count >= ng_prop_cnt)
                 {
                     list_ng_node.Add(nl_id);
                 }
@@ -1378,12 +1377,12 @@ namespace Gallerex
                     }
                 }
             }
-            zz = 0;
+            idx = 0;
             ar_elem_nm = new Element[this.norbetraMain.Data.Objects[(int)DataObjectKind.Model1].Elements.Count];
             foreach (KeyValuePair<int, Element> pair in norbetraMain.Data.Objects[(int)DataObjectKind.Model1].Elements)
             {
-                ar_elem_nm[zz] = pair.Value;
-                zz++;
+                ar_elem_nm[idx] = pair.Value;
+                idx++;
             }
             listArNode = this.getOutLine(ar_elem_nm, list_ng_node, list_del_node, true);
             for (int ii = 0; ii < listArNode.Count; ii++)
@@ -1808,9 +1807,9 @@ namespace Gallerex
                                     Point2d p_tmp = p2d_is;
                                     p2d_is = p2d_ie;
                                     p2d_ie = p_tmp;
-                                    int tmp_tmp = lie_iss;
+                                    int i_tmp = lie_iss;
                                     lie_iss = lie_iee;
-                                    lie_iee = tmp_tmp;
+                                    lie_iee = i_tmp;
                                 }
                                 if (lie_is > lie_ie)
                                 {
