@@ -57,45 +57,45 @@ class stStr
             return new string[0];
         }
 
-        int i, strLen, arrayNo;
-        char state;
-        bool flag;
+        int i, strLen, startIndex;
+        char c;
+        bool quoting;
         List<string> arrayList = new List<string>();
-        string upStr = "";
+        string field = "";
 
         i = 0;
         strLen = str.Length;
-        arrayNo = 0;
-        state = '\0';
-        flag = false;
+        startIndex = 0;
+        c = '\0';
+        quoting = false;
 
         for (; i < strLen; i++)
         {
-            state = str[i];
+            c = str[i];
 
-            if ((flag == false) && (state == ','))
+            if ((quoting == false) && (c == ','))
             {
-                upStr = str.Substring(arrayNo, i - arrayNo);
-                if (upStr.Trim().StartsWith("\"") && upStr.Trim().EndsWith("\"")) upStr = upStr.Trim().Substring(1, upStr.Trim().Length - 2);
+                field = str.Substring(startIndex, i - startIndex);
+                if (field.Trim().StartsWith("\"") && field.Trim().EndsWith("\"")) field = field.Trim().Substring(1, field.Trim().Length - 2);
 
-                arrayList.Add(upStr);
-                arrayNo = (i + 1);
+                arrayList.Add(field);
+                startIndex = (i + 1);
             }
-            else if (state == '"')
+            else if (c == '"')
             {
-                flag = !flag;
+                quoting = !quoting;
             }
 
         }
 
-        upStr = "";
-        if ((i - arrayNo) > 0)
+        field = "";
+        if ((i - startIndex) > 0)
         {
-            upStr = str.Substring(arrayNo, i - arrayNo);
-            if (upStr.Trim().StartsWith("\"") && upStr.Trim().EndsWith("\"")) upStr = upStr.Trim().Substring(1, upStr.Trim().Length - 2);
+            field = str.Substring(startIndex, i - startIndex);
+            if (field.Trim().StartsWith("\"") && field.Trim().EndsWith("\"")) field = field.Trim().Substring(1, field.Trim().Length - 2);
         }
 
-        arrayList.Add(upStr);
+        arrayList.Add(field);
 
         if (vMaxColumCount > arrayList.Count)
         {
@@ -295,33 +295,31 @@ class stStr
     /// </summary>
     public static string SubstringSJis(string v_Str, int vStart, int vLength)
     {
-        byte[] data1 = ConvertToSJis(v_Str.ToString());
-        byte[] data2 = new byte[vLength];
-        int index = 0;
+        byte[] sjisData = ConvertToSJis(v_Str.ToString());
+        byte[] cutData = new byte[vLength];
+        int index = -1;
         byte b;
         bool SecondDouble = false;
 
         for (int i = 0; i < vLength; i++)
         {
-            data2[i] = (byte)0x20;
+            cutData[i] = (byte)0x20;
         }
 
-        index = -1;
-        SecondDouble = false;
-        for (int i = 0; i < data1.Length; i++)
+        for (int i = 0; i < sjisData.Length; i++)
         {
-            b = data1[i];
+            b = sjisData[i];
 
             if (i == vStart && index + 1 < vLength)
             {
                 index++;
                 if (SecondDouble)
                 {
-                    data2[index] = (byte)0x20;
+                    cutData[index] = (byte)0x20;
                 }
                 else
                 {
-                    data2[index] = b;
+                    cutData[index] = b;
                 }
             }
 
@@ -342,21 +340,21 @@ class stStr
                 {
                     if (SecondDouble)
                     {
-                        data2[index] = (byte)0x20;
+                        cutData[index] = (byte)0x20;
                     }
                     else
                     {
-                        data2[index] = b;
+                        cutData[index] = b;
                     }
                 }
                 else
                 {
-                    data2[index] = b;
+                    cutData[index] = b;
                 }
             }
         }
 
-        return ConvertFromSJis(data2);
+        return ConvertFromSJis(cutData);
     }
 
     /// <summary>
