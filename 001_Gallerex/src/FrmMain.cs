@@ -602,7 +602,7 @@ namespace Gallerex
         {
             norbetraMain.EditEnko();
         }
-        private void toolStripMenuItem6_Click(object sender, EventArgs e)
+        private void mnuListEnko_Click(object sender, EventArgs e)
         {
             norbetraMain.ShowEnkoList(this);
             norbetraMain.ReDraw();
@@ -2543,7 +2543,7 @@ namespace Gallerex
             this.mnuListEnko.Name = "mnuListEnko";
             this.mnuListEnko.Size = new System.Drawing.Size(180, 22);
             this.mnuListEnko.Text = "円弧一覧編集";
-            this.mnuListEnko.Click += new System.EventHandler(this.toolStripMenuItem6_Click);
+            this.mnuListEnko.Click += new System.EventHandler(this.mnuListEnko_Click);
             // 
             // toolStrip1
             // 
