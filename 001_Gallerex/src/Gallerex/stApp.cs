@@ -109,16 +109,16 @@ namespace Gallerex
             bool flg = false;
 
             //言語ＩＮＩファイルから、言語を取得
-            string file3 = stFile.ReplaceExtension(SrcPath, "_msg.ini");
-            if (stFile.Exist(file3) == false)
+            string msg_file = stFile.ReplaceExtension(SrcPath, "_msg.ini");
+            if (stFile.Exist(msg_file) == false)
             {
                 return ret_flg;
             }
-            using (StreamReader sr3 = stFile.CreateStreamReaderSJIS(file3))
+            using (StreamReader msg_sr = stFile.CreateStreamReaderSJIS(msg_file))
             {
-                while (sr3.Peek() > -1)
+                while (msg_sr.Peek() > -1)
                 {
-                    string a_line = sr3.ReadLine();
+                    string a_line = msg_sr.ReadLine();
 
                     if (a_line == buff)
                     {
@@ -141,7 +141,7 @@ namespace Gallerex
                         }
                     }
                 }
-                sr3.Close();
+                msg_sr.Close();
             }
 
             if (lang_no == 0 || lang_no == 1)
