@@ -16,7 +16,7 @@ namespace Gallerex
         /// </summary>
         [DllImport("kernel32.dll")]
         private static extern int GetShortPathName(
-            string s1, StringBuilder s2, int i1);
+            string lpszLongPath, StringBuilder lpszShortPath, int cchBuffer);
 
         /// <summary>
         /// UTF-8用のStreamReaderを生成
@@ -85,14 +85,14 @@ namespace Gallerex
         /// <returns>絶対パス</returns>
         public static string GetAbsFilePath(string v_base_path, string v_des_path)
         {
-            string path1 = v_base_path;
+            string base_dir = v_base_path;
             if (stStr.Right(v_base_path, 1) != @"\")
             {
-                path1 = path1 + @"\";
+                base_dir = base_dir + @"\";
             }
-            System.Uri uri1 = new Uri(path1);
-            Uri uri2 = new Uri(uri1, v_des_path);
-            return uri2.LocalPath;
+            System.Uri base_uri = new Uri(base_dir);
+            Uri des_uri = new Uri(base_uri, v_des_path);
+            return des_uri.LocalPath;
         }
 
         /// <summary>
@@ -103,14 +103,14 @@ namespace Gallerex
         /// <returns>相対パス</returns>
         public static string GetRefFilePath(string v_base_path, string v_des_path)
         {
-            string path1 = v_base_path;
+            string base_dir = v_base_path;
             if (stStr.Right(v_base_path, 1) != @"\")
             {
-                path1 = path1 + @"\";
+                base_dir = base_dir + @"\";
             }
-            System.Uri uri1 = new Uri(path1);
-            Uri uri2 = new Uri(uri1, v_des_path);
-            string ret_path = uri1.MakeRelativeUri(uri2).ToString();
+            System.Uri base_uri = new Uri(base_dir);
+            Uri des_uri = new Uri(base_uri, v_des_path);
+            string ret_path = base_uri.MakeRelativeUri(des_uri).ToString();
 
             ret_path = Uri.UnescapeDataString(ret_path).Replace('/', '\\');
 
