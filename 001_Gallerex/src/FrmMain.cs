@@ -1096,10 +1096,9 @@ namespace Gallerex
             {
                 inp_id = m_list_grid_grp[cboGrid.SelectedIndex - 1].ListLinkElemID[0];
             }
-            int cnt = 0;
             int ix = this.cboGridNoX.SelectedIndex;
             int iy = this.cboGridNoY.SelectedIndex;
-            cnt = iy + ix * cboGridNoY.Items.Count + 1;
+            int cnt = iy + ix * cboGridNoY.Items.Count + 1;
             int no_num = 0;
             if (ix < 0 || iy < 0)
             {
@@ -1109,7 +1108,6 @@ namespace Gallerex
             }
             else
             {
-                no_num = 0;
                 foreach (KeyValuePair<int, Element> pair in this.norbetraMain.Data.Objects[(int)DataObjectKind.Model2].Elements)
                 {
                     if (pair.Value.Type == (ElementType)stApp.EnkoType && pair.Value.GetInfoInt("GRID_ID") == inp_id && pair.Value.GetInfoInt("ENKO_NO") == cnt)
