@@ -39,8 +39,7 @@ namespace Norbetra
 		private bool m_PrgRun;
 		protected override void Dispose(bool disposing)
 		{
-			bool flag = disposing && this.components != null;
-			if (flag)
+			if (disposing && this.components != null)
 			{
 				this.components.Dispose();
 			}
@@ -276,8 +275,7 @@ namespace Norbetra
 		}
 		private void FrmEditGrid_Shown(object sender, EventArgs e)
 		{
-			bool flag = !this.m_ParentForm.Equals(this.m_NorbetraBox.FindForm());
-			if (flag)
+			if (!this.m_ParentForm.Equals(this.m_NorbetraBox.FindForm()))
 			{
 				this.m_ParentForm.Hide();
 			}
@@ -305,11 +303,10 @@ namespace Norbetra
 		public bool ShowEdit(NorbetraBox vNorbetraBox, Form vOwnerForm)
 		{
 			this.m_NorbetraBox = vNorbetraBox;
-			bool flag = this.m_NorbetraBox == null;
 			checked
 			{
 				bool result;
-				if (flag)
+				if (this.m_NorbetraBox == null)
 				{
 					result = false;
 				}
@@ -334,8 +331,7 @@ namespace Norbetra
 			{
 				base.Height = this.dgvMain.Bottom + 12 + this.btnOk.Height + 12 + (base.Height - base.ClientSize.Height);
 				base.Width = this.groupBox1.Right + 10 + (base.Width - base.ClientSize.Width);
-				bool flag = base.Width < 240;
-				if (flag)
+				if (base.Width < 240)
 				{
 					base.Width = 240;
 				}
@@ -343,13 +339,11 @@ namespace Norbetra
 		}
 		private void ReLoad()
 		{
-			bool flag = this.m_NorbetraBox.PickElement == null;
 			checked
 			{
-				if (!flag)
+				if (this.m_NorbetraBox.PickElement != null)
 				{
-					bool flag2 = this.m_NorbetraBox.PickElement.Type != ElementType.GeoDiaGrid;
-					if (!flag2)
+					if (this.m_NorbetraBox.PickElement.Type == ElementType.GeoDiaGrid)
 					{
 						Point3d point3d = default(Point3d);
 						double num = 0.0;
@@ -375,8 +369,7 @@ namespace Norbetra
 						this.lblEnkoNum.Text = stDll.gl("FrmEditGrid_lblEnkoNum", null, -1, true);
 						this.btnMakeEnko.Text = stDll.gl("FrmEditGrid_btnMakeEnko", null, -1, true);
 						this.checkBox_Arc.Text = stDll.gl("FrmEditGrid_checkBox_Arc", null, -1, true);
-						bool flag3 = this.m_NorbetraBox.PickElement.GeoPoints.Length > 0;
-						if (flag3)
+						if (this.m_NorbetraBox.PickElement.GeoPoints.Length > 0)
 						{
 							point3d.X = this.m_NorbetraBox.PickElement.GeoPoints[0].X;
 							point3d.Y = this.m_NorbetraBox.PickElement.GeoPoints[0].Y;
@@ -388,8 +381,7 @@ namespace Norbetra
 							point3d.Y = 0.0;
 							point3d.Z = 0.0;
 						}
-						bool flag4 = this.m_NorbetraBox.PickElement.GeoValues.Length >= 5;
-						if (flag4)
+						if (this.m_NorbetraBox.PickElement.GeoValues.Length >= 5)
 						{
 							num = this.m_NorbetraBox.PickElement.GeoValues[0];
 							num2 = this.m_NorbetraBox.PickElement.GeoValues[1];
@@ -397,8 +389,7 @@ namespace Norbetra
 							num4 = stcc.IntRound((double)this.m_NorbetraBox.PickElement.GeoValues[3]);
 							nd = stcc.IntRound((double)this.m_NorbetraBox.PickElement.GeoValues[4]);
 						}
-						bool flag5 = this.m_NorbetraBox.PickElement.GetInfoInt("set", 0) == 1;
-						if (flag5)
+						if (this.m_NorbetraBox.PickElement.GetInfoInt("set", 0) == 1)
 						{
 							this.txtDR.Text = stcc.Str(this.m_NorbetraBox.PickElement.GetInfoDouble("DR", 0.0));
 							this.txtHI.Text = stcc.Str(this.m_NorbetraBox.PickElement.GetInfoDouble("HI", 0.0));
@@ -419,8 +410,7 @@ namespace Norbetra
 						int num5 = 0;
 						foreach (KeyValuePair<int, Element> keyValuePair in this.m_NorbetraBox.Data.Objects[stDll.EnkoLayer].Elements)
 						{
-							bool flag6 = keyValuePair.Value.Type == ElementType.GeoArc_2D && keyValuePair.Value.GetInfoInt("GRID_ID", 0) == this.m_NorbetraBox.PickElement.ID;
-							if (flag6)
+							if (keyValuePair.Value.Type == ElementType.GeoArc_2D && keyValuePair.Value.GetInfoInt("GRID_ID", 0) == this.m_NorbetraBox.PickElement.ID)
 							{
 								num5++;
 							}
@@ -443,86 +433,70 @@ namespace Norbetra
 			checked
 			{
 				Point3d point3d = default(Point3d);
-				bool flag = this.m_NorbetraBox.PickElementBase != null;
-				if (flag)
+				if (this.m_NorbetraBox.PickElementBase != null)
 				{
-					bool flag2 = false;
+					bool changed = false;
 					point3d = this.m_NorbetraBox.PickElementBase.GeoPoints[0];
-					bool flag3 = !stcc.Compare((double)point3d.X, stcc.Double(this.dgvMain.GetCell(1, 1)));
-					if (flag3)
+					if (!stcc.Compare((double)point3d.X, stcc.Double(this.dgvMain.GetCell(1, 1))))
 					{
-						flag2 = true;
+						changed = true;
 					}
-					bool flag4 = !stcc.Compare((double)point3d.Y, stcc.Double(this.dgvMain.GetCell(2, 1)));
-					if (flag4)
+					if (!stcc.Compare((double)point3d.Y, stcc.Double(this.dgvMain.GetCell(2, 1))))
 					{
-						flag2 = true;
+						changed = true;
 					}
-					bool flag5 = !stcc.Compare(this.m_NorbetraBox.PickElementBase.GeoValues[0], stcc.Double(this.dgvMain.GetCell(3, 1)));
-					if (flag5)
+					if (!stcc.Compare(this.m_NorbetraBox.PickElementBase.GeoValues[0], stcc.Double(this.dgvMain.GetCell(3, 1))))
 					{
-						flag2 = true;
+						changed = true;
 					}
-					bool flag6 = !stcc.Compare(this.m_NorbetraBox.PickElementBase.GeoValues[1], stcc.Double(this.dgvMain.GetCell(4, 1)));
-					if (flag6)
+					if (!stcc.Compare(this.m_NorbetraBox.PickElementBase.GeoValues[1], stcc.Double(this.dgvMain.GetCell(4, 1))))
 					{
-						flag2 = true;
+						changed = true;
 					}
-					bool flag7 = !stcc.Compare(this.m_NorbetraBox.PickElementBase.GeoValues[2], stcc.Double(this.dgvMain.GetCell(5, 1)));
-					if (flag7)
+					if (!stcc.Compare(this.m_NorbetraBox.PickElementBase.GeoValues[2], stcc.Double(this.dgvMain.GetCell(5, 1))))
 					{
-						flag2 = true;
+						changed = true;
 					}
-					bool flag8 = !stcc.Compare(this.m_NorbetraBox.PickElementBase.GeoValues[3], stcc.Double(this.dgvMain.GetCell(6, 1)));
-					if (flag8)
+					if (!stcc.Compare(this.m_NorbetraBox.PickElementBase.GeoValues[3], stcc.Double(this.dgvMain.GetCell(6, 1))))
 					{
-						flag2 = true;
+						changed = true;
 					}
-					bool flag9 = !stcc.Compare(this.m_NorbetraBox.PickElementBase.GeoValues[4], stcc.Double(this.dgvMain.GetCell(7, 1)));
-					if (flag9)
+					if (!stcc.Compare(this.m_NorbetraBox.PickElementBase.GeoValues[4], stcc.Double(this.dgvMain.GetCell(7, 1))))
 					{
-						flag2 = true;
+						changed = true;
 					}
-					bool flag10 = !stcc.Compare(this.m_NorbetraBox.PickElementBase.GetInfoDouble("DR", 0.0), stcc.Double(this.txtDR.Text));
-					if (flag10)
+					if (!stcc.Compare(this.m_NorbetraBox.PickElementBase.GetInfoDouble("DR", 0.0), stcc.Double(this.txtDR.Text)))
 					{
-						flag2 = true;
+						changed = true;
 					}
-					bool flag11 = !stcc.Compare(this.m_NorbetraBox.PickElementBase.GetInfoDouble("HI", 0.0), stcc.Double(this.txtHI.Text));
-					if (flag11)
+					if (!stcc.Compare(this.m_NorbetraBox.PickElementBase.GetInfoDouble("HI", 0.0), stcc.Double(this.txtHI.Text)))
 					{
-						flag2 = true;
+						changed = true;
 					}
-					bool flag12 = !stcc.Compare(this.m_NorbetraBox.PickElementBase.GetInfoDouble("RMAXY", 0.0), stcc.Double(this.txtRMAXY.Text));
-					if (flag12)
+					if (!stcc.Compare(this.m_NorbetraBox.PickElementBase.GetInfoDouble("RMAXY", 0.0), stcc.Double(this.txtRMAXY.Text)))
 					{
-						flag2 = true;
+						changed = true;
 					}
-					bool flag13 = this.m_NorbetraBox.PickElementBase.GetInfoInt("IR", 0) != ((!this.chkIR.Checked) ? 0 : 1);
-					if (flag13)
+					if (this.m_NorbetraBox.PickElementBase.GetInfoInt("IR", 0) != ((!this.chkIR.Checked) ? 0 : 1))
 					{
-						flag2 = true;
+						changed = true;
 					}
-					bool flag14 = this.m_NorbetraBox.PickElementBase.GetInfoInt("IU", 0) != ((!this.rdoIU1.Checked) ? 2 : 1);
-					if (flag14)
+					if (this.m_NorbetraBox.PickElementBase.GetInfoInt("IU", 0) != ((!this.rdoIU1.Checked) ? 2 : 1))
 					{
-						flag2 = true;
+						changed = true;
 					}
-					bool flag15 = this.m_NorbetraBox.PickElementBase.GetInfoInt("ARC", 0) != ((!this.checkBox_Arc.Checked) ? 0 : 1);
-					if (flag15)
+					if (this.m_NorbetraBox.PickElementBase.GetInfoInt("ARC", 0) != ((!this.checkBox_Arc.Checked) ? 0 : 1))
 					{
-						flag2 = true;
+						changed = true;
 					}
-					bool flag16 = flag2;
-					if (flag16)
+					if (changed)
 					{
 						MessageBox.Show(this, stDll.gl("FrmEditGrid_m_7", null, -1, true), stDll.gl("FrmEditGrid_m_7_tit", null, -1, true), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 						this.EnkoAllDelete();
 					}
 				}
 				this.ProcUpdate();
-				bool flag17 = this.m_NorbetraBox.EditUpdate(false, true);
-				if (flag17)
+				if (this.m_NorbetraBox.EditUpdate(false, true))
 				{
 					this.Close();
 				}
@@ -530,8 +504,7 @@ namespace Norbetra
 		}
 		private void ProcUpdate()
 		{
-			bool flag = this.m_NorbetraBox.PickElement == null;
-			if (!flag)
+			if (this.m_NorbetraBox.PickElement != null)
 			{
 				Point3d point = default(Point3d);
 				ElementType type = this.m_NorbetraBox.PickElement.Type;
@@ -592,19 +565,16 @@ namespace Norbetra
 		}
 		private void dgvMain_EnterKeyDown(object sender, CancelEventArgs e)
 		{
-			bool flag = this.dgvMain.CurrentRow == checked(this.dgvMain.RowsNum - 1);
-			if (flag)
+			if (this.dgvMain.CurrentRow == checked(this.dgvMain.RowsNum - 1))
 			{
 				this.btnOk_Click(sender, e);
 			}
 		}
 		private void btnDel_Click(object sender, EventArgs e)
 		{
-			bool flag = this.m_NorbetraBox == null;
-			if (!flag)
+			if (this.m_NorbetraBox != null)
 			{
-				bool flag2 = this.m_NorbetraBox.EditUpdate(true, false);
-				if (flag2)
+				if (this.m_NorbetraBox.EditUpdate(true, false))
 				{
 					this.m_ToEdit = true;
 					this.Close();
@@ -617,40 +587,14 @@ namespace Norbetra
 		}
 		private void ReDisp()
 		{
-			bool flag = this.chkIR.Checked;
-			bool enabled;
-			checked
-			{
-				if (flag)
-				{
-					enabled = false;
-				}
-				else
-				{
-					enabled = true;
-				}
-			}
-			this.txtRMAXY.Enabled = enabled;
-			bool flag2 = this.chkIR.Checked;
-			checked
-			{
-				if (flag2)
-				{
-					enabled = false;
-				}
-				else
-				{
-					enabled = true;
-				}
-			}
-			this.lblRMAXY.Enabled = enabled;
+			this.txtRMAXY.Enabled = !this.chkIR.Checked;
+			this.lblRMAXY.Enabled = !this.chkIR.Checked;
 		}
 		private void btnMakeEnko_Click(object sender, EventArgs e)
 		{
-			bool flag = this.txtHI.Text.Trim().Length == 0 || (!this.chkIR.Checked && this.txtRMAXY.Text.Trim().Length == 0) || stcc.Double(this.txtDR.Text) <= 0.0 || stcc.Double(this.txtHI.Text) < 0.0;
 			checked
 			{
-				if (flag)
+				if (this.txtHI.Text.Trim().Length == 0 || (!this.chkIR.Checked && this.txtRMAXY.Text.Trim().Length == 0) || stcc.Double(this.txtDR.Text) <= 0.0 || stcc.Double(this.txtHI.Text) < 0.0)
 				{
 					MessageBox.Show(this, stDll.gl("FrmEditGrid_m_8", null, -1, true), stDll.gl("FrmEditGrid_m_8_tit", null, -1, true), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 				}
@@ -660,8 +604,7 @@ namespace Norbetra
 					this.m_NorbetraBox.Data.Objects[this.m_NorbetraBox.PickObjectID].RemoveElem(this.m_NorbetraBox.PickElementBase);
 					this.m_NorbetraBox.Data.Objects[this.m_NorbetraBox.PickObjectID].AddElem(this.m_NorbetraBox.PickElement);
 					this.m_NorbetraBox.PickElementBase = this.m_NorbetraBox.PickElement;
-					bool flag2 = this.m_NorbetraBox.PickElement.SetID == 0;
-					if (flag2)
+					if (this.m_NorbetraBox.PickElement.SetID == 0)
 					{
 						Group group = null;
 						SortedDictionary<int, Group>.Enumerator enumerator = this.m_NorbetraBox.Data.Objects[this.m_NorbetraBox.PickObjectID].Groups.GetEnumerator();
@@ -671,22 +614,19 @@ namespace Norbetra
 							int num = 0;
 							while (num < current.Value.ListLinkElemID.Count)
 							{
-								bool flag3 = current.Value.ListLinkElemID[num] == this.m_NorbetraBox.PickElement.ID;
-								if (flag3)
+								if (current.Value.ListLinkElemID[num] == this.m_NorbetraBox.PickElement.ID)
 								{
 									group = current.Value;
 									break;
 								}
 								num++;
 							}
-							bool flag4 = group != null;
-							if (flag4)
+							if (group != null)
 							{
 								break;
 							}
 						}
-						bool flag5 = group == null;
-						if (flag5)
+						if (group == null)
 						{
 							group = new Group();
 							group.SetID = 0;
@@ -705,30 +645,26 @@ namespace Norbetra
 						this.m_NorbetraBox.Data.Objects[this.m_NorbetraBox.PickObjectID].view_set_id = group.SetID;
 					}
 					string text = this.m_NorbetraBox.Data.FileName;
-					bool flag6 = text == "" || !stFile.Exist(text);
-					if (flag6)
+					if (text == "" || !stFile.Exist(text))
 					{
 						this.dlgSave.DefaultExt = "emd";
 						this.dlgSave.Filter = stDll.gl("frmmain_openDlg_emd", null, -1, true);
 						DialogResult dialogResult = this.dlgSave.ShowDialog(this);
-						bool flag7 = dialogResult == DialogResult.Cancel;
-						if (flag7)
+						if (dialogResult == DialogResult.Cancel)
 						{
 							return;
 						}
 						text = this.dlgSave.FileName;
 						this.m_NorbetraBox.Data.SaveFile(text);
 						this.m_NorbetraBox.Data.ClearData();
-						bool flag8 = this.m_NorbetraBox.Data.OpenFile(text);
-						if (flag8)
+						if (this.m_NorbetraBox.Data.OpenFile(text))
 						{
 							this.m_NorbetraBox.ViewModelAll();
 							this.m_NorbetraBox.Refresh();
 							this.m_NorbetraBox.Data.active_obj_id = 2;
 						}
 					}
-					bool flag10 = !stFile.Exist(stDll.EnkoMakeExeFile);
-					if (flag10)
+					if (!stFile.Exist(stDll.EnkoMakeExeFile))
 					{
 						MessageBox.Show(this, "'EnkoMakeExeFile' Not Found.", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 					}
@@ -739,8 +675,7 @@ namespace Norbetra
 						string Path2 = "GeoPad.out";
 						string Path3 = "GeoPad.csv";
 						int num2 = this.EnkoAllDelete();
-						bool flag9 = !this.m_NorbetraBox.Data.Objects[2].ExportStable(folderName + "\\" + Path, this.m_NorbetraBox.Data, this);
-						if (flag9)
+						if (!this.m_NorbetraBox.Data.Objects[2].ExportStable(folderName + "\\" + Path, this.m_NorbetraBox.Data, this))
 						{
 							MessageBox.Show(this, stDll.gl("FrmEditGrid_m_1", null, -1, true), stDll.gl("FrmEditGrid_m_1_tit", null, -1, true), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 						}
@@ -750,7 +685,7 @@ namespace Norbetra
 							waitDialog.MainMsg = "...";
 							waitDialog.progBarMeter.Visible = false;
 							waitDialog.Show(this);
-							bool flag11 = false;
+							bool created = false;
 							try
 							{
 								waitDialog.MainMsg = stDll.gl("FrmEditGrid_m_2", null, -1, true);
@@ -763,29 +698,25 @@ namespace Norbetra
 								}
 								finally
 								{
-									bool flag12 = streamWriter != null;
-									if (flag12)
+									if (streamWriter != null)
 									{
 										streamWriter.Dispose();
 									}
 								}
 								Application.DoEvents();
-								bool isAborting = waitDialog.IsAborting;
-								if (isAborting)
+								if (waitDialog.IsAborting)
 								{
 									return;
 								}
 								waitDialog.MainMsg = stDll.gl("FrmEditGrid_m_3", null, -1, true);
 								this.m_PrgRun = true;
 								string fileName = stDll.EnkoMakeExeFile;
-								bool flag13 = stFile.Exist(folderName + "\\PlotView.Plt");
-								if (flag13)
+								if (stFile.Exist(folderName + "\\PlotView.Plt"))
 								{
 									stFile.Delete(folderName + "\\PlotView.Plt");
 								}
 								Directory.SetCurrentDirectory(folderName + "\\");
-								bool flag14 = !stFile.Exist(fileName);
-								if (flag14)
+								if (!stFile.Exist(fileName))
 								{
 									MessageBox.Show(this, stDll.gl("FrmEditGrid_m_4", null, -1, true), stDll.gl("FrmEditGrid_m_4_tit", null, -1, true), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 									return;
@@ -804,8 +735,7 @@ namespace Norbetra
 										{
 											this.m_PrgRun = false;
 										}
-										bool flag16 = waitDialog != null && waitDialog.IsAborting;
-										if (flag16)
+										if (waitDialog != null && waitDialog.IsAborting)
 										{
 											if (!hasExited) process.Kill();
 											break;
@@ -821,19 +751,16 @@ namespace Norbetra
 										((IDisposable)process).Dispose();
 									}
 								}
-								bool flag17 = this.m_PrgRun;
-								if (flag17)
+								if (this.m_PrgRun)
 								{
 									return;
 								}
-								bool flag18 = !stFile.Exist(folderName + "\\PlotView.Plt");
-								if (flag18)
+								if (!stFile.Exist(folderName + "\\PlotView.Plt"))
 								{
 									MessageBox.Show(this, stDll.gl("FrmEditGrid_m_5", null, -1, true), stDll.gl("FrmEditGrid_m_5_tit", null, -1, true), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 									return;
 								}
-								bool flag19 = !stFile.Exist(folderName + "\\" + Path3);
-								if (flag19)
+								if (!stFile.Exist(folderName + "\\" + Path3))
 								{
 									MessageBox.Show(this, stDll.gl("FrmEditGrid_m_5", null, -1, true) + "(2)", stDll.gl("FrmEditGrid_m_5_tit", null, -1, true), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 									return;
@@ -881,8 +808,7 @@ namespace Norbetra
 												}
 												num5++;
 												num6 = arcID;
-												bool flag20 = this.m_NorbetraBox.PickElement.GeoValues.Length < 4;
-												if (flag20)
+												if (this.m_NorbetraBox.PickElement.GeoValues.Length < 4)
 												{
 													this.m_NorbetraBox.PickElement.InitGeoValue(4);
 												}
@@ -916,7 +842,7 @@ namespace Norbetra
 								this.m_NorbetraBox.PickElement = pickElement;
 								this.m_NorbetraBox.PickElementBase = pickElementBase;
 								this.m_NorbetraBox.PickState = pickState;
-								flag11 = true;
+								created = true;
 								waitDialog.Close();
 								waitDialog.Dispose();
 								waitDialog = null;
@@ -924,17 +850,14 @@ namespace Norbetra
 							}
 							finally
 							{
-								bool flag21 = waitDialog != null;
-								if (flag21)
+								if (waitDialog != null)
 								{
 									waitDialog.Close();
 									waitDialog.Dispose();
 								}
-								bool flag22 = flag11;
-								if (flag22)
+								if (created)
 								{
-									bool flag23 = this.m_NorbetraBox.EditUpdate(false, true);
-									if (flag23)
+									if (this.m_NorbetraBox.EditUpdate(false, true))
 									{
 										this.Close();
 									}
@@ -951,13 +874,11 @@ namespace Norbetra
 			List<int> list = new List<int>();
 			foreach (KeyValuePair<int, Element> keyValuePair in this.m_NorbetraBox.Data.Objects[stDll.EnkoLayer].Elements)
 			{
-				bool flag = keyValuePair.Value.Type != ElementType.GeoArc_2D || keyValuePair.Value.GetInfoInt("GRID_ID", 0) != this.m_NorbetraBox.PickElement.ID;
 				checked
 				{
-					if (flag)
+					if (keyValuePair.Value.Type != ElementType.GeoArc_2D || keyValuePair.Value.GetInfoInt("GRID_ID", 0) != this.m_NorbetraBox.PickElement.ID)
 					{
-						bool flag2 = num < keyValuePair.Key;
-						if (flag2)
+						if (num < keyValuePair.Key)
 						{
 							num = keyValuePair.Key;
 						}
@@ -974,16 +895,14 @@ namespace Norbetra
 				int num3 = list.Count - 1;
 				for (int i = num2; i <= num3; i++)
 				{
-					bool flag3 = this.m_NorbetraBox.Data.Objects[stDll.EnkoLayer].Elements.ContainsKey(list[i]);
-					if (flag3)
+					if (this.m_NorbetraBox.Data.Objects[stDll.EnkoLayer].Elements.ContainsKey(list[i]))
 					{
 						this.m_NorbetraBox.Data.Objects[stDll.EnkoLayer].Elements.Remove(list[i]);
 					}
 				}
 				foreach (KeyValuePair<int, Element> keyValuePair2 in this.m_NorbetraBox.Data.Objects[stDll.EnkoLayer].Elements)
 				{
-					bool flag4 = num < keyValuePair2.Key;
-					if (flag4)
+					if (num < keyValuePair2.Key)
 					{
 						num = keyValuePair2.Key;
 					}
@@ -1004,8 +923,7 @@ namespace Norbetra
 		}
 		private void FrmEditGrid_FormClosing(object sender, FormClosingEventArgs e)
 		{
-			bool flag = !this.m_Update && !this.m_ToEdit;
-			if (flag)
+			if (!this.m_Update && !this.m_ToEdit)
 			{
 				this.m_NorbetraBox.EditCancel(true);
 			}
