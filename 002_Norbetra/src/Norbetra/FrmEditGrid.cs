@@ -284,17 +284,13 @@ namespace Norbetra
 		}
 		private void text_set()
 		{
-			string text = "FrmEditGrid_tit";
-			string text2 = stDll.gl(text, null, -1, true);
-			text = "FrmEditGrid_btnOk";
-			string text3 = stDll.gl(text, null, -1, true);
-			this.Text = text2;
-			this.btnMakeEnko.Text = stDll.gl("FrmEditGrid_btnMakeEnko", null, -1, true);
-			this.btnOk.Text = text3;
-			this.btnDel.Text = stDll.gl("btn_del", null, -1, true);
-			this.btnCancel.Text = stDll.gl("FrmEditGrid_btnCancel", null, -1, true);
-			this.btnEditCancel.Text = stDll.gl("PageEditElem_btnCancel", null, -1, true);
-			this.btnReView.Text = stDll.gl("FrmEditGrid_btnReView", null, -1, true);
+			this.Text = stDll.gl("FrmEditGrid_tit");
+			this.btnMakeEnko.Text = stDll.gl("FrmEditGrid_btnMakeEnko");
+			this.btnOk.Text = stDll.gl("FrmEditGrid_btnOk");
+			this.btnDel.Text = stDll.gl("btn_del");
+			this.btnCancel.Text = stDll.gl("FrmEditGrid_btnCancel");
+			this.btnEditCancel.Text = stDll.gl("PageEditElem_btnCancel");
+			this.btnReView.Text = stDll.gl("FrmEditGrid_btnReView");
 		}
 		public bool ShowEdit(NorbetraBox vNorbetraBox)
 		{
@@ -353,22 +349,22 @@ namespace Norbetra
 						int nd = 2;
 						this.dgvMain.RowsNum = 8;
 						this.dgvMain.SetCell(0, 0, "ID");
-						this.dgvMain.SetCell(1, 0, stDll.gl("FrmEditInfo_col_4", null, -1, true));
-						this.dgvMain.SetCell(2, 0, stDll.gl("FrmEditInfo_col_5", null, -1, true));
-						this.dgvMain.SetCell(3, 0, stDll.gl("FrmEditInfo_col_6", null, -1, true));
-						this.dgvMain.SetCell(4, 0, stDll.gl("FrmEditInfo_col_7", null, -1, true));
-						this.dgvMain.SetCell(5, 0, stDll.gl("FrmEditInfo_col_8", null, -1, true));
-						this.dgvMain.SetCell(6, 0, stDll.gl("FrmEditInfo_col_9", null, -1, true));
-						this.dgvMain.SetCell(7, 0, stDll.gl("FrmEditInfo_col_10", null, -1, true));
-						this.lblDR.Text = stDll.gl("FrmEditGrid_lblDR", null, -1, true);
-						this.lblHI.Text = stDll.gl("FrmEditGrid_lblHI", null, -1, true);
-						this.chkIR.Text = stDll.gl("FrmEditGrid_chkIR", null, -1, true);
-						this.lblRMAXY.Text = stDll.gl("FrmEditGrid_lblRMAXY", null, -1, true);
-						this.rdoIU1.Text = stDll.gl("FrmEditGrid_rdoIU1", null, -1, true);
-						this.rdoIU2.Text = stDll.gl("FrmEditGrid_rdoIU2", null, -1, true);
-						this.lblEnkoNum.Text = stDll.gl("FrmEditGrid_lblEnkoNum", null, -1, true);
-						this.btnMakeEnko.Text = stDll.gl("FrmEditGrid_btnMakeEnko", null, -1, true);
-						this.checkBox_Arc.Text = stDll.gl("FrmEditGrid_checkBox_Arc", null, -1, true);
+						this.dgvMain.SetCell(1, 0, stDll.gl("FrmEditInfo_col_4"));
+						this.dgvMain.SetCell(2, 0, stDll.gl("FrmEditInfo_col_5"));
+						this.dgvMain.SetCell(3, 0, stDll.gl("FrmEditInfo_col_6"));
+						this.dgvMain.SetCell(4, 0, stDll.gl("FrmEditInfo_col_7"));
+						this.dgvMain.SetCell(5, 0, stDll.gl("FrmEditInfo_col_8"));
+						this.dgvMain.SetCell(6, 0, stDll.gl("FrmEditInfo_col_9"));
+						this.dgvMain.SetCell(7, 0, stDll.gl("FrmEditInfo_col_10"));
+						this.lblDR.Text = stDll.gl("FrmEditGrid_lblDR");
+						this.lblHI.Text = stDll.gl("FrmEditGrid_lblHI");
+						this.chkIR.Text = stDll.gl("FrmEditGrid_chkIR");
+						this.lblRMAXY.Text = stDll.gl("FrmEditGrid_lblRMAXY");
+						this.rdoIU1.Text = stDll.gl("FrmEditGrid_rdoIU1");
+						this.rdoIU2.Text = stDll.gl("FrmEditGrid_rdoIU2");
+						this.lblEnkoNum.Text = stDll.gl("FrmEditGrid_lblEnkoNum");
+						this.btnMakeEnko.Text = stDll.gl("FrmEditGrid_btnMakeEnko");
+						this.checkBox_Arc.Text = stDll.gl("FrmEditGrid_checkBox_Arc");
 						if (this.m_NorbetraBox.PickElement.GeoPoints.Length > 0)
 						{
 							point3d.X = this.m_NorbetraBox.PickElement.GeoPoints[0].X;
@@ -389,33 +385,33 @@ namespace Norbetra
 							num4 = stcc.IntRound((double)this.m_NorbetraBox.PickElement.GeoValues[3]);
 							nd = stcc.IntRound((double)this.m_NorbetraBox.PickElement.GeoValues[4]);
 						}
-						if (this.m_NorbetraBox.PickElement.GetInfoInt("set", 0) == 1)
+						if (this.m_NorbetraBox.PickElement.GetInfoInt("set") == 1)
 						{
-							this.txtDR.Text = stcc.Str(this.m_NorbetraBox.PickElement.GetInfoDouble("DR", 0.0));
-							this.txtHI.Text = stcc.Str(this.m_NorbetraBox.PickElement.GetInfoDouble("HI", 0.0));
-							this.txtRMAXY.Text = stcc.Str(this.m_NorbetraBox.PickElement.GetInfoDouble("RMAXY", 0.0));
-							this.chkIR.Checked = (this.m_NorbetraBox.PickElement.GetInfoInt("IR", 0) == 1);
-							this.rdoIU1.Checked = (this.m_NorbetraBox.PickElement.GetInfoInt("IU", 0) == 1);
-							this.rdoIU2.Checked = (this.m_NorbetraBox.PickElement.GetInfoInt("IU", 0) == 2);
-							this.checkBox_Arc.Checked = (this.m_NorbetraBox.PickElement.GetInfoInt("ARC", 0) == 1);
+							this.txtDR.Text = stcc.Str(this.m_NorbetraBox.PickElement.GetInfoDouble("DR"));
+							this.txtHI.Text = stcc.Str(this.m_NorbetraBox.PickElement.GetInfoDouble("HI"));
+							this.txtRMAXY.Text = stcc.Str(this.m_NorbetraBox.PickElement.GetInfoDouble("RMAXY"));
+							this.chkIR.Checked = (this.m_NorbetraBox.PickElement.GetInfoInt("IR") == 1);
+							this.rdoIU1.Checked = (this.m_NorbetraBox.PickElement.GetInfoInt("IU") == 1);
+							this.rdoIU2.Checked = (this.m_NorbetraBox.PickElement.GetInfoInt("IU") == 2);
+							this.checkBox_Arc.Checked = (this.m_NorbetraBox.PickElement.GetInfoInt("ARC") == 1);
 						}
 						this.dgvMain.SetCell(0, 1, this.m_NorbetraBox.PickElement.ID);
-						this.dgvMain.SetCell(1, 1, stcc.StrNum((double)point3d.X, "0.00000", false));
-						this.dgvMain.SetCell(2, 1, stcc.StrNum((double)point3d.Y, "0.00000", false));
-						this.dgvMain.SetCell(3, 1, stcc.StrNum(num, "0.00000", false));
-						this.dgvMain.SetCell(4, 1, stcc.StrNum(num2, "0.00000", false));
-						this.dgvMain.SetCell(5, 1, stcc.StrNum(num3, "0.00000", false));
-						this.dgvMain.SetCell(6, 1, stcc.StrNum((double)num4, "0", false));
-						this.dgvMain.SetCell(7, 1, stcc.StrNum((double)nd, "0", false));
+						this.dgvMain.SetCell(1, 1, stcc.StrNum((double)point3d.X, "0.00000"));
+						this.dgvMain.SetCell(2, 1, stcc.StrNum((double)point3d.Y, "0.00000"));
+						this.dgvMain.SetCell(3, 1, stcc.StrNum(num, "0.00000"));
+						this.dgvMain.SetCell(4, 1, stcc.StrNum(num2, "0.00000"));
+						this.dgvMain.SetCell(5, 1, stcc.StrNum(num3, "0.00000"));
+						this.dgvMain.SetCell(6, 1, stcc.StrNum((double)num4, "0"));
+						this.dgvMain.SetCell(7, 1, stcc.StrNum((double)nd, "0"));
 						int num5 = 0;
 						foreach (KeyValuePair<int, Element> keyValuePair in this.m_NorbetraBox.Data.Objects[stDll.EnkoLayer].Elements)
 						{
-							if (keyValuePair.Value.Type == ElementType.GeoArc_2D && keyValuePair.Value.GetInfoInt("GRID_ID", 0) == this.m_NorbetraBox.PickElement.ID)
+							if (keyValuePair.Value.Type == ElementType.GeoArc_2D && keyValuePair.Value.GetInfoInt("GRID_ID") == this.m_NorbetraBox.PickElement.ID)
 							{
 								num5++;
 							}
 						}
-						this.txtEnkoNum.Text = stcc.StrNum((double)num5, null, false);
+						this.txtEnkoNum.Text = stcc.StrNum((double)num5, null);
 						this.ReInfoNum();
 						this.ReDisp();
 					}
@@ -465,33 +461,33 @@ namespace Norbetra
 					{
 						changed = true;
 					}
-					if (!stcc.Compare(this.m_NorbetraBox.PickElementBase.GetInfoDouble("DR", 0.0), stcc.Double(this.txtDR.Text)))
+					if (!stcc.Compare(this.m_NorbetraBox.PickElementBase.GetInfoDouble("DR"), stcc.Double(this.txtDR.Text)))
 					{
 						changed = true;
 					}
-					if (!stcc.Compare(this.m_NorbetraBox.PickElementBase.GetInfoDouble("HI", 0.0), stcc.Double(this.txtHI.Text)))
+					if (!stcc.Compare(this.m_NorbetraBox.PickElementBase.GetInfoDouble("HI"), stcc.Double(this.txtHI.Text)))
 					{
 						changed = true;
 					}
-					if (!stcc.Compare(this.m_NorbetraBox.PickElementBase.GetInfoDouble("RMAXY", 0.0), stcc.Double(this.txtRMAXY.Text)))
+					if (!stcc.Compare(this.m_NorbetraBox.PickElementBase.GetInfoDouble("RMAXY"), stcc.Double(this.txtRMAXY.Text)))
 					{
 						changed = true;
 					}
-					if (this.m_NorbetraBox.PickElementBase.GetInfoInt("IR", 0) != ((!this.chkIR.Checked) ? 0 : 1))
+					if (this.m_NorbetraBox.PickElementBase.GetInfoInt("IR") != ((!this.chkIR.Checked) ? 0 : 1))
 					{
 						changed = true;
 					}
-					if (this.m_NorbetraBox.PickElementBase.GetInfoInt("IU", 0) != ((!this.rdoIU1.Checked) ? 2 : 1))
+					if (this.m_NorbetraBox.PickElementBase.GetInfoInt("IU") != ((!this.rdoIU1.Checked) ? 2 : 1))
 					{
 						changed = true;
 					}
-					if (this.m_NorbetraBox.PickElementBase.GetInfoInt("ARC", 0) != ((!this.checkBox_Arc.Checked) ? 0 : 1))
+					if (this.m_NorbetraBox.PickElementBase.GetInfoInt("ARC") != ((!this.checkBox_Arc.Checked) ? 0 : 1))
 					{
 						changed = true;
 					}
 					if (changed)
 					{
-						MessageBox.Show(this, stDll.gl("FrmEditGrid_m_7", null, -1, true), stDll.gl("FrmEditGrid_m_7_tit", null, -1, true), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+						MessageBox.Show(this, stDll.gl("FrmEditGrid_m_7"), stDll.gl("FrmEditGrid_m_7_tit"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 						this.EnkoAllDelete();
 					}
 				}
@@ -596,7 +592,7 @@ namespace Norbetra
 			{
 				if (this.txtHI.Text.Trim().Length == 0 || (!this.chkIR.Checked && this.txtRMAXY.Text.Trim().Length == 0) || stcc.Double(this.txtDR.Text) <= 0.0 || stcc.Double(this.txtHI.Text) < 0.0)
 				{
-					MessageBox.Show(this, stDll.gl("FrmEditGrid_m_8", null, -1, true), stDll.gl("FrmEditGrid_m_8_tit", null, -1, true), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+					MessageBox.Show(this, stDll.gl("FrmEditGrid_m_8"), stDll.gl("FrmEditGrid_m_8_tit"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 				}
 				else
 				{
@@ -633,7 +629,7 @@ namespace Norbetra
 							group.UserType = 101;
 							group.Title = string.Concat(new object[]
 							{
-								stDll.gl("frmmain_mn_7", null, -1, true),
+								stDll.gl("frmmain_mn_7"),
 								"(ID:",
 								this.m_NorbetraBox.PickElement.ID,
 								")"
@@ -648,7 +644,7 @@ namespace Norbetra
 					if (text == "" || !stFile.Exist(text))
 					{
 						this.dlgSave.DefaultExt = "emd";
-						this.dlgSave.Filter = stDll.gl("frmmain_openDlg_emd", null, -1, true);
+						this.dlgSave.Filter = stDll.gl("frmmain_openDlg_emd");
 						DialogResult dialogResult = this.dlgSave.ShowDialog(this);
 						if (dialogResult == DialogResult.Cancel)
 						{
@@ -677,7 +673,7 @@ namespace Norbetra
 						int num2 = this.EnkoAllDelete();
 						if (!this.m_NorbetraBox.Data.Objects[2].ExportStable(folderName + "\\" + Path, this.m_NorbetraBox.Data, this))
 						{
-							MessageBox.Show(this, stDll.gl("FrmEditGrid_m_1", null, -1, true), stDll.gl("FrmEditGrid_m_1_tit", null, -1, true), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+							MessageBox.Show(this, stDll.gl("FrmEditGrid_m_1"), stDll.gl("FrmEditGrid_m_1_tit"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 						}
 						else
 						{
@@ -688,7 +684,7 @@ namespace Norbetra
 							bool created = false;
 							try
 							{
-								waitDialog.MainMsg = stDll.gl("FrmEditGrid_m_2", null, -1, true);
+								waitDialog.MainMsg = stDll.gl("FrmEditGrid_m_2");
 								StreamWriter streamWriter = stFile.CreateStreamWriterSJIS(folderName + "\\File.Lst");
 								try
 								{
@@ -708,7 +704,7 @@ namespace Norbetra
 								{
 									return;
 								}
-								waitDialog.MainMsg = stDll.gl("FrmEditGrid_m_3", null, -1, true);
+								waitDialog.MainMsg = stDll.gl("FrmEditGrid_m_3");
 								this.m_PrgRun = true;
 								string fileName = stDll.EnkoMakeExeFile;
 								if (stFile.Exist(folderName + "\\PlotView.Plt"))
@@ -718,7 +714,7 @@ namespace Norbetra
 								Directory.SetCurrentDirectory(folderName + "\\");
 								if (!stFile.Exist(fileName))
 								{
-									MessageBox.Show(this, stDll.gl("FrmEditGrid_m_4", null, -1, true), stDll.gl("FrmEditGrid_m_4_tit", null, -1, true), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+									MessageBox.Show(this, stDll.gl("FrmEditGrid_m_4"), stDll.gl("FrmEditGrid_m_4_tit"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 									return;
 								}
 								Process process = Process.Start(fileName);
@@ -757,12 +753,12 @@ namespace Norbetra
 								}
 								if (!stFile.Exist(folderName + "\\PlotView.Plt"))
 								{
-									MessageBox.Show(this, stDll.gl("FrmEditGrid_m_5", null, -1, true), stDll.gl("FrmEditGrid_m_5_tit", null, -1, true), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+									MessageBox.Show(this, stDll.gl("FrmEditGrid_m_5"), stDll.gl("FrmEditGrid_m_5_tit"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 									return;
 								}
 								if (!stFile.Exist(folderName + "\\" + Path3))
 								{
-									MessageBox.Show(this, stDll.gl("FrmEditGrid_m_5", null, -1, true) + "(2)", stDll.gl("FrmEditGrid_m_5_tit", null, -1, true), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+									MessageBox.Show(this, stDll.gl("FrmEditGrid_m_5") + "(2)", stDll.gl("FrmEditGrid_m_5_tit"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 									return;
 								}
 								int num4 = stcc.IntRound((double)this.m_NorbetraBox.PickElement.GeoValues[4]);
@@ -846,7 +842,7 @@ namespace Norbetra
 								waitDialog.Close();
 								waitDialog.Dispose();
 								waitDialog = null;
-								MessageBox.Show(this, stDll.gl("FrmEditGrid_m_6", null, -1, true), stDll.gl("FrmEditGrid_m_6_tit", null, -1, true), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+								MessageBox.Show(this, stDll.gl("FrmEditGrid_m_6"), stDll.gl("FrmEditGrid_m_6_tit"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 							}
 							finally
 							{
@@ -876,7 +872,7 @@ namespace Norbetra
 			{
 				checked
 				{
-					if (keyValuePair.Value.Type != ElementType.GeoArc_2D || keyValuePair.Value.GetInfoInt("GRID_ID", 0) != this.m_NorbetraBox.PickElement.ID)
+					if (keyValuePair.Value.Type != ElementType.GeoArc_2D || keyValuePair.Value.GetInfoInt("GRID_ID") != this.m_NorbetraBox.PickElement.ID)
 					{
 						if (num < keyValuePair.Key)
 						{
