@@ -382,8 +382,8 @@ namespace Norbetra
 							num = this.m_NorbetraBox.PickElement.GeoValues[0];
 							num2 = this.m_NorbetraBox.PickElement.GeoValues[1];
 							num3 = this.m_NorbetraBox.PickElement.GeoValues[2];
-							num4 = stcc.IntRound((double)this.m_NorbetraBox.PickElement.GeoValues[3]);
-							nd = stcc.IntRound((double)this.m_NorbetraBox.PickElement.GeoValues[4]);
+							num4 = stcc.IntRound(this.m_NorbetraBox.PickElement.GeoValues[3]);
+							nd = stcc.IntRound(this.m_NorbetraBox.PickElement.GeoValues[4]);
 						}
 						if (this.m_NorbetraBox.PickElement.GetInfoInt("set") == 1)
 						{
@@ -396,8 +396,8 @@ namespace Norbetra
 							this.checkBox_Arc.Checked = (this.m_NorbetraBox.PickElement.GetInfoInt("ARC") == 1);
 						}
 						this.dgvMain.SetCell(0, 1, this.m_NorbetraBox.PickElement.ID);
-						this.dgvMain.SetCell(1, 1, stcc.StrNum((double)point3d.X, "0.00000"));
-						this.dgvMain.SetCell(2, 1, stcc.StrNum((double)point3d.Y, "0.00000"));
+						this.dgvMain.SetCell(1, 1, stcc.StrNum(point3d.X, "0.00000"));
+						this.dgvMain.SetCell(2, 1, stcc.StrNum(point3d.Y, "0.00000"));
 						this.dgvMain.SetCell(3, 1, stcc.StrNum(num, "0.00000"));
 						this.dgvMain.SetCell(4, 1, stcc.StrNum(num2, "0.00000"));
 						this.dgvMain.SetCell(5, 1, stcc.StrNum(num3, "0.00000"));
@@ -433,11 +433,11 @@ namespace Norbetra
 				{
 					bool changed = false;
 					point3d = this.m_NorbetraBox.PickElementBase.GeoPoints[0];
-					if (!stcc.Compare((double)point3d.X, stcc.Double(this.dgvMain.GetCell(1, 1))))
+					if (!stcc.Compare(point3d.X, stcc.Double(this.dgvMain.GetCell(1, 1))))
 					{
 						changed = true;
 					}
-					if (!stcc.Compare((double)point3d.Y, stcc.Double(this.dgvMain.GetCell(2, 1))))
+					if (!stcc.Compare(point3d.Y, stcc.Double(this.dgvMain.GetCell(2, 1))))
 					{
 						changed = true;
 					}
@@ -473,15 +473,15 @@ namespace Norbetra
 					{
 						changed = true;
 					}
-					if (this.m_NorbetraBox.PickElementBase.GetInfoInt("IR") != ((!this.chkIR.Checked) ? 0 : 1))
+					if (this.m_NorbetraBox.PickElementBase.GetInfoInt("IR") != (this.chkIR.Checked ? 1 : 0))
 					{
 						changed = true;
 					}
-					if (this.m_NorbetraBox.PickElementBase.GetInfoInt("IU") != ((!this.rdoIU1.Checked) ? 2 : 1))
+					if (this.m_NorbetraBox.PickElementBase.GetInfoInt("IU") != (this.rdoIU1.Checked ? 1 : 2))
 					{
 						changed = true;
 					}
-					if (this.m_NorbetraBox.PickElementBase.GetInfoInt("ARC") != ((!this.checkBox_Arc.Checked) ? 0 : 1))
+					if (this.m_NorbetraBox.PickElementBase.GetInfoInt("ARC") != (this.checkBox_Arc.Checked ? 1 : 0))
 					{
 						changed = true;
 					}
@@ -503,37 +503,22 @@ namespace Norbetra
 			if (this.m_NorbetraBox.PickElement != null)
 			{
 				Point3d point = default(Point3d);
-				ElementType type = this.m_NorbetraBox.PickElement.Type;
-				if (type == ElementType.GeoDiaGrid)
+				if (this.m_NorbetraBox.PickElement.Type == ElementType.GeoDiaGrid)
 				{
 					checked
 					{
 						point.X = stcc.Double(this.dgvMain.GetCell(1, 1));
 						point.Y = stcc.Double(this.dgvMain.GetCell(2, 1));
 						point.Z = 0.0;
-						short num = (short)this.m_NorbetraBox.PickElement.GeoPoints.Length;
-						if (num <= 0)
+						if (this.m_NorbetraBox.PickElement.GeoPoints.Length <= 0)
 						{
 							this.m_NorbetraBox.PickElement.InitGeoPoint(4);
 							this.m_NorbetraBox.PickElement.InitGeoValue(5);
-							Element pickElement = this.m_NorbetraBox.PickElement;
-							int num2 = 0;
-							checked
-							{
-								pickElement.GeoValues[num2] = 0f;
-								Element pickElement2 = this.m_NorbetraBox.PickElement;
-								int num3 = 1;
-								pickElement2.GeoValues[num3] = 0f;
-								Element pickElement3 = this.m_NorbetraBox.PickElement;
-								int num4 = 2;
-								pickElement3.GeoValues[num4] = 0f;
-								Element pickElement4 = this.m_NorbetraBox.PickElement;
-								int num5 = 3;
-								pickElement4.GeoValues[num5] = 2f;
-								Element pickElement5 = this.m_NorbetraBox.PickElement;
-								int num6 = 4;
-								pickElement5.GeoValues[num6] = 2f;
-							}
+							this.m_NorbetraBox.PickElement.GeoValues[0] = 0.0;
+							this.m_NorbetraBox.PickElement.GeoValues[1] = 0.0;
+							this.m_NorbetraBox.PickElement.GeoValues[2] = 0.0;
+							this.m_NorbetraBox.PickElement.GeoValues[3] = 2.0;
+							this.m_NorbetraBox.PickElement.GeoValues[4] = 2.0;
 						}
 						this.m_NorbetraBox.PickElement.ID = stcc.Int(this.dgvMain.GetCell(0, 1));
 						this.m_NorbetraBox.PickElement.GeoPoints[0] = point;
@@ -627,13 +612,7 @@ namespace Norbetra
 							group = new Group();
 							group.SetID = 0;
 							group.UserType = 101;
-							group.Title = string.Concat(new object[]
-							{
-								stDll.gl("frmmain_mn_7"),
-								"(ID:",
-								this.m_NorbetraBox.PickElement.ID,
-								")"
-							});
+							group.Title = stDll.gl("frmmain_mn_7") + "(ID:" + this.m_NorbetraBox.PickElement.ID + ")";
 							group.ListLinkElemID.Add(this.m_NorbetraBox.PickElement.ID);
 							this.m_NorbetraBox.Data.Objects[this.m_NorbetraBox.PickObjectID].AddGroup(group);
 						}
@@ -744,7 +723,7 @@ namespace Norbetra
 								{
 									if (process != null)
 									{
-										((IDisposable)process).Dispose();
+										process.Dispose();
 									}
 								}
 								if (this.m_PrgRun)
@@ -761,7 +740,7 @@ namespace Norbetra
 									MessageBox.Show(this, stDll.gl("FrmEditGrid_m_5") + "(2)", stDll.gl("FrmEditGrid_m_5_tit"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 									return;
 								}
-								int num4 = stcc.IntRound((double)this.m_NorbetraBox.PickElement.GeoValues[4]);
+								int num4 = stcc.IntRound(this.m_NorbetraBox.PickElement.GeoValues[4]);
 								int iD = this.m_NorbetraBox.PickElement.ID;
 								int setID = this.m_NorbetraBox.PickElement.SetID;
 								Element pickElementBase = this.m_NorbetraBox.PickElementBase;
@@ -832,7 +811,7 @@ namespace Norbetra
 								{
 									if (streamReader != null)
 									{
-										((IDisposable)streamReader).Dispose();
+										streamReader.Dispose();
 									}
 								}
 								this.m_NorbetraBox.PickElement = pickElement;
