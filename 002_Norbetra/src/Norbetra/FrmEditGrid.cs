@@ -342,11 +342,11 @@ namespace Norbetra
 					if (this.m_NorbetraBox.PickElement.Type == ElementType.GeoDiaGrid)
 					{
 						Point3d point3d = default(Point3d);
-						double num = 0.0;
-						double num2 = 0.0;
-						double num3 = 0.0;
-						int num4 = 2;
-						int nd = 2;
+						double width = 0.0;
+						double height = 0.0;
+						double offset = 0.0;
+						int divX = 2;
+						int divY = 2;
 						this.dgvMain.RowsNum = 8;
 						this.dgvMain.SetCell(0, 0, "ID");
 						this.dgvMain.SetCell(1, 0, stDll.gl("FrmEditInfo_col_4"));
@@ -379,11 +379,11 @@ namespace Norbetra
 						}
 						if (this.m_NorbetraBox.PickElement.GeoValues.Length >= 5)
 						{
-							num = this.m_NorbetraBox.PickElement.GeoValues[0];
-							num2 = this.m_NorbetraBox.PickElement.GeoValues[1];
-							num3 = this.m_NorbetraBox.PickElement.GeoValues[2];
-							num4 = stcc.IntRound(this.m_NorbetraBox.PickElement.GeoValues[3]);
-							nd = stcc.IntRound(this.m_NorbetraBox.PickElement.GeoValues[4]);
+							width = this.m_NorbetraBox.PickElement.GeoValues[0];
+							height = this.m_NorbetraBox.PickElement.GeoValues[1];
+							offset = this.m_NorbetraBox.PickElement.GeoValues[2];
+							divX = stcc.IntRound(this.m_NorbetraBox.PickElement.GeoValues[3]);
+							divY = stcc.IntRound(this.m_NorbetraBox.PickElement.GeoValues[4]);
 						}
 						if (this.m_NorbetraBox.PickElement.GetInfoInt("set") == 1)
 						{
@@ -398,20 +398,20 @@ namespace Norbetra
 						this.dgvMain.SetCell(0, 1, this.m_NorbetraBox.PickElement.ID);
 						this.dgvMain.SetCell(1, 1, stcc.StrNum(point3d.X, "0.00000"));
 						this.dgvMain.SetCell(2, 1, stcc.StrNum(point3d.Y, "0.00000"));
-						this.dgvMain.SetCell(3, 1, stcc.StrNum(num, "0.00000"));
-						this.dgvMain.SetCell(4, 1, stcc.StrNum(num2, "0.00000"));
-						this.dgvMain.SetCell(5, 1, stcc.StrNum(num3, "0.00000"));
-						this.dgvMain.SetCell(6, 1, stcc.StrNum((double)num4, "0"));
-						this.dgvMain.SetCell(7, 1, stcc.StrNum((double)nd, "0"));
-						int num5 = 0;
+						this.dgvMain.SetCell(3, 1, stcc.StrNum(width, "0.00000"));
+						this.dgvMain.SetCell(4, 1, stcc.StrNum(height, "0.00000"));
+						this.dgvMain.SetCell(5, 1, stcc.StrNum(offset, "0.00000"));
+						this.dgvMain.SetCell(6, 1, stcc.StrNum((double)divX, "0"));
+						this.dgvMain.SetCell(7, 1, stcc.StrNum((double)divY, "0"));
+						int arcCount = 0;
 						foreach (KeyValuePair<int, Element> keyValuePair in this.m_NorbetraBox.Data.Objects[stDll.EnkoLayer].Elements)
 						{
 							if (keyValuePair.Value.Type == ElementType.GeoArc_2D && keyValuePair.Value.GetInfoInt("GRID_ID") == this.m_NorbetraBox.PickElement.ID)
 							{
-								num5++;
+								arcCount++;
 							}
 						}
-						this.txtEnkoNum.Text = stcc.StrNum((double)num5, null);
+						this.txtEnkoNum.Text = stcc.StrNum((double)arcCount, null);
 						this.ReInfoNum();
 						this.ReDisp();
 					}
@@ -588,19 +588,15 @@ namespace Norbetra
 					if (this.m_NorbetraBox.PickElement.SetID == 0)
 					{
 						Group group = null;
-						SortedDictionary<int, Group>.Enumerator enumerator = this.m_NorbetraBox.Data.Objects[this.m_NorbetraBox.PickObjectID].Groups.GetEnumerator();
-						while (enumerator.MoveNext())
+						foreach (KeyValuePair<int, Group> keyValuePair in this.m_NorbetraBox.Data.Objects[this.m_NorbetraBox.PickObjectID].Groups)
 						{
-							KeyValuePair<int, Group> current = enumerator.Current;
-							int num = 0;
-							while (num < current.Value.ListLinkElemID.Count)
+							for (int i = 0; i < keyValuePair.Value.ListLinkElemID.Count; i++)
 							{
-								if (current.Value.ListLinkElemID[num] == this.m_NorbetraBox.PickElement.ID)
+								if (keyValuePair.Value.ListLinkElemID[i] == this.m_NorbetraBox.PickElement.ID)
 								{
-									group = current.Value;
+									group = keyValuePair.Value;
 									break;
 								}
-								num++;
 							}
 							if (group != null)
 							{
@@ -619,8 +615,8 @@ namespace Norbetra
 						this.m_NorbetraBox.PickElement.SetID = group.SetID;
 						this.m_NorbetraBox.Data.Objects[this.m_NorbetraBox.PickObjectID].view_set_id = group.SetID;
 					}
-					string text = this.m_NorbetraBox.Data.FileName;
-					if (text == "" || !stFile.Exist(text))
+					string emdFile = this.m_NorbetraBox.Data.FileName;
+					if (emdFile == "" || !stFile.Exist(emdFile))
 					{
 						this.dlgSave.DefaultExt = "emd";
 						this.dlgSave.Filter = stDll.gl("frmmain_openDlg_emd");
@@ -629,10 +625,10 @@ namespace Norbetra
 						{
 							return;
 						}
-						text = this.dlgSave.FileName;
-						this.m_NorbetraBox.Data.SaveFile(text);
+						emdFile = this.dlgSave.FileName;
+						this.m_NorbetraBox.Data.SaveFile(emdFile);
 						this.m_NorbetraBox.Data.ClearData();
-						if (this.m_NorbetraBox.Data.OpenFile(text))
+						if (this.m_NorbetraBox.Data.OpenFile(emdFile))
 						{
 							this.m_NorbetraBox.ViewModelAll();
 							this.m_NorbetraBox.Refresh();
@@ -646,11 +642,11 @@ namespace Norbetra
 					else
 					{
 						string folderName = stFile.GetFolderName(stDll.EnkoMakeExeFile);
-						string Path = "GeoPad.dat";
-						string Path2 = "GeoPad.out";
-						string Path3 = "GeoPad.csv";
-						int num2 = this.EnkoAllDelete();
-						if (!this.m_NorbetraBox.Data.Objects[2].ExportStable(folderName + "\\" + Path, this.m_NorbetraBox.Data, this))
+						string datFile = "GeoPad.dat";
+						string outFile = "GeoPad.out";
+						string csvFile = "GeoPad.csv";
+						int maxKey = this.EnkoAllDelete();
+						if (!this.m_NorbetraBox.Data.Objects[2].ExportStable(folderName + "\\" + datFile, this.m_NorbetraBox.Data, this))
 						{
 							MessageBox.Show(this, stDll.gl("FrmEditGrid_m_1"), stDll.gl("FrmEditGrid_m_1_tit"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 						}
@@ -667,9 +663,9 @@ namespace Norbetra
 								StreamWriter streamWriter = stFile.CreateStreamWriterSJIS(folderName + "\\File.Lst");
 								try
 								{
-									streamWriter.WriteLine(".\\" + Path);
-									streamWriter.WriteLine(".\\" + Path2);
-									streamWriter.WriteLine(".\\" + Path3);
+									streamWriter.WriteLine(".\\" + datFile);
+									streamWriter.WriteLine(".\\" + outFile);
+									streamWriter.WriteLine(".\\" + csvFile);
 								}
 								finally
 								{
@@ -735,20 +731,20 @@ namespace Norbetra
 									MessageBox.Show(this, stDll.gl("FrmEditGrid_m_5"), stDll.gl("FrmEditGrid_m_5_tit"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 									return;
 								}
-								if (!stFile.Exist(folderName + "\\" + Path3))
+								if (!stFile.Exist(folderName + "\\" + csvFile))
 								{
 									MessageBox.Show(this, stDll.gl("FrmEditGrid_m_5") + "(2)", stDll.gl("FrmEditGrid_m_5_tit"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 									return;
 								}
-								int num4 = stcc.IntRound(this.m_NorbetraBox.PickElement.GeoValues[4]);
-								int iD = this.m_NorbetraBox.PickElement.ID;
+								int divY = stcc.IntRound(this.m_NorbetraBox.PickElement.GeoValues[4]);
+								int gridID = this.m_NorbetraBox.PickElement.ID;
 								int setID = this.m_NorbetraBox.PickElement.SetID;
 								Element pickElementBase = this.m_NorbetraBox.PickElementBase;
 								Element pickElement = this.m_NorbetraBox.PickElement;
 								int pickState = this.m_NorbetraBox.PickState;
-								int num5 = 0;
-								int num6 = 0;
-								StreamReader streamReader = stFile.CreateStreamReaderSJIS(folderName + "\\" + Path3);
+								int arcNo = 0;
+								int prevArcID = 0;
+								StreamReader streamReader = stFile.CreateStreamReaderSJIS(folderName + "\\" + csvFile);
 								try
 								{
 									int csvIndex = 0;
@@ -761,7 +757,7 @@ namespace Norbetra
 											string[] splitedData = stStr.SplitCsv(rowText);
 											if (splitedData.Length >= 10)
 											{
-												num2++;
+												maxKey++;
 												this.m_NorbetraBox.PickObjectID = stDll.EnkoLayer;
 												this.m_NorbetraBox.PickElement = null;
 												this.m_NorbetraBox.PickElements = new Element[0];
@@ -775,14 +771,14 @@ namespace Norbetra
 												this.m_NorbetraBox.PickElement.InitGeoValue(0);
 												this.m_NorbetraBox.PickElementBase = null;
 												int arcID = stcc.Int(splitedData[1]);
-												int ensekiY = stcc.ModInt(arcID - 1, num4 + 1);
-												int ensekiX = stcc.DevInt(arcID - 1, num4 + 1);
-												if (arcID != num6)
+												int ensekiY = stcc.ModInt(arcID - 1, divY + 1);
+												int ensekiX = stcc.DevInt(arcID - 1, divY + 1);
+												if (arcID != prevArcID)
 												{
-													num5 = 0;
+													arcNo = 0;
 												}
-												num5++;
-												num6 = arcID;
+												arcNo++;
+												prevArcID = arcID;
 												if (this.m_NorbetraBox.PickElement.GeoValues.Length < 4)
 												{
 													this.m_NorbetraBox.PickElement.InitGeoValue(4);
@@ -792,9 +788,9 @@ namespace Norbetra
 												this.m_NorbetraBox.PickElement.GeoValues[2] = 0.0;
 												this.m_NorbetraBox.PickElement.GeoValues[3] = stcc.Double(splitedData[5]);
 												this.m_NorbetraBox.PickElement.SetInfoInt("JORYU_FLG", stcc.Int(splitedData[2]));
-												this.m_NorbetraBox.PickElement.SetInfoStr("TITLE", "No=" + arcID.ToString() + " - " + stcc.Str(num5));
+												this.m_NorbetraBox.PickElement.SetInfoStr("TITLE", "No=" + arcID.ToString() + " - " + stcc.Str(arcNo));
 												this.m_NorbetraBox.PickElement.SetInfoInt("SLINFO", 0);
-												this.m_NorbetraBox.PickElement.SetInfoInt("GRID_ID", iD);
+												this.m_NorbetraBox.PickElement.SetInfoInt("GRID_ID", gridID);
 												this.m_NorbetraBox.PickElement.SetInfoInt("ENKO_NO", arcID);
 												this.m_NorbetraBox.PickElement.SetInfoInt("ENKO_NO_X", ensekiX);
 												this.m_NorbetraBox.PickElement.SetInfoInt("ENKO_NO_Y", ensekiY);
@@ -845,7 +841,7 @@ namespace Norbetra
 		}
 		private int EnkoAllDelete()
 		{
-			int num = 0;
+			int maxKey = 0;
 			List<int> list = new List<int>();
 			foreach (KeyValuePair<int, Element> keyValuePair in this.m_NorbetraBox.Data.Objects[stDll.EnkoLayer].Elements)
 			{
@@ -853,9 +849,9 @@ namespace Norbetra
 				{
 					if (keyValuePair.Value.Type != ElementType.GeoArc_2D || keyValuePair.Value.GetInfoInt("GRID_ID") != this.m_NorbetraBox.PickElement.ID)
 					{
-						if (num < keyValuePair.Key)
+						if (maxKey < keyValuePair.Key)
 						{
-							num = keyValuePair.Key;
+							maxKey = keyValuePair.Key;
 						}
 					}
 					else
@@ -866,24 +862,22 @@ namespace Norbetra
 			}
 			checked
 			{
-				int num2 = 0;
-				int num3 = list.Count - 1;
-				for (int i = num2; i <= num3; i++)
+				for (int i = 0; i < list.Count; i++)
 				{
 					if (this.m_NorbetraBox.Data.Objects[stDll.EnkoLayer].Elements.ContainsKey(list[i]))
 					{
 						this.m_NorbetraBox.Data.Objects[stDll.EnkoLayer].Elements.Remove(list[i]);
 					}
 				}
-				foreach (KeyValuePair<int, Element> keyValuePair2 in this.m_NorbetraBox.Data.Objects[stDll.EnkoLayer].Elements)
+				foreach (KeyValuePair<int, Element> keyValuePair in this.m_NorbetraBox.Data.Objects[stDll.EnkoLayer].Elements)
 				{
-					if (num < keyValuePair2.Key)
+					if (maxKey < keyValuePair.Key)
 					{
-						num = keyValuePair2.Key;
+						maxKey = keyValuePair.Key;
 					}
-					list.Add(keyValuePair2.Key);
+					list.Add(keyValuePair.Key);
 				}
-				return num;
+				return maxKey;
 			}
 		}
 		private void p_Exited(object sender, EventArgs e)
