@@ -335,86 +335,83 @@ namespace Norbetra
 		}
 		private void ReLoad()
 		{
-			checked
+			if (this.m_NorbetraBox.PickElement != null)
 			{
-				if (this.m_NorbetraBox.PickElement != null)
+				if (this.m_NorbetraBox.PickElement.Type == ElementType.GeoDiaGrid)
 				{
-					if (this.m_NorbetraBox.PickElement.Type == ElementType.GeoDiaGrid)
+					Point3d point3d = default(Point3d);
+					double width = 0.0;
+					double height = 0.0;
+					double offset = 0.0;
+					int divX = 2;
+					int divY = 2;
+					this.dgvMain.RowsNum = 8;
+					this.dgvMain.SetCell(0, 0, "ID");
+					this.dgvMain.SetCell(1, 0, stDll.gl("FrmEditInfo_col_4"));
+					this.dgvMain.SetCell(2, 0, stDll.gl("FrmEditInfo_col_5"));
+					this.dgvMain.SetCell(3, 0, stDll.gl("FrmEditInfo_col_6"));
+					this.dgvMain.SetCell(4, 0, stDll.gl("FrmEditInfo_col_7"));
+					this.dgvMain.SetCell(5, 0, stDll.gl("FrmEditInfo_col_8"));
+					this.dgvMain.SetCell(6, 0, stDll.gl("FrmEditInfo_col_9"));
+					this.dgvMain.SetCell(7, 0, stDll.gl("FrmEditInfo_col_10"));
+					this.lblDR.Text = stDll.gl("FrmEditGrid_lblDR");
+					this.lblHI.Text = stDll.gl("FrmEditGrid_lblHI");
+					this.chkIR.Text = stDll.gl("FrmEditGrid_chkIR");
+					this.lblRMAXY.Text = stDll.gl("FrmEditGrid_lblRMAXY");
+					this.rdoIU1.Text = stDll.gl("FrmEditGrid_rdoIU1");
+					this.rdoIU2.Text = stDll.gl("FrmEditGrid_rdoIU2");
+					this.lblEnkoNum.Text = stDll.gl("FrmEditGrid_lblEnkoNum");
+					this.btnMakeEnko.Text = stDll.gl("FrmEditGrid_btnMakeEnko");
+					this.checkBox_Arc.Text = stDll.gl("FrmEditGrid_checkBox_Arc");
+					if (this.m_NorbetraBox.PickElement.GeoPoints.Length > 0)
 					{
-						Point3d point3d = default(Point3d);
-						double width = 0.0;
-						double height = 0.0;
-						double offset = 0.0;
-						int divX = 2;
-						int divY = 2;
-						this.dgvMain.RowsNum = 8;
-						this.dgvMain.SetCell(0, 0, "ID");
-						this.dgvMain.SetCell(1, 0, stDll.gl("FrmEditInfo_col_4"));
-						this.dgvMain.SetCell(2, 0, stDll.gl("FrmEditInfo_col_5"));
-						this.dgvMain.SetCell(3, 0, stDll.gl("FrmEditInfo_col_6"));
-						this.dgvMain.SetCell(4, 0, stDll.gl("FrmEditInfo_col_7"));
-						this.dgvMain.SetCell(5, 0, stDll.gl("FrmEditInfo_col_8"));
-						this.dgvMain.SetCell(6, 0, stDll.gl("FrmEditInfo_col_9"));
-						this.dgvMain.SetCell(7, 0, stDll.gl("FrmEditInfo_col_10"));
-						this.lblDR.Text = stDll.gl("FrmEditGrid_lblDR");
-						this.lblHI.Text = stDll.gl("FrmEditGrid_lblHI");
-						this.chkIR.Text = stDll.gl("FrmEditGrid_chkIR");
-						this.lblRMAXY.Text = stDll.gl("FrmEditGrid_lblRMAXY");
-						this.rdoIU1.Text = stDll.gl("FrmEditGrid_rdoIU1");
-						this.rdoIU2.Text = stDll.gl("FrmEditGrid_rdoIU2");
-						this.lblEnkoNum.Text = stDll.gl("FrmEditGrid_lblEnkoNum");
-						this.btnMakeEnko.Text = stDll.gl("FrmEditGrid_btnMakeEnko");
-						this.checkBox_Arc.Text = stDll.gl("FrmEditGrid_checkBox_Arc");
-						if (this.m_NorbetraBox.PickElement.GeoPoints.Length > 0)
-						{
-							point3d.X = this.m_NorbetraBox.PickElement.GeoPoints[0].X;
-							point3d.Y = this.m_NorbetraBox.PickElement.GeoPoints[0].Y;
-							point3d.Z = this.m_NorbetraBox.PickElement.GeoPoints[0].Z;
-						}
-						else
-						{
-							point3d.X = 0.0;
-							point3d.Y = 0.0;
-							point3d.Z = 0.0;
-						}
-						if (this.m_NorbetraBox.PickElement.GeoValues.Length >= 5)
-						{
-							width = this.m_NorbetraBox.PickElement.GeoValues[0];
-							height = this.m_NorbetraBox.PickElement.GeoValues[1];
-							offset = this.m_NorbetraBox.PickElement.GeoValues[2];
-							divX = stcc.IntRound(this.m_NorbetraBox.PickElement.GeoValues[3]);
-							divY = stcc.IntRound(this.m_NorbetraBox.PickElement.GeoValues[4]);
-						}
-						if (this.m_NorbetraBox.PickElement.GetInfoInt("set") == 1)
-						{
-							this.txtDR.Text = stcc.Str(this.m_NorbetraBox.PickElement.GetInfoDouble("DR"));
-							this.txtHI.Text = stcc.Str(this.m_NorbetraBox.PickElement.GetInfoDouble("HI"));
-							this.txtRMAXY.Text = stcc.Str(this.m_NorbetraBox.PickElement.GetInfoDouble("RMAXY"));
-							this.chkIR.Checked = (this.m_NorbetraBox.PickElement.GetInfoInt("IR") == 1);
-							this.rdoIU1.Checked = (this.m_NorbetraBox.PickElement.GetInfoInt("IU") == 1);
-							this.rdoIU2.Checked = (this.m_NorbetraBox.PickElement.GetInfoInt("IU") == 2);
-							this.checkBox_Arc.Checked = (this.m_NorbetraBox.PickElement.GetInfoInt("ARC") == 1);
-						}
-						this.dgvMain.SetCell(0, 1, this.m_NorbetraBox.PickElement.ID);
-						this.dgvMain.SetCell(1, 1, stcc.StrNum(point3d.X, "0.00000"));
-						this.dgvMain.SetCell(2, 1, stcc.StrNum(point3d.Y, "0.00000"));
-						this.dgvMain.SetCell(3, 1, stcc.StrNum(width, "0.00000"));
-						this.dgvMain.SetCell(4, 1, stcc.StrNum(height, "0.00000"));
-						this.dgvMain.SetCell(5, 1, stcc.StrNum(offset, "0.00000"));
-						this.dgvMain.SetCell(6, 1, stcc.StrNum((double)divX, "0"));
-						this.dgvMain.SetCell(7, 1, stcc.StrNum((double)divY, "0"));
-						int arcCount = 0;
-						foreach (KeyValuePair<int, Element> keyValuePair in this.m_NorbetraBox.Data.Objects[stDll.EnkoLayer].Elements)
-						{
-							if (keyValuePair.Value.Type == ElementType.GeoArc_2D && keyValuePair.Value.GetInfoInt("GRID_ID") == this.m_NorbetraBox.PickElement.ID)
-							{
-								arcCount++;
-							}
-						}
-						this.txtEnkoNum.Text = stcc.StrNum((double)arcCount, null);
-						this.ReInfoNum();
-						this.ReDisp();
+						point3d.X = this.m_NorbetraBox.PickElement.GeoPoints[0].X;
+						point3d.Y = this.m_NorbetraBox.PickElement.GeoPoints[0].Y;
+						point3d.Z = this.m_NorbetraBox.PickElement.GeoPoints[0].Z;
 					}
+					else
+					{
+						point3d.X = 0.0;
+						point3d.Y = 0.0;
+						point3d.Z = 0.0;
+					}
+					if (this.m_NorbetraBox.PickElement.GeoValues.Length >= 5)
+					{
+						width = this.m_NorbetraBox.PickElement.GeoValues[0];
+						height = this.m_NorbetraBox.PickElement.GeoValues[1];
+						offset = this.m_NorbetraBox.PickElement.GeoValues[2];
+						divX = stcc.IntRound(this.m_NorbetraBox.PickElement.GeoValues[3]);
+						divY = stcc.IntRound(this.m_NorbetraBox.PickElement.GeoValues[4]);
+					}
+					if (this.m_NorbetraBox.PickElement.GetInfoInt("set") == 1)
+					{
+						this.txtDR.Text = stcc.Str(this.m_NorbetraBox.PickElement.GetInfoDouble("DR"));
+						this.txtHI.Text = stcc.Str(this.m_NorbetraBox.PickElement.GetInfoDouble("HI"));
+						this.txtRMAXY.Text = stcc.Str(this.m_NorbetraBox.PickElement.GetInfoDouble("RMAXY"));
+						this.chkIR.Checked = (this.m_NorbetraBox.PickElement.GetInfoInt("IR") == 1);
+						this.rdoIU1.Checked = (this.m_NorbetraBox.PickElement.GetInfoInt("IU") == 1);
+						this.rdoIU2.Checked = (this.m_NorbetraBox.PickElement.GetInfoInt("IU") == 2);
+						this.checkBox_Arc.Checked = (this.m_NorbetraBox.PickElement.GetInfoInt("ARC") == 1);
+					}
+					this.dgvMain.SetCell(0, 1, this.m_NorbetraBox.PickElement.ID);
+					this.dgvMain.SetCell(1, 1, stcc.StrNum(point3d.X, "0.00000"));
+					this.dgvMain.SetCell(2, 1, stcc.StrNum(point3d.Y, "0.00000"));
+					this.dgvMain.SetCell(3, 1, stcc.StrNum(width, "0.00000"));
+					this.dgvMain.SetCell(4, 1, stcc.StrNum(height, "0.00000"));
+					this.dgvMain.SetCell(5, 1, stcc.StrNum(offset, "0.00000"));
+					this.dgvMain.SetCell(6, 1, stcc.StrNum((double)divX, "0"));
+					this.dgvMain.SetCell(7, 1, stcc.StrNum((double)divY, "0"));
+					int arcCount = 0;
+					foreach (KeyValuePair<int, Element> keyValuePair in this.m_NorbetraBox.Data.Objects[stDll.EnkoLayer].Elements)
+					{
+						if (keyValuePair.Value.Type == ElementType.GeoArc_2D && keyValuePair.Value.GetInfoInt("GRID_ID") == this.m_NorbetraBox.PickElement.ID)
+						{
+							arcCount++;
+						}
+					}
+					this.txtEnkoNum.Text = stcc.StrNum((double)arcCount, null);
+					this.ReInfoNum();
+					this.ReDisp();
 				}
 			}
 		}
@@ -426,76 +423,73 @@ namespace Norbetra
 		}
 		private void btnOk_Click(object sender, EventArgs e)
 		{
-			checked
+			Point3d point3d = default(Point3d);
+			if (this.m_NorbetraBox.PickElementBase != null)
 			{
-				Point3d point3d = default(Point3d);
-				if (this.m_NorbetraBox.PickElementBase != null)
+				bool changed = false;
+				point3d = this.m_NorbetraBox.PickElementBase.GeoPoints[0];
+				if (!stcc.Compare(point3d.X, stcc.Double(this.dgvMain.GetCell(1, 1))))
 				{
-					bool changed = false;
-					point3d = this.m_NorbetraBox.PickElementBase.GeoPoints[0];
-					if (!stcc.Compare(point3d.X, stcc.Double(this.dgvMain.GetCell(1, 1))))
-					{
-						changed = true;
-					}
-					if (!stcc.Compare(point3d.Y, stcc.Double(this.dgvMain.GetCell(2, 1))))
-					{
-						changed = true;
-					}
-					if (!stcc.Compare(this.m_NorbetraBox.PickElementBase.GeoValues[0], stcc.Double(this.dgvMain.GetCell(3, 1))))
-					{
-						changed = true;
-					}
-					if (!stcc.Compare(this.m_NorbetraBox.PickElementBase.GeoValues[1], stcc.Double(this.dgvMain.GetCell(4, 1))))
-					{
-						changed = true;
-					}
-					if (!stcc.Compare(this.m_NorbetraBox.PickElementBase.GeoValues[2], stcc.Double(this.dgvMain.GetCell(5, 1))))
-					{
-						changed = true;
-					}
-					if (!stcc.Compare(this.m_NorbetraBox.PickElementBase.GeoValues[3], stcc.Double(this.dgvMain.GetCell(6, 1))))
-					{
-						changed = true;
-					}
-					if (!stcc.Compare(this.m_NorbetraBox.PickElementBase.GeoValues[4], stcc.Double(this.dgvMain.GetCell(7, 1))))
-					{
-						changed = true;
-					}
-					if (!stcc.Compare(this.m_NorbetraBox.PickElementBase.GetInfoDouble("DR"), stcc.Double(this.txtDR.Text)))
-					{
-						changed = true;
-					}
-					if (!stcc.Compare(this.m_NorbetraBox.PickElementBase.GetInfoDouble("HI"), stcc.Double(this.txtHI.Text)))
-					{
-						changed = true;
-					}
-					if (!stcc.Compare(this.m_NorbetraBox.PickElementBase.GetInfoDouble("RMAXY"), stcc.Double(this.txtRMAXY.Text)))
-					{
-						changed = true;
-					}
-					if (this.m_NorbetraBox.PickElementBase.GetInfoInt("IR") != (this.chkIR.Checked ? 1 : 0))
-					{
-						changed = true;
-					}
-					if (this.m_NorbetraBox.PickElementBase.GetInfoInt("IU") != (this.rdoIU1.Checked ? 1 : 2))
-					{
-						changed = true;
-					}
-					if (this.m_NorbetraBox.PickElementBase.GetInfoInt("ARC") != (this.checkBox_Arc.Checked ? 1 : 0))
-					{
-						changed = true;
-					}
-					if (changed)
-					{
-						MessageBox.Show(this, stDll.gl("FrmEditGrid_m_7"), stDll.gl("FrmEditGrid_m_7_tit"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-						this.EnkoAllDelete();
-					}
+					changed = true;
 				}
-				this.ProcUpdate();
-				if (this.m_NorbetraBox.EditUpdate(false, true))
+				if (!stcc.Compare(point3d.Y, stcc.Double(this.dgvMain.GetCell(2, 1))))
 				{
-					this.Close();
+					changed = true;
 				}
+				if (!stcc.Compare(this.m_NorbetraBox.PickElementBase.GeoValues[0], stcc.Double(this.dgvMain.GetCell(3, 1))))
+				{
+					changed = true;
+				}
+				if (!stcc.Compare(this.m_NorbetraBox.PickElementBase.GeoValues[1], stcc.Double(this.dgvMain.GetCell(4, 1))))
+				{
+					changed = true;
+				}
+				if (!stcc.Compare(this.m_NorbetraBox.PickElementBase.GeoValues[2], stcc.Double(this.dgvMain.GetCell(5, 1))))
+				{
+					changed = true;
+				}
+				if (!stcc.Compare(this.m_NorbetraBox.PickElementBase.GeoValues[3], stcc.Double(this.dgvMain.GetCell(6, 1))))
+				{
+					changed = true;
+				}
+				if (!stcc.Compare(this.m_NorbetraBox.PickElementBase.GeoValues[4], stcc.Double(this.dgvMain.GetCell(7, 1))))
+				{
+					changed = true;
+				}
+				if (!stcc.Compare(this.m_NorbetraBox.PickElementBase.GetInfoDouble("DR"), stcc.Double(this.txtDR.Text)))
+				{
+					changed = true;
+				}
+				if (!stcc.Compare(this.m_NorbetraBox.PickElementBase.GetInfoDouble("HI"), stcc.Double(this.txtHI.Text)))
+				{
+					changed = true;
+				}
+				if (!stcc.Compare(this.m_NorbetraBox.PickElementBase.GetInfoDouble("RMAXY"), stcc.Double(this.txtRMAXY.Text)))
+				{
+					changed = true;
+				}
+				if (this.m_NorbetraBox.PickElementBase.GetInfoInt("IR") != (this.chkIR.Checked ? 1 : 0))
+				{
+					changed = true;
+				}
+				if (this.m_NorbetraBox.PickElementBase.GetInfoInt("IU") != (this.rdoIU1.Checked ? 1 : 2))
+				{
+					changed = true;
+				}
+				if (this.m_NorbetraBox.PickElementBase.GetInfoInt("ARC") != (this.checkBox_Arc.Checked ? 1 : 0))
+				{
+					changed = true;
+				}
+				if (changed)
+				{
+					MessageBox.Show(this, stDll.gl("FrmEditGrid_m_7"), stDll.gl("FrmEditGrid_m_7_tit"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+					this.EnkoAllDelete();
+				}
+			}
+			this.ProcUpdate();
+			if (this.m_NorbetraBox.EditUpdate(false, true))
+			{
+				this.Close();
 			}
 		}
 		private void ProcUpdate()
@@ -505,40 +499,37 @@ namespace Norbetra
 				Point3d point = default(Point3d);
 				if (this.m_NorbetraBox.PickElement.Type == ElementType.GeoDiaGrid)
 				{
-					checked
+					point.X = stcc.Double(this.dgvMain.GetCell(1, 1));
+					point.Y = stcc.Double(this.dgvMain.GetCell(2, 1));
+					point.Z = 0.0;
+					if (this.m_NorbetraBox.PickElement.GeoPoints.Length <= 0)
 					{
-						point.X = stcc.Double(this.dgvMain.GetCell(1, 1));
-						point.Y = stcc.Double(this.dgvMain.GetCell(2, 1));
-						point.Z = 0.0;
-						if (this.m_NorbetraBox.PickElement.GeoPoints.Length <= 0)
-						{
-							this.m_NorbetraBox.PickElement.InitGeoPoint(4);
-							this.m_NorbetraBox.PickElement.InitGeoValue(5);
-							this.m_NorbetraBox.PickElement.GeoValues[0] = 0.0;
-							this.m_NorbetraBox.PickElement.GeoValues[1] = 0.0;
-							this.m_NorbetraBox.PickElement.GeoValues[2] = 0.0;
-							this.m_NorbetraBox.PickElement.GeoValues[3] = 2.0;
-							this.m_NorbetraBox.PickElement.GeoValues[4] = 2.0;
-						}
-						this.m_NorbetraBox.PickElement.ID = stcc.Int(this.dgvMain.GetCell(0, 1));
-						this.m_NorbetraBox.PickElement.GeoPoints[0] = point;
-						this.m_NorbetraBox.PickElement.GeoValues[0] = stcc.Double(this.dgvMain.GetCell(3, 1));
-						this.m_NorbetraBox.PickElement.GeoValues[1] = stcc.Double(this.dgvMain.GetCell(4, 1));
-						this.m_NorbetraBox.PickElement.GeoValues[2] = stcc.Double(this.dgvMain.GetCell(5, 1));
-						this.m_NorbetraBox.PickElement.GeoValues[3] = stcc.Double(this.dgvMain.GetCell(6, 1));
-						this.m_NorbetraBox.PickElement.GeoValues[4] = stcc.Double(this.dgvMain.GetCell(7, 1));
-						this.m_NorbetraBox.SetDiaGridPoints(this.m_NorbetraBox.PickElement);
-						this.m_NorbetraBox.PickElement.SetInfoInt("set", 1);
-						this.m_NorbetraBox.PickElement.SetInfoDouble("DR", stcc.Double(this.txtDR.Text));
-						this.m_NorbetraBox.PickElement.SetInfoDouble("HI", stcc.Double(this.txtHI.Text));
-						this.m_NorbetraBox.PickElement.SetInfoDouble("RMAXY", stcc.Double(this.txtRMAXY.Text));
-						this.m_NorbetraBox.PickElement.SetInfoInt("IR", this.chkIR.Checked ? 1 : 0);
-						this.m_NorbetraBox.PickElement.SetInfoInt("IN", 1);
-						this.m_NorbetraBox.PickElement.SetInfoInt("IU", this.rdoIU1.Checked ? 1 : 2);
-						this.m_NorbetraBox.PickElement.SetInfoInt("ARC", this.checkBox_Arc.Checked ? 1 : 0);
-						this.m_NorbetraBox.PickElemEdit();
-						this.m_NorbetraBox.PickState = 0;
+						this.m_NorbetraBox.PickElement.InitGeoPoint(4);
+						this.m_NorbetraBox.PickElement.InitGeoValue(5);
+						this.m_NorbetraBox.PickElement.GeoValues[0] = 0.0;
+						this.m_NorbetraBox.PickElement.GeoValues[1] = 0.0;
+						this.m_NorbetraBox.PickElement.GeoValues[2] = 0.0;
+						this.m_NorbetraBox.PickElement.GeoValues[3] = 2.0;
+						this.m_NorbetraBox.PickElement.GeoValues[4] = 2.0;
 					}
+					this.m_NorbetraBox.PickElement.ID = stcc.Int(this.dgvMain.GetCell(0, 1));
+					this.m_NorbetraBox.PickElement.GeoPoints[0] = point;
+					this.m_NorbetraBox.PickElement.GeoValues[0] = stcc.Double(this.dgvMain.GetCell(3, 1));
+					this.m_NorbetraBox.PickElement.GeoValues[1] = stcc.Double(this.dgvMain.GetCell(4, 1));
+					this.m_NorbetraBox.PickElement.GeoValues[2] = stcc.Double(this.dgvMain.GetCell(5, 1));
+					this.m_NorbetraBox.PickElement.GeoValues[3] = stcc.Double(this.dgvMain.GetCell(6, 1));
+					this.m_NorbetraBox.PickElement.GeoValues[4] = stcc.Double(this.dgvMain.GetCell(7, 1));
+					this.m_NorbetraBox.SetDiaGridPoints(this.m_NorbetraBox.PickElement);
+					this.m_NorbetraBox.PickElement.SetInfoInt("set", 1);
+					this.m_NorbetraBox.PickElement.SetInfoDouble("DR", stcc.Double(this.txtDR.Text));
+					this.m_NorbetraBox.PickElement.SetInfoDouble("HI", stcc.Double(this.txtHI.Text));
+					this.m_NorbetraBox.PickElement.SetInfoDouble("RMAXY", stcc.Double(this.txtRMAXY.Text));
+					this.m_NorbetraBox.PickElement.SetInfoInt("IR", this.chkIR.Checked ? 1 : 0);
+					this.m_NorbetraBox.PickElement.SetInfoInt("IN", 1);
+					this.m_NorbetraBox.PickElement.SetInfoInt("IU", this.rdoIU1.Checked ? 1 : 2);
+					this.m_NorbetraBox.PickElement.SetInfoInt("ARC", this.checkBox_Arc.Checked ? 1 : 0);
+					this.m_NorbetraBox.PickElemEdit();
+					this.m_NorbetraBox.PickState = 0;
 				}
 				this.m_NorbetraBox.Invalidate();
 				this.m_Update = true;
@@ -845,40 +836,34 @@ namespace Norbetra
 			List<int> list = new List<int>();
 			foreach (KeyValuePair<int, Element> keyValuePair in this.m_NorbetraBox.Data.Objects[stDll.EnkoLayer].Elements)
 			{
-				checked
-				{
-					if (keyValuePair.Value.Type != ElementType.GeoArc_2D || keyValuePair.Value.GetInfoInt("GRID_ID") != this.m_NorbetraBox.PickElement.ID)
-					{
-						if (maxKey < keyValuePair.Key)
-						{
-							maxKey = keyValuePair.Key;
-						}
-					}
-					else
-					{
-						list.Add(keyValuePair.Key);
-					}
-				}
-			}
-			checked
-			{
-				for (int i = 0; i < list.Count; i++)
-				{
-					if (this.m_NorbetraBox.Data.Objects[stDll.EnkoLayer].Elements.ContainsKey(list[i]))
-					{
-						this.m_NorbetraBox.Data.Objects[stDll.EnkoLayer].Elements.Remove(list[i]);
-					}
-				}
-				foreach (KeyValuePair<int, Element> keyValuePair in this.m_NorbetraBox.Data.Objects[stDll.EnkoLayer].Elements)
+				if (keyValuePair.Value.Type != ElementType.GeoArc_2D || keyValuePair.Value.GetInfoInt("GRID_ID") != this.m_NorbetraBox.PickElement.ID)
 				{
 					if (maxKey < keyValuePair.Key)
 					{
 						maxKey = keyValuePair.Key;
 					}
+				}
+				else
+				{
 					list.Add(keyValuePair.Key);
 				}
-				return maxKey;
 			}
+			for (int i = 0; i < list.Count; i++)
+			{
+				if (this.m_NorbetraBox.Data.Objects[stDll.EnkoLayer].Elements.ContainsKey(list[i]))
+				{
+					this.m_NorbetraBox.Data.Objects[stDll.EnkoLayer].Elements.Remove(list[i]);
+				}
+			}
+			foreach (KeyValuePair<int, Element> keyValuePair in this.m_NorbetraBox.Data.Objects[stDll.EnkoLayer].Elements)
+			{
+				if (maxKey < keyValuePair.Key)
+				{
+					maxKey = keyValuePair.Key;
+				}
+				list.Add(keyValuePair.Key);
+			}
+			return maxKey;
 		}
 		private void p_Exited(object sender, EventArgs e)
 		{
