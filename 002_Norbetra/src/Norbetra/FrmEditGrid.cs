@@ -611,8 +611,7 @@ namespace Norbetra
 					{
 						this.dlgSave.DefaultExt = "emd";
 						this.dlgSave.Filter = stDll.gl("frmmain_openDlg_emd");
-						DialogResult dialogResult = this.dlgSave.ShowDialog(this);
-						if (dialogResult == DialogResult.Cancel)
+						if (this.dlgSave.ShowDialog(this) == DialogResult.Cancel)
 						{
 							return;
 						}
@@ -651,19 +650,11 @@ namespace Norbetra
 							try
 							{
 								waitDialog.MainMsg = stDll.gl("FrmEditGrid_m_2");
-								StreamWriter streamWriter = stFile.CreateStreamWriterSJIS(folderName + "\\File.Lst");
-								try
+								using (StreamWriter streamWriter = stFile.CreateStreamWriterSJIS(folderName + "\\File.Lst"))
 								{
 									streamWriter.WriteLine(".\\" + datFile);
 									streamWriter.WriteLine(".\\" + outFile);
 									streamWriter.WriteLine(".\\" + csvFile);
-								}
-								finally
-								{
-									if (streamWriter != null)
-									{
-										streamWriter.Dispose();
-									}
 								}
 								Application.DoEvents();
 								if (waitDialog.IsAborting)
@@ -683,8 +674,7 @@ namespace Norbetra
 									MessageBox.Show(this, stDll.gl("FrmEditGrid_m_4"), stDll.gl("FrmEditGrid_m_4_tit"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 									return;
 								}
-								Process process = Process.Start(fileName);
-								try
+								using (Process process = Process.Start(fileName))
 								{
 									process.EnableRaisingEvents = true;
 									process.SynchronizingObject = this;
@@ -705,13 +695,6 @@ namespace Norbetra
 									}
 									while (this.m_PrgRun);
 									process.Exited -= new EventHandler(this.p_Exited);
-								}
-								finally
-								{
-									if (process != null)
-									{
-										process.Dispose();
-									}
 								}
 								if (this.m_PrgRun)
 								{
@@ -735,8 +718,7 @@ namespace Norbetra
 								int pickState = this.m_NorbetraBox.PickState;
 								int arcNo = 0;
 								int prevArcID = 0;
-								StreamReader streamReader = stFile.CreateStreamReaderSJIS(folderName + "\\" + csvFile);
-								try
+								using (StreamReader streamReader = stFile.CreateStreamReaderSJIS(folderName + "\\" + csvFile))
 								{
 									int csvIndex = 0;
 									while (streamReader.Peek() > -1)
@@ -793,13 +775,6 @@ namespace Norbetra
 										}
 									}
 									streamReader.Close();
-								}
-								finally
-								{
-									if (streamReader != null)
-									{
-										streamReader.Dispose();
-									}
 								}
 								this.m_NorbetraBox.PickElement = pickElement;
 								this.m_NorbetraBox.PickElementBase = pickElementBase;
