@@ -376,7 +376,7 @@ namespace Norbetra
             this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
             this.Text = "円弧図形要素の編集";
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FrmEditEnco_FormClosing);
-            this.Load += new System.EventHandler(this.FrmEditElement_Load);
+            this.Load += new System.EventHandler(this.FrmEditEnco_Load);
             this.toolStrip1.ResumeLayout(false);
             this.toolStrip1.PerformLayout();
             this.ResumeLayout(false);

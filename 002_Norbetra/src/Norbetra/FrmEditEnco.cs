@@ -51,7 +51,7 @@ namespace Norbetra
                 this.Text = stDll.gl("FrmEditElement_tit");
             }
         }
-        private void FrmEditElement_Load(object sender, EventArgs e)
+        private void FrmEditEnco_Load(object sender, EventArgs e)
         {
             this.text_set();
         }
