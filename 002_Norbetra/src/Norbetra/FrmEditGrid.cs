@@ -301,24 +301,19 @@ namespace Norbetra
 			this.m_NorbetraBox = vNorbetraBox;
 			checked
 			{
-				bool result;
 				if (this.m_NorbetraBox == null)
 				{
-					result = false;
+					return false;
 				}
-				else
-				{
-					this.m_ParentForm = vOwnerForm;
-					this.ReLoad();
-					Form form = this.m_NorbetraBox.FindForm();
-					int x = form.Left + stcc.DevInt(form.Width, 2) - stcc.DevInt(this.Width, 2);
-					int y = form.Top + stcc.DevInt(form.Height, 2) - stcc.DevInt(this.Height, 2);
-					base.Location = new Point(x, y);
-					this.m_Update = false;
-					this.ShowDialog(this.m_ParentForm);
-					result = this.m_Update;
-				}
-				return result;
+				this.m_ParentForm = vOwnerForm;
+				this.ReLoad();
+				Form form = this.m_NorbetraBox.FindForm();
+				int x = form.Left + stcc.DevInt(form.Width, 2) - stcc.DevInt(this.Width, 2);
+				int y = form.Top + stcc.DevInt(form.Height, 2) - stcc.DevInt(this.Height, 2);
+				base.Location = new Point(x, y);
+				this.m_Update = false;
+				this.ShowDialog(this.m_ParentForm);
+				return this.m_Update;
 			}
 		}
 		private void ReInfoNum()
