@@ -39,8 +39,7 @@ namespace Norbetra
 		private bool m_PrgRun;
 		protected override void Dispose(bool disposing)
 		{
-			bool flag = disposing && this.components != null;
-			if (flag)
+			if (disposing && this.components != null)
 			{
 				this.components.Dispose();
 			}
@@ -276,8 +275,7 @@ namespace Norbetra
 		}
 		private void FrmEditGrid_Shown(object sender, EventArgs e)
 		{
-			bool flag = !this.m_ParentForm.Equals(this.m_NorbetraBox.FindForm());
-			if (flag)
+			if (!this.m_ParentForm.Equals(this.m_NorbetraBox.FindForm()))
 			{
 				this.m_ParentForm.Hide();
 			}
@@ -286,17 +284,13 @@ namespace Norbetra
 		}
 		private void text_set()
 		{
-			string text = "FrmEditGrid_tit";
-			string text2 = stDll.gl(text, null, -1, true);
-			text = "FrmEditGrid_btnOk";
-			string text3 = stDll.gl(text, null, -1, true);
-			this.Text = text2;
-			this.btnMakeEnko.Text = stDll.gl("FrmEditGrid_btnMakeEnko", null, -1, true);
-			this.btnOk.Text = text3;
-			this.btnDel.Text = stDll.gl("btn_del", null, -1, true);
-			this.btnCancel.Text = stDll.gl("FrmEditGrid_btnCancel", null, -1, true);
-			this.btnEditCancel.Text = stDll.gl("PageEditElem_btnCancel", null, -1, true);
-			this.btnReView.Text = stDll.gl("FrmEditGrid_btnReView", null, -1, true);
+			this.Text = stDll.gl("FrmEditGrid_tit");
+			this.btnMakeEnko.Text = stDll.gl("FrmEditGrid_btnMakeEnko");
+			this.btnOk.Text = stDll.gl("FrmEditGrid_btnOk");
+			this.btnDel.Text = stDll.gl("btn_del");
+			this.btnCancel.Text = stDll.gl("FrmEditGrid_btnCancel");
+			this.btnEditCancel.Text = stDll.gl("PageEditElem_btnCancel");
+			this.btnReView.Text = stDll.gl("FrmEditGrid_btnReView");
 		}
 		public bool ShowEdit(NorbetraBox vNorbetraBox)
 		{
@@ -305,27 +299,21 @@ namespace Norbetra
 		public bool ShowEdit(NorbetraBox vNorbetraBox, Form vOwnerForm)
 		{
 			this.m_NorbetraBox = vNorbetraBox;
-			bool flag = this.m_NorbetraBox == null;
 			checked
 			{
-				bool result;
-				if (flag)
+				if (this.m_NorbetraBox == null)
 				{
-					result = false;
+					return false;
 				}
-				else
-				{
-					this.m_ParentForm = vOwnerForm;
-					this.ReLoad();
-					Form form = this.m_NorbetraBox.FindForm();
-					int x = form.Left + stcc.DevInt(form.Width, 2) - stcc.DevInt(this.Width, 2);
-					int y = form.Top + stcc.DevInt(form.Height, 2) - stcc.DevInt(this.Height, 2);
-					base.Location = new Point(x, y);
-					this.m_Update = false;
-					this.ShowDialog(this.m_ParentForm);
-					result = this.m_Update;
-				}
-				return result;
+				this.m_ParentForm = vOwnerForm;
+				this.ReLoad();
+				Form form = this.m_NorbetraBox.FindForm();
+				int x = form.Left + stcc.DevInt(form.Width, 2) - stcc.DevInt(this.Width, 2);
+				int y = form.Top + stcc.DevInt(form.Height, 2) - stcc.DevInt(this.Height, 2);
+				base.Location = new Point(x, y);
+				this.m_Update = false;
+				this.ShowDialog(this.m_ParentForm);
+				return this.m_Update;
 			}
 		}
 		private void ReInfoNum()
@@ -334,8 +322,7 @@ namespace Norbetra
 			{
 				base.Height = this.dgvMain.Bottom + 12 + this.btnOk.Height + 12 + (base.Height - base.ClientSize.Height);
 				base.Width = this.groupBox1.Right + 10 + (base.Width - base.ClientSize.Width);
-				bool flag = base.Width < 240;
-				if (flag)
+				if (base.Width < 240)
 				{
 					base.Width = 240;
 				}
@@ -343,92 +330,83 @@ namespace Norbetra
 		}
 		private void ReLoad()
 		{
-			bool flag = this.m_NorbetraBox.PickElement == null;
-			checked
+			if (this.m_NorbetraBox.PickElement != null)
 			{
-				if (!flag)
+				if (this.m_NorbetraBox.PickElement.Type == ElementType.GeoDiaGrid)
 				{
-					bool flag2 = this.m_NorbetraBox.PickElement.Type != ElementType.GeoDiaGrid;
-					if (!flag2)
+					Point3d point3d = default(Point3d);
+					double width = 0.0;
+					double height = 0.0;
+					double offset = 0.0;
+					int divX = 2;
+					int divY = 2;
+					this.dgvMain.RowsNum = 8;
+					this.dgvMain.SetCell(0, 0, "ID");
+					this.dgvMain.SetCell(1, 0, stDll.gl("FrmEditInfo_col_4"));
+					this.dgvMain.SetCell(2, 0, stDll.gl("FrmEditInfo_col_5"));
+					this.dgvMain.SetCell(3, 0, stDll.gl("FrmEditInfo_col_6"));
+					this.dgvMain.SetCell(4, 0, stDll.gl("FrmEditInfo_col_7"));
+					this.dgvMain.SetCell(5, 0, stDll.gl("FrmEditInfo_col_8"));
+					this.dgvMain.SetCell(6, 0, stDll.gl("FrmEditInfo_col_9"));
+					this.dgvMain.SetCell(7, 0, stDll.gl("FrmEditInfo_col_10"));
+					this.lblDR.Text = stDll.gl("FrmEditGrid_lblDR");
+					this.lblHI.Text = stDll.gl("FrmEditGrid_lblHI");
+					this.chkIR.Text = stDll.gl("FrmEditGrid_chkIR");
+					this.lblRMAXY.Text = stDll.gl("FrmEditGrid_lblRMAXY");
+					this.rdoIU1.Text = stDll.gl("FrmEditGrid_rdoIU1");
+					this.rdoIU2.Text = stDll.gl("FrmEditGrid_rdoIU2");
+					this.lblEnkoNum.Text = stDll.gl("FrmEditGrid_lblEnkoNum");
+					this.btnMakeEnko.Text = stDll.gl("FrmEditGrid_btnMakeEnko");
+					this.checkBox_Arc.Text = stDll.gl("FrmEditGrid_checkBox_Arc");
+					if (this.m_NorbetraBox.PickElement.GeoPoints.Length > 0)
 					{
-						Point3d point3d = default(Point3d);
-						double num = 0.0;
-						double num2 = 0.0;
-						double num3 = 0.0;
-						int num4 = 2;
-						int nd = 2;
-						this.dgvMain.RowsNum = 8;
-						this.dgvMain.SetCell(0, 0, "ID");
-						this.dgvMain.SetCell(1, 0, stDll.gl("FrmEditInfo_col_4", null, -1, true));
-						this.dgvMain.SetCell(2, 0, stDll.gl("FrmEditInfo_col_5", null, -1, true));
-						this.dgvMain.SetCell(3, 0, stDll.gl("FrmEditInfo_col_6", null, -1, true));
-						this.dgvMain.SetCell(4, 0, stDll.gl("FrmEditInfo_col_7", null, -1, true));
-						this.dgvMain.SetCell(5, 0, stDll.gl("FrmEditInfo_col_8", null, -1, true));
-						this.dgvMain.SetCell(6, 0, stDll.gl("FrmEditInfo_col_9", null, -1, true));
-						this.dgvMain.SetCell(7, 0, stDll.gl("FrmEditInfo_col_10", null, -1, true));
-						this.lblDR.Text = stDll.gl("FrmEditGrid_lblDR", null, -1, true);
-						this.lblHI.Text = stDll.gl("FrmEditGrid_lblHI", null, -1, true);
-						this.chkIR.Text = stDll.gl("FrmEditGrid_chkIR", null, -1, true);
-						this.lblRMAXY.Text = stDll.gl("FrmEditGrid_lblRMAXY", null, -1, true);
-						this.rdoIU1.Text = stDll.gl("FrmEditGrid_rdoIU1", null, -1, true);
-						this.rdoIU2.Text = stDll.gl("FrmEditGrid_rdoIU2", null, -1, true);
-						this.lblEnkoNum.Text = stDll.gl("FrmEditGrid_lblEnkoNum", null, -1, true);
-						this.btnMakeEnko.Text = stDll.gl("FrmEditGrid_btnMakeEnko", null, -1, true);
-						this.checkBox_Arc.Text = stDll.gl("FrmEditGrid_checkBox_Arc", null, -1, true);
-						bool flag3 = this.m_NorbetraBox.PickElement.GeoPoints.Length > 0;
-						if (flag3)
-						{
-							point3d.X = this.m_NorbetraBox.PickElement.GeoPoints[0].X;
-							point3d.Y = this.m_NorbetraBox.PickElement.GeoPoints[0].Y;
-							point3d.Z = this.m_NorbetraBox.PickElement.GeoPoints[0].Z;
-						}
-						else
-						{
-							point3d.X = 0.0;
-							point3d.Y = 0.0;
-							point3d.Z = 0.0;
-						}
-						bool flag4 = this.m_NorbetraBox.PickElement.GeoValues.Length >= 5;
-						if (flag4)
-						{
-							num = this.m_NorbetraBox.PickElement.GeoValues[0];
-							num2 = this.m_NorbetraBox.PickElement.GeoValues[1];
-							num3 = this.m_NorbetraBox.PickElement.GeoValues[2];
-							num4 = stcc.IntRound((double)this.m_NorbetraBox.PickElement.GeoValues[3]);
-							nd = stcc.IntRound((double)this.m_NorbetraBox.PickElement.GeoValues[4]);
-						}
-						bool flag5 = this.m_NorbetraBox.PickElement.GetInfoInt("set", 0) == 1;
-						if (flag5)
-						{
-							this.txtDR.Text = stcc.Str(this.m_NorbetraBox.PickElement.GetInfoDouble("DR", 0.0));
-							this.txtHI.Text = stcc.Str(this.m_NorbetraBox.PickElement.GetInfoDouble("HI", 0.0));
-							this.txtRMAXY.Text = stcc.Str(this.m_NorbetraBox.PickElement.GetInfoDouble("RMAXY", 0.0));
-							this.chkIR.Checked = (this.m_NorbetraBox.PickElement.GetInfoInt("IR", 0) == 1);
-							this.rdoIU1.Checked = (this.m_NorbetraBox.PickElement.GetInfoInt("IU", 0) == 1);
-							this.rdoIU2.Checked = (this.m_NorbetraBox.PickElement.GetInfoInt("IU", 0) == 2);
-							this.checkBox_Arc.Checked = (this.m_NorbetraBox.PickElement.GetInfoInt("ARC", 0) == 1);
-						}
-						this.dgvMain.SetCell(0, 1, this.m_NorbetraBox.PickElement.ID);
-						this.dgvMain.SetCell(1, 1, stcc.StrNum((double)point3d.X, "0.00000", false));
-						this.dgvMain.SetCell(2, 1, stcc.StrNum((double)point3d.Y, "0.00000", false));
-						this.dgvMain.SetCell(3, 1, stcc.StrNum(num, "0.00000", false));
-						this.dgvMain.SetCell(4, 1, stcc.StrNum(num2, "0.00000", false));
-						this.dgvMain.SetCell(5, 1, stcc.StrNum(num3, "0.00000", false));
-						this.dgvMain.SetCell(6, 1, stcc.StrNum((double)num4, "0", false));
-						this.dgvMain.SetCell(7, 1, stcc.StrNum((double)nd, "0", false));
-						int num5 = 0;
-						foreach (KeyValuePair<int, Element> keyValuePair in this.m_NorbetraBox.Data.Objects[stDll.EnkoLayer].Elements)
-						{
-							bool flag6 = keyValuePair.Value.Type == ElementType.GeoArc_2D && keyValuePair.Value.GetInfoInt("GRID_ID", 0) == this.m_NorbetraBox.PickElement.ID;
-							if (flag6)
-							{
-								num5++;
-							}
-						}
-						this.txtEnkoNum.Text = stcc.StrNum((double)num5, null, false);
-						this.ReInfoNum();
-						this.ReDisp();
+						point3d.X = this.m_NorbetraBox.PickElement.GeoPoints[0].X;
+						point3d.Y = this.m_NorbetraBox.PickElement.GeoPoints[0].Y;
+						point3d.Z = this.m_NorbetraBox.PickElement.GeoPoints[0].Z;
 					}
+					else
+					{
+						point3d.X = 0.0;
+						point3d.Y = 0.0;
+						point3d.Z = 0.0;
+					}
+					if (this.m_NorbetraBox.PickElement.GeoValues.Length >= 5)
+					{
+						width = this.m_NorbetraBox.PickElement.GeoValues[0];
+						height = this.m_NorbetraBox.PickElement.GeoValues[1];
+						offset = this.m_NorbetraBox.PickElement.GeoValues[2];
+						divX = stcc.IntRound(this.m_NorbetraBox.PickElement.GeoValues[3]);
+						divY = stcc.IntRound(this.m_NorbetraBox.PickElement.GeoValues[4]);
+					}
+					if (this.m_NorbetraBox.PickElement.GetInfoInt("set") == 1)
+					{
+						this.txtDR.Text = stcc.Str(this.m_NorbetraBox.PickElement.GetInfoDouble("DR"));
+						this.txtHI.Text = stcc.Str(this.m_NorbetraBox.PickElement.GetInfoDouble("HI"));
+						this.txtRMAXY.Text = stcc.Str(this.m_NorbetraBox.PickElement.GetInfoDouble("RMAXY"));
+						this.chkIR.Checked = (this.m_NorbetraBox.PickElement.GetInfoInt("IR") == 1);
+						this.rdoIU1.Checked = (this.m_NorbetraBox.PickElement.GetInfoInt("IU") == 1);
+						this.rdoIU2.Checked = (this.m_NorbetraBox.PickElement.GetInfoInt("IU") == 2);
+						this.checkBox_Arc.Checked = (this.m_NorbetraBox.PickElement.GetInfoInt("ARC") == 1);
+					}
+					this.dgvMain.SetCell(0, 1, this.m_NorbetraBox.PickElement.ID);
+					this.dgvMain.SetCell(1, 1, stcc.StrNum(point3d.X, "0.00000"));
+					this.dgvMain.SetCell(2, 1, stcc.StrNum(point3d.Y, "0.00000"));
+					this.dgvMain.SetCell(3, 1, stcc.StrNum(width, "0.00000"));
+					this.dgvMain.SetCell(4, 1, stcc.StrNum(height, "0.00000"));
+					this.dgvMain.SetCell(5, 1, stcc.StrNum(offset, "0.00000"));
+					this.dgvMain.SetCell(6, 1, stcc.StrNum((double)divX, "0"));
+					this.dgvMain.SetCell(7, 1, stcc.StrNum((double)divY, "0"));
+					int arcCount = 0;
+					foreach (KeyValuePair<int, Element> keyValuePair in this.m_NorbetraBox.Data.Objects[stDll.EnkoLayer].Elements)
+					{
+						if (keyValuePair.Value.Type == ElementType.GeoArc_2D && keyValuePair.Value.GetInfoInt("GRID_ID") == this.m_NorbetraBox.PickElement.ID)
+						{
+							arcCount++;
+						}
+					}
+					this.txtEnkoNum.Text = stcc.StrNum((double)arcCount, null);
+					this.ReInfoNum();
+					this.ReDisp();
 				}
 			}
 		}
@@ -440,151 +418,113 @@ namespace Norbetra
 		}
 		private void btnOk_Click(object sender, EventArgs e)
 		{
-			checked
+			Point3d point3d = default(Point3d);
+			if (this.m_NorbetraBox.PickElementBase != null)
 			{
-				Point3d point3d = default(Point3d);
-				bool flag = this.m_NorbetraBox.PickElementBase != null;
-				if (flag)
+				bool changed = false;
+				point3d = this.m_NorbetraBox.PickElementBase.GeoPoints[0];
+				if (!stcc.Compare(point3d.X, stcc.Double(this.dgvMain.GetCell(1, 1))))
 				{
-					bool flag2 = false;
-					point3d = this.m_NorbetraBox.PickElementBase.GeoPoints[0];
-					bool flag3 = !stcc.Compare((double)point3d.X, stcc.Double(this.dgvMain.GetCell(1, 1)));
-					if (flag3)
-					{
-						flag2 = true;
-					}
-					bool flag4 = !stcc.Compare((double)point3d.Y, stcc.Double(this.dgvMain.GetCell(2, 1)));
-					if (flag4)
-					{
-						flag2 = true;
-					}
-					bool flag5 = !stcc.Compare(this.m_NorbetraBox.PickElementBase.GeoValues[0], stcc.Double(this.dgvMain.GetCell(3, 1)));
-					if (flag5)
-					{
-						flag2 = true;
-					}
-					bool flag6 = !stcc.Compare(this.m_NorbetraBox.PickElementBase.GeoValues[1], stcc.Double(this.dgvMain.GetCell(4, 1)));
-					if (flag6)
-					{
-						flag2 = true;
-					}
-					bool flag7 = !stcc.Compare(this.m_NorbetraBox.PickElementBase.GeoValues[2], stcc.Double(this.dgvMain.GetCell(5, 1)));
-					if (flag7)
-					{
-						flag2 = true;
-					}
-					bool flag8 = !stcc.Compare(this.m_NorbetraBox.PickElementBase.GeoValues[3], stcc.Double(this.dgvMain.GetCell(6, 1)));
-					if (flag8)
-					{
-						flag2 = true;
-					}
-					bool flag9 = !stcc.Compare(this.m_NorbetraBox.PickElementBase.GeoValues[4], stcc.Double(this.dgvMain.GetCell(7, 1)));
-					if (flag9)
-					{
-						flag2 = true;
-					}
-					bool flag10 = !stcc.Compare(this.m_NorbetraBox.PickElementBase.GetInfoDouble("DR", 0.0), stcc.Double(this.txtDR.Text));
-					if (flag10)
-					{
-						flag2 = true;
-					}
-					bool flag11 = !stcc.Compare(this.m_NorbetraBox.PickElementBase.GetInfoDouble("HI", 0.0), stcc.Double(this.txtHI.Text));
-					if (flag11)
-					{
-						flag2 = true;
-					}
-					bool flag12 = !stcc.Compare(this.m_NorbetraBox.PickElementBase.GetInfoDouble("RMAXY", 0.0), stcc.Double(this.txtRMAXY.Text));
-					if (flag12)
-					{
-						flag2 = true;
-					}
-					bool flag13 = this.m_NorbetraBox.PickElementBase.GetInfoInt("IR", 0) != ((!this.chkIR.Checked) ? 0 : 1);
-					if (flag13)
-					{
-						flag2 = true;
-					}
-					bool flag14 = this.m_NorbetraBox.PickElementBase.GetInfoInt("IU", 0) != ((!this.rdoIU1.Checked) ? 2 : 1);
-					if (flag14)
-					{
-						flag2 = true;
-					}
-					bool flag15 = this.m_NorbetraBox.PickElementBase.GetInfoInt("ARC", 0) != ((!this.checkBox_Arc.Checked) ? 0 : 1);
-					if (flag15)
-					{
-						flag2 = true;
-					}
-					bool flag16 = flag2;
-					if (flag16)
-					{
-						MessageBox.Show(this, stDll.gl("FrmEditGrid_m_7", null, -1, true), stDll.gl("FrmEditGrid_m_7_tit", null, -1, true), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-						this.EnkoAllDelete();
-					}
+					changed = true;
 				}
-				this.ProcUpdate();
-				bool flag17 = this.m_NorbetraBox.EditUpdate(false, true);
-				if (flag17)
+				if (!stcc.Compare(point3d.Y, stcc.Double(this.dgvMain.GetCell(2, 1))))
 				{
-					this.Close();
+					changed = true;
 				}
+				if (!stcc.Compare(this.m_NorbetraBox.PickElementBase.GeoValues[0], stcc.Double(this.dgvMain.GetCell(3, 1))))
+				{
+					changed = true;
+				}
+				if (!stcc.Compare(this.m_NorbetraBox.PickElementBase.GeoValues[1], stcc.Double(this.dgvMain.GetCell(4, 1))))
+				{
+					changed = true;
+				}
+				if (!stcc.Compare(this.m_NorbetraBox.PickElementBase.GeoValues[2], stcc.Double(this.dgvMain.GetCell(5, 1))))
+				{
+					changed = true;
+				}
+				if (!stcc.Compare(this.m_NorbetraBox.PickElementBase.GeoValues[3], stcc.Double(this.dgvMain.GetCell(6, 1))))
+				{
+					changed = true;
+				}
+				if (!stcc.Compare(this.m_NorbetraBox.PickElementBase.GeoValues[4], stcc.Double(this.dgvMain.GetCell(7, 1))))
+				{
+					changed = true;
+				}
+				if (!stcc.Compare(this.m_NorbetraBox.PickElementBase.GetInfoDouble("DR"), stcc.Double(this.txtDR.Text)))
+				{
+					changed = true;
+				}
+				if (!stcc.Compare(this.m_NorbetraBox.PickElementBase.GetInfoDouble("HI"), stcc.Double(this.txtHI.Text)))
+				{
+					changed = true;
+				}
+				if (!stcc.Compare(this.m_NorbetraBox.PickElementBase.GetInfoDouble("RMAXY"), stcc.Double(this.txtRMAXY.Text)))
+				{
+					changed = true;
+				}
+				if (this.m_NorbetraBox.PickElementBase.GetInfoInt("IR") != (this.chkIR.Checked ? 1 : 0))
+				{
+					changed = true;
+				}
+				if (this.m_NorbetraBox.PickElementBase.GetInfoInt("IU") != (this.rdoIU1.Checked ? 1 : 2))
+				{
+					changed = true;
+				}
+				if (this.m_NorbetraBox.PickElementBase.GetInfoInt("ARC") != (this.checkBox_Arc.Checked ? 1 : 0))
+				{
+					changed = true;
+				}
+				if (changed)
+				{
+					MessageBox.Show(this, stDll.gl("FrmEditGrid_m_7"), stDll.gl("FrmEditGrid_m_7_tit"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+					this.EnkoAllDelete();
+				}
+			}
+			this.ProcUpdate();
+			if (this.m_NorbetraBox.EditUpdate(false, true))
+			{
+				this.Close();
 			}
 		}
 		private void ProcUpdate()
 		{
-			bool flag = this.m_NorbetraBox.PickElement == null;
-			if (!flag)
+			if (this.m_NorbetraBox.PickElement != null)
 			{
 				Point3d point = default(Point3d);
-				ElementType type = this.m_NorbetraBox.PickElement.Type;
-				if (type == ElementType.GeoDiaGrid)
+				if (this.m_NorbetraBox.PickElement.Type == ElementType.GeoDiaGrid)
 				{
-					checked
+					point.X = stcc.Double(this.dgvMain.GetCell(1, 1));
+					point.Y = stcc.Double(this.dgvMain.GetCell(2, 1));
+					point.Z = 0.0;
+					if (this.m_NorbetraBox.PickElement.GeoPoints.Length <= 0)
 					{
-						point.X = stcc.Double(this.dgvMain.GetCell(1, 1));
-						point.Y = stcc.Double(this.dgvMain.GetCell(2, 1));
-						point.Z = 0.0;
-						short num = (short)this.m_NorbetraBox.PickElement.GeoPoints.Length;
-						if (num <= 0)
-						{
-							this.m_NorbetraBox.PickElement.InitGeoPoint(4);
-							this.m_NorbetraBox.PickElement.InitGeoValue(5);
-							Element pickElement = this.m_NorbetraBox.PickElement;
-							int num2 = 0;
-							checked
-							{
-								pickElement.GeoValues[num2] = 0f;
-								Element pickElement2 = this.m_NorbetraBox.PickElement;
-								int num3 = 1;
-								pickElement2.GeoValues[num3] = 0f;
-								Element pickElement3 = this.m_NorbetraBox.PickElement;
-								int num4 = 2;
-								pickElement3.GeoValues[num4] = 0f;
-								Element pickElement4 = this.m_NorbetraBox.PickElement;
-								int num5 = 3;
-								pickElement4.GeoValues[num5] = 2f;
-								Element pickElement5 = this.m_NorbetraBox.PickElement;
-								int num6 = 4;
-								pickElement5.GeoValues[num6] = 2f;
-							}
-						}
-						this.m_NorbetraBox.PickElement.ID = stcc.Int(this.dgvMain.GetCell(0, 1));
-						this.m_NorbetraBox.PickElement.GeoPoints[0] = point;
-						this.m_NorbetraBox.PickElement.GeoValues[0] = stcc.Double(this.dgvMain.GetCell(3, 1));
-						this.m_NorbetraBox.PickElement.GeoValues[1] = stcc.Double(this.dgvMain.GetCell(4, 1));
-						this.m_NorbetraBox.PickElement.GeoValues[2] = stcc.Double(this.dgvMain.GetCell(5, 1));
-						this.m_NorbetraBox.PickElement.GeoValues[3] = stcc.Double(this.dgvMain.GetCell(6, 1));
-						this.m_NorbetraBox.PickElement.GeoValues[4] = stcc.Double(this.dgvMain.GetCell(7, 1));
-						this.m_NorbetraBox.SetDiaGridPoints(this.m_NorbetraBox.PickElement);
-						this.m_NorbetraBox.PickElement.SetInfoInt("set", 1);
-						this.m_NorbetraBox.PickElement.SetInfoDouble("DR", stcc.Double(this.txtDR.Text));
-						this.m_NorbetraBox.PickElement.SetInfoDouble("HI", stcc.Double(this.txtHI.Text));
-						this.m_NorbetraBox.PickElement.SetInfoDouble("RMAXY", stcc.Double(this.txtRMAXY.Text));
-						this.m_NorbetraBox.PickElement.SetInfoInt("IR", this.chkIR.Checked ? 1 : 0);
-						this.m_NorbetraBox.PickElement.SetInfoInt("IN", 1);
-						this.m_NorbetraBox.PickElement.SetInfoInt("IU", this.rdoIU1.Checked ? 1 : 2);
-						this.m_NorbetraBox.PickElement.SetInfoInt("ARC", this.checkBox_Arc.Checked ? 1 : 0);
-						this.m_NorbetraBox.PickElemEdit();
-						this.m_NorbetraBox.PickState = 0;
+						this.m_NorbetraBox.PickElement.InitGeoPoint(4);
+						this.m_NorbetraBox.PickElement.InitGeoValue(5);
+						this.m_NorbetraBox.PickElement.GeoValues[0] = 0.0;
+						this.m_NorbetraBox.PickElement.GeoValues[1] = 0.0;
+						this.m_NorbetraBox.PickElement.GeoValues[2] = 0.0;
+						this.m_NorbetraBox.PickElement.GeoValues[3] = 2.0;
+						this.m_NorbetraBox.PickElement.GeoValues[4] = 2.0;
 					}
+					this.m_NorbetraBox.PickElement.ID = stcc.Int(this.dgvMain.GetCell(0, 1));
+					this.m_NorbetraBox.PickElement.GeoPoints[0] = point;
+					this.m_NorbetraBox.PickElement.GeoValues[0] = stcc.Double(this.dgvMain.GetCell(3, 1));
+					this.m_NorbetraBox.PickElement.GeoValues[1] = stcc.Double(this.dgvMain.GetCell(4, 1));
+					this.m_NorbetraBox.PickElement.GeoValues[2] = stcc.Double(this.dgvMain.GetCell(5, 1));
+					this.m_NorbetraBox.PickElement.GeoValues[3] = stcc.Double(this.dgvMain.GetCell(6, 1));
+					this.m_NorbetraBox.PickElement.GeoValues[4] = stcc.Double(this.dgvMain.GetCell(7, 1));
+					this.m_NorbetraBox.SetDiaGridPoints(this.m_NorbetraBox.PickElement);
+					this.m_NorbetraBox.PickElement.SetInfoInt("set", 1);
+					this.m_NorbetraBox.PickElement.SetInfoDouble("DR", stcc.Double(this.txtDR.Text));
+					this.m_NorbetraBox.PickElement.SetInfoDouble("HI", stcc.Double(this.txtHI.Text));
+					this.m_NorbetraBox.PickElement.SetInfoDouble("RMAXY", stcc.Double(this.txtRMAXY.Text));
+					this.m_NorbetraBox.PickElement.SetInfoInt("IR", this.chkIR.Checked ? 1 : 0);
+					this.m_NorbetraBox.PickElement.SetInfoInt("IN", 1);
+					this.m_NorbetraBox.PickElement.SetInfoInt("IU", this.rdoIU1.Checked ? 1 : 2);
+					this.m_NorbetraBox.PickElement.SetInfoInt("ARC", this.checkBox_Arc.Checked ? 1 : 0);
+					this.m_NorbetraBox.PickElemEdit();
+					this.m_NorbetraBox.PickState = 0;
 				}
 				this.m_NorbetraBox.Invalidate();
 				this.m_Update = true;
@@ -592,19 +532,16 @@ namespace Norbetra
 		}
 		private void dgvMain_EnterKeyDown(object sender, CancelEventArgs e)
 		{
-			bool flag = this.dgvMain.CurrentRow == checked(this.dgvMain.RowsNum - 1);
-			if (flag)
+			if (this.dgvMain.CurrentRow == checked(this.dgvMain.RowsNum - 1))
 			{
 				this.btnOk_Click(sender, e);
 			}
 		}
 		private void btnDel_Click(object sender, EventArgs e)
 		{
-			bool flag = this.m_NorbetraBox == null;
-			if (!flag)
+			if (this.m_NorbetraBox != null)
 			{
-				bool flag2 = this.m_NorbetraBox.EditUpdate(true, false);
-				if (flag2)
+				if (this.m_NorbetraBox.EditUpdate(true, false))
 				{
 					this.m_ToEdit = true;
 					this.Close();
@@ -617,42 +554,16 @@ namespace Norbetra
 		}
 		private void ReDisp()
 		{
-			bool flag = this.chkIR.Checked;
-			bool enabled;
-			checked
-			{
-				if (flag)
-				{
-					enabled = false;
-				}
-				else
-				{
-					enabled = true;
-				}
-			}
-			this.txtRMAXY.Enabled = enabled;
-			bool flag2 = this.chkIR.Checked;
-			checked
-			{
-				if (flag2)
-				{
-					enabled = false;
-				}
-				else
-				{
-					enabled = true;
-				}
-			}
-			this.lblRMAXY.Enabled = enabled;
+			this.txtRMAXY.Enabled = !this.chkIR.Checked;
+			this.lblRMAXY.Enabled = !this.chkIR.Checked;
 		}
 		private void btnMakeEnko_Click(object sender, EventArgs e)
 		{
-			bool flag = this.txtHI.Text.Trim().Length == 0 || (!this.chkIR.Checked && this.txtRMAXY.Text.Trim().Length == 0) || stcc.Double(this.txtDR.Text) <= 0.0 || stcc.Double(this.txtHI.Text) < 0.0;
 			checked
 			{
-				if (flag)
+				if (this.txtHI.Text.Trim().Length == 0 || (!this.chkIR.Checked && this.txtRMAXY.Text.Trim().Length == 0) || stcc.Double(this.txtDR.Text) <= 0.0 || stcc.Double(this.txtHI.Text) < 0.0)
 				{
-					MessageBox.Show(this, stDll.gl("FrmEditGrid_m_8", null, -1, true), stDll.gl("FrmEditGrid_m_8_tit", null, -1, true), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+					MessageBox.Show(this, stDll.gl("FrmEditGrid_m_8"), stDll.gl("FrmEditGrid_m_8_tit"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 				}
 				else
 				{
@@ -660,89 +571,69 @@ namespace Norbetra
 					this.m_NorbetraBox.Data.Objects[this.m_NorbetraBox.PickObjectID].RemoveElem(this.m_NorbetraBox.PickElementBase);
 					this.m_NorbetraBox.Data.Objects[this.m_NorbetraBox.PickObjectID].AddElem(this.m_NorbetraBox.PickElement);
 					this.m_NorbetraBox.PickElementBase = this.m_NorbetraBox.PickElement;
-					bool flag2 = this.m_NorbetraBox.PickElement.SetID == 0;
-					if (flag2)
+					if (this.m_NorbetraBox.PickElement.SetID == 0)
 					{
 						Group group = null;
-						SortedDictionary<int, Group>.Enumerator enumerator = this.m_NorbetraBox.Data.Objects[this.m_NorbetraBox.PickObjectID].Groups.GetEnumerator();
-						while (enumerator.MoveNext())
+						foreach (KeyValuePair<int, Group> keyValuePair in this.m_NorbetraBox.Data.Objects[this.m_NorbetraBox.PickObjectID].Groups)
 						{
-							KeyValuePair<int, Group> current = enumerator.Current;
-							int num = 0;
-							while (num < current.Value.ListLinkElemID.Count)
+							for (int i = 0; i < keyValuePair.Value.ListLinkElemID.Count; i++)
 							{
-								bool flag3 = current.Value.ListLinkElemID[num] == this.m_NorbetraBox.PickElement.ID;
-								if (flag3)
+								if (keyValuePair.Value.ListLinkElemID[i] == this.m_NorbetraBox.PickElement.ID)
 								{
-									group = current.Value;
+									group = keyValuePair.Value;
 									break;
 								}
-								num++;
 							}
-							bool flag4 = group != null;
-							if (flag4)
+							if (group != null)
 							{
 								break;
 							}
 						}
-						bool flag5 = group == null;
-						if (flag5)
+						if (group == null)
 						{
 							group = new Group();
 							group.SetID = 0;
 							group.UserType = 101;
-							group.Title = string.Concat(new object[]
-							{
-								stDll.gl("frmmain_mn_7", null, -1, true),
-								"(ID:",
-								this.m_NorbetraBox.PickElement.ID,
-								")"
-							});
+							group.Title = stDll.gl("frmmain_mn_7") + "(ID:" + this.m_NorbetraBox.PickElement.ID + ")";
 							group.ListLinkElemID.Add(this.m_NorbetraBox.PickElement.ID);
 							this.m_NorbetraBox.Data.Objects[this.m_NorbetraBox.PickObjectID].AddGroup(group);
 						}
 						this.m_NorbetraBox.PickElement.SetID = group.SetID;
 						this.m_NorbetraBox.Data.Objects[this.m_NorbetraBox.PickObjectID].view_set_id = group.SetID;
 					}
-					string text = this.m_NorbetraBox.Data.FileName;
-					bool flag6 = text == "" || !stFile.Exist(text);
-					if (flag6)
+					string emdFile = this.m_NorbetraBox.Data.FileName;
+					if (emdFile == "" || !stFile.Exist(emdFile))
 					{
 						this.dlgSave.DefaultExt = "emd";
-						this.dlgSave.Filter = stDll.gl("frmmain_openDlg_emd", null, -1, true);
-						DialogResult dialogResult = this.dlgSave.ShowDialog(this);
-						bool flag7 = dialogResult == DialogResult.Cancel;
-						if (flag7)
+						this.dlgSave.Filter = stDll.gl("frmmain_openDlg_emd");
+						if (this.dlgSave.ShowDialog(this) == DialogResult.Cancel)
 						{
 							return;
 						}
-						text = this.dlgSave.FileName;
-						this.m_NorbetraBox.Data.SaveFile(text);
+						emdFile = this.dlgSave.FileName;
+						this.m_NorbetraBox.Data.SaveFile(emdFile);
 						this.m_NorbetraBox.Data.ClearData();
-						bool flag8 = this.m_NorbetraBox.Data.OpenFile(text);
-						if (flag8)
+						if (this.m_NorbetraBox.Data.OpenFile(emdFile))
 						{
 							this.m_NorbetraBox.ViewModelAll();
 							this.m_NorbetraBox.Refresh();
 							this.m_NorbetraBox.Data.active_obj_id = 2;
 						}
 					}
-					bool flag10 = !stFile.Exist(stDll.EnkoMakeExeFile);
-					if (flag10)
+					if (!stFile.Exist(stDll.EnkoMakeExeFile))
 					{
 						MessageBox.Show(this, "'EnkoMakeExeFile' Not Found.", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 					}
 					else
 					{
 						string folderName = stFile.GetFolderName(stDll.EnkoMakeExeFile);
-						string Path = "GeoPad.dat";
-						string Path2 = "GeoPad.out";
-						string Path3 = "GeoPad.csv";
-						int num2 = this.EnkoAllDelete();
-						bool flag9 = !this.m_NorbetraBox.Data.Objects[2].ExportStable(folderName + "\\" + Path, this.m_NorbetraBox.Data, this);
-						if (flag9)
+						string datFile = "GeoPad.dat";
+						string outFile = "GeoPad.out";
+						string csvFile = "GeoPad.csv";
+						int maxKey = this.EnkoAllDelete();
+						if (!this.m_NorbetraBox.Data.Objects[2].ExportStable(folderName + "\\" + datFile, this.m_NorbetraBox.Data, this))
 						{
-							MessageBox.Show(this, stDll.gl("FrmEditGrid_m_1", null, -1, true), stDll.gl("FrmEditGrid_m_1_tit", null, -1, true), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+							MessageBox.Show(this, stDll.gl("FrmEditGrid_m_1"), stDll.gl("FrmEditGrid_m_1_tit"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 						}
 						else
 						{
@@ -750,48 +641,35 @@ namespace Norbetra
 							waitDialog.MainMsg = "...";
 							waitDialog.progBarMeter.Visible = false;
 							waitDialog.Show(this);
-							bool flag11 = false;
+							bool created = false;
 							try
 							{
-								waitDialog.MainMsg = stDll.gl("FrmEditGrid_m_2", null, -1, true);
-								StreamWriter streamWriter = stFile.CreateStreamWriterSJIS(folderName + "\\File.Lst");
-								try
+								waitDialog.MainMsg = stDll.gl("FrmEditGrid_m_2");
+								using (StreamWriter streamWriter = stFile.CreateStreamWriterSJIS(folderName + "\\File.Lst"))
 								{
-									streamWriter.WriteLine(".\\" + Path);
-									streamWriter.WriteLine(".\\" + Path2);
-									streamWriter.WriteLine(".\\" + Path3);
-								}
-								finally
-								{
-									bool flag12 = streamWriter != null;
-									if (flag12)
-									{
-										streamWriter.Dispose();
-									}
+									streamWriter.WriteLine(".\\" + datFile);
+									streamWriter.WriteLine(".\\" + outFile);
+									streamWriter.WriteLine(".\\" + csvFile);
 								}
 								Application.DoEvents();
-								bool isAborting = waitDialog.IsAborting;
-								if (isAborting)
+								if (waitDialog.IsAborting)
 								{
 									return;
 								}
-								waitDialog.MainMsg = stDll.gl("FrmEditGrid_m_3", null, -1, true);
+								waitDialog.MainMsg = stDll.gl("FrmEditGrid_m_3");
 								this.m_PrgRun = true;
 								string fileName = stDll.EnkoMakeExeFile;
-								bool flag13 = stFile.Exist(folderName + "\\PlotView.Plt");
-								if (flag13)
+								if (stFile.Exist(folderName + "\\PlotView.Plt"))
 								{
 									stFile.Delete(folderName + "\\PlotView.Plt");
 								}
 								Directory.SetCurrentDirectory(folderName + "\\");
-								bool flag14 = !stFile.Exist(fileName);
-								if (flag14)
+								if (!stFile.Exist(fileName))
 								{
-									MessageBox.Show(this, stDll.gl("FrmEditGrid_m_4", null, -1, true), stDll.gl("FrmEditGrid_m_4_tit", null, -1, true), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+									MessageBox.Show(this, stDll.gl("FrmEditGrid_m_4"), stDll.gl("FrmEditGrid_m_4_tit"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 									return;
 								}
-								Process process = Process.Start(fileName);
-								try
+								using (Process process = Process.Start(fileName))
 								{
 									process.EnableRaisingEvents = true;
 									process.SynchronizingObject = this;
@@ -804,8 +682,7 @@ namespace Norbetra
 										{
 											this.m_PrgRun = false;
 										}
-										bool flag16 = waitDialog != null && waitDialog.IsAborting;
-										if (flag16)
+										if (waitDialog != null && waitDialog.IsAborting)
 										{
 											if (!hasExited) process.Kill();
 											break;
@@ -814,40 +691,29 @@ namespace Norbetra
 									while (this.m_PrgRun);
 									process.Exited -= new EventHandler(this.p_Exited);
 								}
-								finally
-								{
-									if (process != null)
-									{
-										((IDisposable)process).Dispose();
-									}
-								}
-								bool flag17 = this.m_PrgRun;
-								if (flag17)
+								if (this.m_PrgRun)
 								{
 									return;
 								}
-								bool flag18 = !stFile.Exist(folderName + "\\PlotView.Plt");
-								if (flag18)
+								if (!stFile.Exist(folderName + "\\PlotView.Plt"))
 								{
-									MessageBox.Show(this, stDll.gl("FrmEditGrid_m_5", null, -1, true), stDll.gl("FrmEditGrid_m_5_tit", null, -1, true), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+									MessageBox.Show(this, stDll.gl("FrmEditGrid_m_5"), stDll.gl("FrmEditGrid_m_5_tit"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 									return;
 								}
-								bool flag19 = !stFile.Exist(folderName + "\\" + Path3);
-								if (flag19)
+								if (!stFile.Exist(folderName + "\\" + csvFile))
 								{
-									MessageBox.Show(this, stDll.gl("FrmEditGrid_m_5", null, -1, true) + "(2)", stDll.gl("FrmEditGrid_m_5_tit", null, -1, true), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+									MessageBox.Show(this, stDll.gl("FrmEditGrid_m_5") + "(2)", stDll.gl("FrmEditGrid_m_5_tit"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 									return;
 								}
-								int num4 = stcc.IntRound((double)this.m_NorbetraBox.PickElement.GeoValues[4]);
-								int iD = this.m_NorbetraBox.PickElement.ID;
+								int divY = stcc.IntRound(this.m_NorbetraBox.PickElement.GeoValues[4]);
+								int gridID = this.m_NorbetraBox.PickElement.ID;
 								int setID = this.m_NorbetraBox.PickElement.SetID;
 								Element pickElementBase = this.m_NorbetraBox.PickElementBase;
 								Element pickElement = this.m_NorbetraBox.PickElement;
 								int pickState = this.m_NorbetraBox.PickState;
-								int num5 = 0;
-								int num6 = 0;
-								StreamReader streamReader = stFile.CreateStreamReaderSJIS(folderName + "\\" + Path3);
-								try
+								int arcNo = 0;
+								int prevArcID = 0;
+								using (StreamReader streamReader = stFile.CreateStreamReaderSJIS(folderName + "\\" + csvFile))
 								{
 									int csvIndex = 0;
 									while (streamReader.Peek() > -1)
@@ -859,7 +725,7 @@ namespace Norbetra
 											string[] splitedData = stStr.SplitCsv(rowText);
 											if (splitedData.Length >= 10)
 											{
-												num2++;
+												maxKey++;
 												this.m_NorbetraBox.PickObjectID = stDll.EnkoLayer;
 												this.m_NorbetraBox.PickElement = null;
 												this.m_NorbetraBox.PickElements = new Element[0];
@@ -873,16 +739,15 @@ namespace Norbetra
 												this.m_NorbetraBox.PickElement.InitGeoValue(0);
 												this.m_NorbetraBox.PickElementBase = null;
 												int arcID = stcc.Int(splitedData[1]);
-												int ensekiY = stcc.ModInt(arcID - 1, num4 + 1);
-												int ensekiX = stcc.DevInt(arcID - 1, num4 + 1);
-												if (arcID != num6)
+												int ensekiY = stcc.ModInt(arcID - 1, divY + 1);
+												int ensekiX = stcc.DevInt(arcID - 1, divY + 1);
+												if (arcID != prevArcID)
 												{
-													num5 = 0;
+													arcNo = 0;
 												}
-												num5++;
-												num6 = arcID;
-												bool flag20 = this.m_NorbetraBox.PickElement.GeoValues.Length < 4;
-												if (flag20)
+												arcNo++;
+												prevArcID = arcID;
+												if (this.m_NorbetraBox.PickElement.GeoValues.Length < 4)
 												{
 													this.m_NorbetraBox.PickElement.InitGeoValue(4);
 												}
@@ -891,9 +756,9 @@ namespace Norbetra
 												this.m_NorbetraBox.PickElement.GeoValues[2] = 0.0;
 												this.m_NorbetraBox.PickElement.GeoValues[3] = stcc.Double(splitedData[5]);
 												this.m_NorbetraBox.PickElement.SetInfoInt("JORYU_FLG", stcc.Int(splitedData[2]));
-												this.m_NorbetraBox.PickElement.SetInfoStr("TITLE", "No=" + arcID.ToString() + " - " + stcc.Str(num5));
+												this.m_NorbetraBox.PickElement.SetInfoStr("TITLE", "No=" + arcID.ToString() + " - " + stcc.Str(arcNo));
 												this.m_NorbetraBox.PickElement.SetInfoInt("SLINFO", 0);
-												this.m_NorbetraBox.PickElement.SetInfoInt("GRID_ID", iD);
+												this.m_NorbetraBox.PickElement.SetInfoInt("GRID_ID", gridID);
 												this.m_NorbetraBox.PickElement.SetInfoInt("ENKO_NO", arcID);
 												this.m_NorbetraBox.PickElement.SetInfoInt("ENKO_NO_X", ensekiX);
 												this.m_NorbetraBox.PickElement.SetInfoInt("ENKO_NO_Y", ensekiY);
@@ -906,35 +771,25 @@ namespace Norbetra
 									}
 									streamReader.Close();
 								}
-								finally
-								{
-									if (streamReader != null)
-									{
-										((IDisposable)streamReader).Dispose();
-									}
-								}
 								this.m_NorbetraBox.PickElement = pickElement;
 								this.m_NorbetraBox.PickElementBase = pickElementBase;
 								this.m_NorbetraBox.PickState = pickState;
-								flag11 = true;
+								created = true;
 								waitDialog.Close();
 								waitDialog.Dispose();
 								waitDialog = null;
-								MessageBox.Show(this, stDll.gl("FrmEditGrid_m_6", null, -1, true), stDll.gl("FrmEditGrid_m_6_tit", null, -1, true), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+								MessageBox.Show(this, stDll.gl("FrmEditGrid_m_6"), stDll.gl("FrmEditGrid_m_6_tit"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 							}
 							finally
 							{
-								bool flag21 = waitDialog != null;
-								if (flag21)
+								if (waitDialog != null)
 								{
 									waitDialog.Close();
 									waitDialog.Dispose();
 								}
-								bool flag22 = flag11;
-								if (flag22)
+								if (created)
 								{
-									bool flag23 = this.m_NorbetraBox.EditUpdate(false, true);
-									if (flag23)
+									if (this.m_NorbetraBox.EditUpdate(false, true))
 									{
 										this.Close();
 									}
@@ -947,50 +802,38 @@ namespace Norbetra
 		}
 		private int EnkoAllDelete()
 		{
-			int num = 0;
+			int maxKey = 0;
 			List<int> list = new List<int>();
 			foreach (KeyValuePair<int, Element> keyValuePair in this.m_NorbetraBox.Data.Objects[stDll.EnkoLayer].Elements)
 			{
-				bool flag = keyValuePair.Value.Type != ElementType.GeoArc_2D || keyValuePair.Value.GetInfoInt("GRID_ID", 0) != this.m_NorbetraBox.PickElement.ID;
-				checked
+				if (keyValuePair.Value.Type != ElementType.GeoArc_2D || keyValuePair.Value.GetInfoInt("GRID_ID") != this.m_NorbetraBox.PickElement.ID)
 				{
-					if (flag)
+					if (maxKey < keyValuePair.Key)
 					{
-						bool flag2 = num < keyValuePair.Key;
-						if (flag2)
-						{
-							num = keyValuePair.Key;
-						}
-					}
-					else
-					{
-						list.Add(keyValuePair.Key);
+						maxKey = keyValuePair.Key;
 					}
 				}
+				else
+				{
+					list.Add(keyValuePair.Key);
+				}
 			}
-			checked
+			for (int i = 0; i < list.Count; i++)
 			{
-				int num2 = 0;
-				int num3 = list.Count - 1;
-				for (int i = num2; i <= num3; i++)
+				if (this.m_NorbetraBox.Data.Objects[stDll.EnkoLayer].Elements.ContainsKey(list[i]))
 				{
-					bool flag3 = this.m_NorbetraBox.Data.Objects[stDll.EnkoLayer].Elements.ContainsKey(list[i]);
-					if (flag3)
-					{
-						this.m_NorbetraBox.Data.Objects[stDll.EnkoLayer].Elements.Remove(list[i]);
-					}
+					this.m_NorbetraBox.Data.Objects[stDll.EnkoLayer].Elements.Remove(list[i]);
 				}
-				foreach (KeyValuePair<int, Element> keyValuePair2 in this.m_NorbetraBox.Data.Objects[stDll.EnkoLayer].Elements)
-				{
-					bool flag4 = num < keyValuePair2.Key;
-					if (flag4)
-					{
-						num = keyValuePair2.Key;
-					}
-					list.Add(keyValuePair2.Key);
-				}
-				return num;
 			}
+			foreach (KeyValuePair<int, Element> keyValuePair in this.m_NorbetraBox.Data.Objects[stDll.EnkoLayer].Elements)
+			{
+				if (maxKey < keyValuePair.Key)
+				{
+					maxKey = keyValuePair.Key;
+				}
+				list.Add(keyValuePair.Key);
+			}
+			return maxKey;
 		}
 		private void p_Exited(object sender, EventArgs e)
 		{
@@ -1004,8 +847,7 @@ namespace Norbetra
 		}
 		private void FrmEditGrid_FormClosing(object sender, FormClosingEventArgs e)
 		{
-			bool flag = !this.m_Update && !this.m_ToEdit;
-			if (flag)
+			if (!this.m_Update && !this.m_ToEdit)
 			{
 				this.m_NorbetraBox.EditCancel(true);
 			}
