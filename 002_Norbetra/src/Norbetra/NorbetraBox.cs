@@ -47,11 +47,11 @@ namespace Norbetra
 		private System.Windows.Forms.Form m_OwnForm;		// 親のフォーム
 		private ElementType m_PickElementType = ElementType.Null;	// 選択処理中の図形データの種類
 		private bool m_BaseVisible = true;	// true=編集前の図形データの表示フラグプロパティの状態
-		private bool m_EdieNew = true;		// true=新規作成中 false=既存図形編集中
+		private bool m_EditNew = true;		// true=新規作成中 false=既存図形編集中
 		private int m_PickUserType = -1;	// 指定したユーザデータ値の値のみ対象とする -1=すべて対象
 		private System.Drawing.Color m_DefLineColor = Color.Transparent;	// 初期描画色
 		private Size m_EditInfoSize = new Size( 340,600 );	// 図形編集フォームのサイズ
-		private Point  m_PageMoucePoint = new Point();
+		private Point  m_PageMousePoint = new Point();
 
 		// ステータスバーのコントロール
 		private ToolStripItem m_MessageCtrl;
@@ -598,7 +598,7 @@ namespace Norbetra
 		/// <summary>
 		/// マウスのドラッグ移動が開始されているかどうかのプロパティ
 		/// </summary>
-		public bool MoudeStart
+		public bool MouseStart
 		{
 			get {
 				return m_move_start;
@@ -4292,9 +4292,9 @@ namespace Norbetra
 
 
 			// 編集処理の初期描画
-			m_EdieNew = vNew;
+			m_EditNew = vNew;
 			// 条件：新規作成図形入力処理開始
-			if ( m_EdieNew ) {
+			if ( m_EditNew ) {
 
 				// 編集対象図形の初期化
 				PickElement = null;
@@ -4366,7 +4366,7 @@ namespace Norbetra
 
 			// 条件：矩形格子図形の入力が新規ではなく既存の場合
 			if ( ( vElemType == ElementType.GeoDiaGrid ) &&
-				 ( !m_EdieNew ) && ( PickState == 0 ) ) {
+				 ( !m_EditNew ) && ( PickState == 0 ) ) {
 
 				// 表示（属性入力支援表示）
 				ShowEditInfo();
@@ -4868,8 +4868,8 @@ namespace Norbetra
 
 			if( e.Button == MouseButtons.Left ) {
 				page.Location = new Point(
-					page.Location.X + e.X - m_PageMoucePoint.X,
-					page.Location.Y + e.Y - m_PageMoucePoint.Y );
+					page.Location.X + e.X - m_PageMousePoint.X,
+					page.Location.Y + e.Y - m_PageMousePoint.Y );
 			}
 		}
 
@@ -4881,7 +4881,7 @@ namespace Norbetra
 		private void page_MouseDown(object sender, MouseEventArgs e)
 		{
 			if( e.Button == MouseButtons.Left ) {
-				m_PageMoucePoint = new Point(e.X, e.Y);
+				m_PageMousePoint = new Point(e.X, e.Y);
 			}
 		}
 
