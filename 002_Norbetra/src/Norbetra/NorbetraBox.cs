@@ -870,7 +870,7 @@ namespace Norbetra
 
 
 			// 条件：マウスモードが「自由」且つ 格子編集中
-			if ( ( MouseMode == NorbetraMouseMode.Free ) && ( PickState != 0 ) ) {
+			if ( ( MouseMode == NorbetraMouseMode.Free ) && ( PickState != PickStates.NONE ) ) {
 
 				// 条件：編集図形データ設定済み
 				if ( ( PickElement == null ) || ( PickElement.GeoPoints.Length <= 0 ) ) {
@@ -1034,7 +1034,7 @@ namespace Norbetra
 			case ElementType.GeoPolyline:
 
 				// 条件：マウスモードが「自由」且つ なんらかの図形編集中
-				if ( ( MouseMode == NorbetraMouseMode.Free ) && ( PickState != 0 ) ) {
+				if ( ( MouseMode == NorbetraMouseMode.Free ) && ( PickState != PickStates.NONE ) ) {
 
 					// 条件：編集図形データ設定済み
 					if ( ( PickElement == null ) || ( PickElement.GeoPoints.Length <= 0 ) ) {
@@ -1170,7 +1170,7 @@ namespace Norbetra
 
 
 			// 条件：マウスモードが「自由」且つ なんらかの図形編集中
-			if ( ( MouseMode == NorbetraMouseMode.Free ) && ( PickState != 0 ) ) {
+			if ( ( MouseMode == NorbetraMouseMode.Free ) && ( PickState != PickStates.NONE ) ) {
 
 
 				// 条件：図形データが未生成の場合
@@ -1215,7 +1215,7 @@ namespace Norbetra
 				// ①図形データと編集支援線を一緒に表示する
 
 				// 色指定処理
-				Color _Col = m_Data.Objects[ 2 ].LineColor;
+				Color _Col = m_Data.Objects[ stDll.EnkoLayer ].LineColor;
 				if ( m_PickElem.LineColor != Color.Transparent ) {
 					if ( m_PickElem.LineColor.A != 0 ) {
 						_Col = m_PickElem.LineColor;
@@ -1658,7 +1658,7 @@ namespace Norbetra
 				switch( PickState ) {
 
 				// 原点編集支援処理の時のみ
-				case 0:
+				case PickStates.NONE:
 
 					// 始点の格納
 					p = new Point( e.X, e.Y );
@@ -1851,7 +1851,7 @@ namespace Norbetra
 						PickState = 3;
 					}
 					else {
-						PickState = 0;
+						PickState = PickStates.NONE;
 					}
 
 					this.Invalidate();
@@ -1898,7 +1898,7 @@ namespace Norbetra
 						PickState = 3;
 					}
 					else {
-						PickState = 0;
+						PickState = PickStates.NONE;
 					}
 
 					this.Invalidate();
@@ -1953,7 +1953,7 @@ namespace Norbetra
 						PickIndex = 0;
 
 						// 通常の編集支援処理中状態
-						PickState = 0;
+						PickState = PickStates.NONE;
 
 						this.Invalidate();
 
@@ -1974,7 +1974,7 @@ namespace Norbetra
 				switch( PickState ) {
 
 				// 原点編集支援処理の時のみ
-				case 0:
+				case PickStates.NONE:
 
 					// 始点の格納
 					p = new Point( e.X, e.Y );
@@ -2184,7 +2184,7 @@ namespace Norbetra
 				switch( PickState ) {
 
 				// 原点編集支援処理の時のみ
-				case 0:
+				case PickStates.NONE:
 
 					// 始点の格納
 					p = new Point( e.X, e.Y );
@@ -2230,7 +2230,7 @@ namespace Norbetra
 									PickIndex = 0;
 
 									// 通常の編集支援処理中状態（編集中）
-									PickState = 0;
+									PickState = PickStates.NONE;
 
 									this.Invalidate();
 
@@ -2263,7 +2263,7 @@ namespace Norbetra
 						PickIndex = 0;
 
 						// 通常の編集支援処理中状態（編集中）
-						PickState = 0;
+						PickState = PickStates.NONE;
 
 						this.Invalidate();
 
@@ -2301,7 +2301,7 @@ namespace Norbetra
 							PickIndex = 0;
 
 							// 通常の編集支援処理中状態
-							PickState = 0;
+							PickState = PickStates.NONE;
 
 							this.Invalidate();
 						}
@@ -2317,7 +2317,7 @@ namespace Norbetra
 				switch( PickState ) {
 
 				// 原点編集支援処理の時のみ
-				case 0:
+				case PickStates.NONE:
 
 					// 座標値の読み込み
 					p = new Point( e.X, e.Y );
@@ -2421,7 +2421,7 @@ namespace Norbetra
 				switch( PickState ) {
 
 				// 原点編集支援処理の時のみ
-				case 0:
+				case PickStates.NONE:
 
 					// ①始点の格納
 					p = new Point( e.X, e.Y );
@@ -2506,7 +2506,7 @@ namespace Norbetra
 						}
 						else {
 							// 通常の編集支援処理中状態
-							PickState = 0;
+							PickState = PickStates.NONE;
 						}
 					}
 
@@ -2561,7 +2561,7 @@ namespace Norbetra
 					BuildEnko();
 
 					// 通常の編集支援処理中状態
-					PickState = 0;
+					PickState = PickStates.NONE;
 
 					// 図形生成による他モジュール更新
 					if ( Pick != null ) {
@@ -2578,7 +2578,7 @@ namespace Norbetra
 				switch( PickState ) {
 
 				// 原点編集支援処理の時のみ
-				case 0:
+				case PickStates.NONE:
 
 					// ①始点の格納
 					p = new Point( e.X, e.Y );
@@ -2832,7 +2832,7 @@ namespace Norbetra
 			switch( PickState ) {
 
 			// 原点編集支援処理の時のみ
-			case 0:
+			case PickStates.NONE:
 
 				// 座標値の読み込み
 				p = new Point( e.X, e.Y );
@@ -3130,7 +3130,7 @@ namespace Norbetra
 				switch( PickState ) {
 
 				// 原点編集支援処理の時のみ
-				case 0:
+				case PickStates.NONE:
 
 					// 座標値の読み込み
 					p = new Point( e.X, e.Y );
@@ -3242,7 +3242,7 @@ namespace Norbetra
 			switch( PickState ) {
 
 			// 原点編集支援処理の時のみ
-			case 0:
+			case PickStates.NONE:
 
 				// 座標値の読み込み
 				p = new Point( e.X, e.Y );
@@ -3529,7 +3529,7 @@ namespace Norbetra
 					switch( PickState ) {
 
 					// 原点編集支援処理の時のみ
-					case 0:
+					case PickStates.NONE:
 
 						m_PageStatus.StatusRightClick = stDll.gl("NorbetraBox_msg_22");
 						break;
@@ -3565,7 +3565,7 @@ namespace Norbetra
 					switch( PickState ) {
 
 					// 原点編集支援処理の時のみ
-					case 0:
+					case PickStates.NONE:
 						m_PageStatus.StatusLeftClick = stDll.gl("NorbetraBox_msg_55");
 						m_PageStatus.StatusRightClick = stDll.gl("NorbetraBox_msg_56");
 						break;
@@ -4064,7 +4064,7 @@ namespace Norbetra
 
 				// 条件：なし
 				{	
-					EditStart(_ObjID, PickElement.Type, false, 0);
+					EditStart(_ObjID, PickElement.Type, false, PickStates.NONE);
 				}
 
 
@@ -4230,7 +4230,7 @@ namespace Norbetra
 		/// <returns>true=編集開始 false=編集開始しない（キャンセルした）</returns>
 		public bool EditStart( int vObjectID, ElementType vElemType, bool vNew )
 		{
-			int _pickState = 0;
+			int _pickState = PickStates.NONE;
 			switch ( vElemType ) {
 				case ElementType.GeoArc_2D:
 				case ElementType.GeoDiaGrid:
@@ -4268,7 +4268,7 @@ namespace Norbetra
 				MoudePoint1 = Point.Empty;
 				MoudePoint2 = Point.Empty;
 
-				PickState = 0;
+				PickState = PickStates.NONE;
 				PickIndex = 0;
 			}
 
@@ -4366,7 +4366,7 @@ namespace Norbetra
 
 			// 条件：矩形格子図形の入力が新規ではなく既存の場合
 			if ( ( vElemType == ElementType.GeoDiaGrid ) &&
-				 ( !m_EditNew ) && ( PickState == 0 ) ) {
+				 ( !m_EditNew ) && ( PickState == PickStates.NONE ) ) {
 
 				// 表示（属性入力支援表示）
 				ShowEditInfo();
@@ -4721,7 +4721,7 @@ namespace Norbetra
 				PickGridActive( vObjectID ) ) {
 
 				// 編集投入の準備
-				EditStart( vObjectID, vElemtype, false, 0 );
+				EditStart( vObjectID, vElemtype, false, PickStates.NONE );
 
 				return;
 			}
