@@ -68,7 +68,7 @@ namespace Norbetra
 		private Panel m_PnlTools;
 		private PagePanel m_PpnlLeft;
 		private PagePanel m_PpnlCenter;
-		private PagePanel m_PageRight;
+		private PagePanel m_PpnlRight;
 
 		private PageStatus m_PageStatus;
 		private PageRightStatus m_PageRightStatus;
@@ -157,7 +157,7 @@ namespace Norbetra
 			this.ParentChanged += NorbetraBox_ParentChanged;
 
 			m_PnlTools = new Panel();
-			m_PageRight = new PagePanel();
+			m_PpnlRight = new PagePanel();
 			m_PpnlLeft = new PagePanel();
 			m_PpnlCenter = new PagePanel();
 
@@ -183,15 +183,15 @@ namespace Norbetra
 			this.m_PpnlCenter.Size = new System.Drawing.Size(100, 28); 
 
 			// 
-			// pageRight1
+			// m_PpnlRight
 			// 
-			m_PageRight.Name = "ppnlOnNorbetra";
-			m_PageRight.TabIndex = 0;
-			m_PageRight.Visible = true;
-			this.m_PageRight.Location = new System.Drawing.Point(0, 0); 
-			this.m_PageRight.Size = new System.Drawing.Size(100, 28); 
-			this.m_PageRight.Dock = System.Windows.Forms.DockStyle.Right;
-			this.m_PageRight.AllClose += new System.EventHandler(m_PagePanel_AllClose);
+			m_PpnlRight.Name = "ppnlOnNorbetra";
+			m_PpnlRight.TabIndex = 0;
+			m_PpnlRight.Visible = true;
+			this.m_PpnlRight.Location = new System.Drawing.Point(0, 0); 
+			this.m_PpnlRight.Size = new System.Drawing.Size(100, 28); 
+			this.m_PpnlRight.Dock = System.Windows.Forms.DockStyle.Right;
+			this.m_PpnlRight.AllClose += new System.EventHandler(m_PagePanel_AllClose);
 
 			// 
 			// m_PnlTools
@@ -208,7 +208,7 @@ namespace Norbetra
 			// コントロールの追加
 			m_PnlTools.Controls.Add( m_PpnlLeft );
 			m_PnlTools.Controls.Add( m_PpnlCenter );
-			m_PnlTools.Controls.Add( m_PageRight );
+			m_PnlTools.Controls.Add( m_PpnlRight );
 			this.Controls.Add(m_PnlTools);
 			ResumeLayout( false );
 			PerformLayout();
@@ -300,9 +300,9 @@ namespace Norbetra
 		private void m_PagePanel_AllClose( object sender, EventArgs e )
 		{
 			// 右スペースパネルの状態格納
-			m_PageRight.Visible = false;
+			m_PpnlRight.Visible = false;
 			// 右スペースパネルの中を空にする
-			m_PageRight.PageClear();
+			m_PpnlRight.PageClear();
 			// Widthの値をそのまま残しておく
 		}
 
@@ -338,7 +338,7 @@ namespace Norbetra
 			m_arrowmove.Dispose();
 			m_zoommove.Dispose();
 
-			m_PageRight.Dispose();
+			m_PpnlRight.Dispose();
 			// ツールヒントコントロールの削除
 			m_ToolTip.Dispose();
 
@@ -742,8 +742,8 @@ namespace Norbetra
 			m_PageStatus.ShowPage(m_PpnlLeft);
 
 			m_PageRightStatus = new PageRightStatus();
-			m_PageRight.Width = m_PageRightStatus.Width;
-			m_PageRightStatus.ShowPage(m_PageRight);
+			m_PpnlRight.Width = m_PageRightStatus.Width;
+			m_PageRightStatus.ShowPage(m_PpnlRight);
 			m_PageRightStatus.SetNorbetraBox( this );
 		}
 
