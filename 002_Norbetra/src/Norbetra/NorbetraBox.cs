@@ -2727,8 +2727,7 @@ namespace Norbetra
 
 					// 条件：選択モード中で、支援処理中なら
 					{
-						NorbetraEditMode _EditMode = EditMode;
-						if ( ( _EditMode == NorbetraEditMode.SelectElement ) &&
+						if ( ( EditMode == NorbetraEditMode.SelectElement ) &&
 							 ( PickState == 1 ) ) {
 
 							// 座標値の読み込み
@@ -3362,9 +3361,7 @@ namespace Norbetra
 
 				// 条件：編集モードが「崖線図形の編集」以外の場合
 				{
-					NorbetraEditMode _EditMode = EditMode;
-
-					if ( _EditMode != NorbetraEditMode.EditEnko ) {
+					if ( EditMode != NorbetraEditMode.EditEnko ) {
 						m_move_start = false;
 						m_QuickMode = false;
 					}
