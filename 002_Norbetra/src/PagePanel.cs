@@ -390,7 +390,7 @@ public class PagePanel : System.Windows.Forms.Panel
     public int GetPageIndex(string vPageName)
     {
         for (int i = 0; (i < m_Pages.Count); i++) {
-            if (((PageBase)m_Pages[i]).Name == vPageName)
+            if (m_Pages[i].Name == vPageName)
                 return i;
         }
         return -1;
