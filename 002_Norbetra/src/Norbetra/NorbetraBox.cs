@@ -3641,7 +3641,7 @@ namespace Norbetra
 		// 図形編集中（新規入力中も含む）ならば崖線を生成
 		public void BuildEnko()
 		{
-			double dCent_X = 0.0;
+			double dRadius = 0.0;
 			double dCent_Z = 0.0;
 
 
@@ -3700,10 +3700,10 @@ namespace Norbetra
 			pt_Cross1.Y = PickElement.GeoValues[ 1 ];
 			pt_Cross1.Z = PickElement.GeoValues[ 2 ];
 
-			dCent_X = PickElement.GeoValues[ 3 ];
+			dRadius = PickElement.GeoValues[ 3 ];
 
 			// 条件：半径が無い場合
-			if ( dCent_X < 0.001 ) {
+			if ( dRadius < 0.001 ) {
 				return;
 			}
 
@@ -3769,13 +3769,13 @@ namespace Norbetra
 					// 方程式で交点を求める
 					else if ( stDraw.CrossLineCircle( pt_Kijyo,
 													pt_Enko,
-													pt_Center, dCent_X, 
+													pt_Center, dRadius, 
 													out pt_Cross_Enk1,
 													out pt_Cross_Enk3 ) > 0 ) {
 
 						// 条件：線上の交点で、中心からの長さが半径と一緒
 						if ( stDraw.OnLine( pt_Kijyo, pt_Enko, pt_Cross_Enk1 ) &&
-							 stcc.Compare(stDraw.GetLength(pt_Center, pt_Cross_Enk1),dCent_X) ) {
+							 stcc.Compare(stDraw.GetLength(pt_Center, pt_Cross_Enk1),dRadius) ) {
 							dCross_X = pt_Cross_Enk1.X;
 
 							//重複チェック
@@ -3794,7 +3794,7 @@ namespace Norbetra
 
 						// 条件：線上の交点で、中心からの長さが半径と一緒
 						if ( stDraw.OnLine( pt_Kijyo, pt_Enko, pt_Cross_Enk3 ) &&
-							 stcc.Compare(stDraw.GetLength(pt_Center, pt_Cross_Enk3),dCent_X) ) {
+							 stcc.Compare(stDraw.GetLength(pt_Center, pt_Cross_Enk3),dRadius) ) {
 							dCross_X = pt_Cross_Enk3.X;
 
 							//重複チェック
@@ -3848,7 +3848,7 @@ namespace Norbetra
 						i1 = 0;
 						i2 = 1;
 					}
-					stDraw.GetMovePoint( dCross_ang[ i1 ] + 1.0, dCent_X,
+					stDraw.GetMovePoint( dCross_ang[ i1 ] + 1.0, dRadius,
 										out dCross_X1, out dCross_Y1 );
 					dCross_X1 = pt_Center.X + dCross_X1;
 					dCross_Y1 = pt_Center.Y + dCross_Y1;
@@ -3858,7 +3858,7 @@ namespace Norbetra
 
 					// 崖線内の点か判定
 					if ( !stDraw.IsPointInPolygon( pEnk, stDraw.Change3dTo2d( Enk1.GetPoints() ) ) ) {
-						stDraw.GetMovePoint( dCross_ang[ i2 ] - 1.0, dCent_X,
+						stDraw.GetMovePoint( dCross_ang[ i2 ] - 1.0, dRadius,
 											out dCross_X1, out dCross_Y1 );
 						dCross_X1 = pt_Center.X + dCross_X1;
 						dCross_Y1 = pt_Center.Y + dCross_Y1;
@@ -3867,7 +3867,7 @@ namespace Norbetra
 
 						// 崖線内の点か判定
 						if ( !stDraw.IsPointInPolygon( pEnk, stDraw.Change3dTo2d( Enk1.GetPoints() ) ) ) {
-							stDraw.GetMovePoint( dCross_ang[ i1 ] + stcc.Dev( _dCross_Ang01, 2 ), dCent_X,
+							stDraw.GetMovePoint( dCross_ang[ i1 ] + stcc.Dev( _dCross_Ang01, 2 ), dRadius,
 												out dCross_X1, out dCross_Y1 );
 							dCross_X1 = pt_Center.X + dCross_X1;
 							dCross_Y1 = pt_Center.Y + dCross_Y1;
@@ -3898,7 +3898,7 @@ namespace Norbetra
 					PickElement.GeoValues[ 0 ] = pt_Cross1.X;
 					PickElement.GeoValues[ 1 ] = pt_Cross1.Y;
 					PickElement.GeoValues[ 2 ] = pt_Cross1.Z;
-					PickElement.GeoValues[ 3 ] = dCent_X;
+					PickElement.GeoValues[ 3 ] = dRadius;
 					PickElement.GeoValues[ 4 ] = dCross_ang[ i1 ];
 					PickElement.GeoValues[ 5 ] = _dCross_Ang01;
 					PickElement.GeoValues[ 6 ] = pEnko[ i1 ].X;
@@ -3939,7 +3939,7 @@ namespace Norbetra
 					PickElement.GeoValues[ 0 ] = pt_Cross1.X;
 					PickElement.GeoValues[ 1 ] = pt_Cross1.Y;
 					PickElement.GeoValues[ 2 ] = pt_Cross1.Z;
-					PickElement.GeoValues[ 3 ] = dCent_X;
+					PickElement.GeoValues[ 3 ] = dRadius;
 				}
 			}
 
@@ -4152,8 +4152,8 @@ namespace Norbetra
 		{
 			EditMode = NorbetraEditMode.NotEdit;
 
-			FrmStableSetting	frmWall = new FrmStableSetting();
-			frmWall.ShowEdit(this);
+			FrmStableSetting	frmStable = new FrmStableSetting();
+			frmStable.ShowEdit(this);
 		}
 
 		/// <summary>
