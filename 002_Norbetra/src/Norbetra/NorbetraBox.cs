@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Runtime.CompilerServices;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
@@ -47,11 +46,11 @@ namespace Norbetra
 		private System.Windows.Forms.Form m_OwnForm;		// 親のフォーム
 		private ElementType m_PickElementType = ElementType.Null;	// 選択処理中の図形データの種類
 		private bool m_BaseVisible = true;	// true=編集前の図形データの表示フラグプロパティの状態
-		private bool m_EdieNew = true;		// true=新規作成中 false=既存図形編集中
+		private bool m_EditNew = true;		// true=新規作成中 false=既存図形編集中
 		private int m_PickUserType = -1;	// 指定したユーザデータ値の値のみ対象とする -1=すべて対象
 		private System.Drawing.Color m_DefLineColor = Color.Transparent;	// 初期描画色
 		private Size m_EditInfoSize = new Size( 340,600 );	// 図形編集フォームのサイズ
-		private Point  m_PageMoucePoint = new Point();
+		private Point  m_PageMousePoint = new Point();
 
 		// ステータスバーのコントロール
 		private ToolStripItem m_MessageCtrl;
@@ -68,7 +67,7 @@ namespace Norbetra
 		private Panel m_PnlTools;
 		private PagePanel m_PpnlLeft;
 		private PagePanel m_PpnlCenter;
-		private PagePanel m_PageRight;
+		private PagePanel m_PpnlRight;
 
 		private PageStatus m_PageStatus;
 		private PageRightStatus m_PageRightStatus;
@@ -157,7 +156,7 @@ namespace Norbetra
 			this.ParentChanged += NorbetraBox_ParentChanged;
 
 			m_PnlTools = new Panel();
-			m_PageRight = new PagePanel();
+			m_PpnlRight = new PagePanel();
 			m_PpnlLeft = new PagePanel();
 			m_PpnlCenter = new PagePanel();
 
@@ -183,15 +182,15 @@ namespace Norbetra
 			this.m_PpnlCenter.Size = new System.Drawing.Size(100, 28); 
 
 			// 
-			// pageRight1
+			// m_PpnlRight
 			// 
-			m_PageRight.Name = "ppnlOnNorbetra";
-			m_PageRight.TabIndex = 0;
-			m_PageRight.Visible = true;
-			this.m_PageRight.Location = new System.Drawing.Point(0, 0); 
-			this.m_PageRight.Size = new System.Drawing.Size(100, 28); 
-			this.m_PageRight.Dock = System.Windows.Forms.DockStyle.Right;
-			this.m_PageRight.AllClose += new System.EventHandler(m_PagePanel_AllClose);
+			m_PpnlRight.Name = "ppnlOnNorbetra";
+			m_PpnlRight.TabIndex = 0;
+			m_PpnlRight.Visible = true;
+			this.m_PpnlRight.Location = new System.Drawing.Point(0, 0); 
+			this.m_PpnlRight.Size = new System.Drawing.Size(100, 28); 
+			this.m_PpnlRight.Dock = System.Windows.Forms.DockStyle.Right;
+			this.m_PpnlRight.AllClose += new System.EventHandler(m_PagePanel_AllClose);
 
 			// 
 			// m_PnlTools
@@ -208,7 +207,7 @@ namespace Norbetra
 			// コントロールの追加
 			m_PnlTools.Controls.Add( m_PpnlLeft );
 			m_PnlTools.Controls.Add( m_PpnlCenter );
-			m_PnlTools.Controls.Add( m_PageRight );
+			m_PnlTools.Controls.Add( m_PpnlRight );
 			this.Controls.Add(m_PnlTools);
 			ResumeLayout( false );
 			PerformLayout();
@@ -300,9 +299,9 @@ namespace Norbetra
 		private void m_PagePanel_AllClose( object sender, EventArgs e )
 		{
 			// 右スペースパネルの状態格納
-			m_PageRight.Visible = false;
+			m_PpnlRight.Visible = false;
 			// 右スペースパネルの中を空にする
-			m_PageRight.PageClear();
+			m_PpnlRight.PageClear();
 			// Widthの値をそのまま残しておく
 		}
 
@@ -338,7 +337,7 @@ namespace Norbetra
 			m_arrowmove.Dispose();
 			m_zoommove.Dispose();
 
-			m_PageRight.Dispose();
+			m_PpnlRight.Dispose();
 			// ツールヒントコントロールの削除
 			m_ToolTip.Dispose();
 
@@ -598,7 +597,7 @@ namespace Norbetra
 		/// <summary>
 		/// マウスのドラッグ移動が開始されているかどうかのプロパティ
 		/// </summary>
-		public bool MoudeStart
+		public bool MouseStart
 		{
 			get {
 				return m_move_start;
@@ -742,8 +741,8 @@ namespace Norbetra
 			m_PageStatus.ShowPage(m_PpnlLeft);
 
 			m_PageRightStatus = new PageRightStatus();
-			m_PageRight.Width = m_PageRightStatus.Width;
-			m_PageRightStatus.ShowPage(m_PageRight);
+			m_PpnlRight.Width = m_PageRightStatus.Width;
+			m_PageRightStatus.ShowPage(m_PpnlRight);
 			m_PageRightStatus.SetNorbetraBox( this );
 		}
 
@@ -870,7 +869,7 @@ namespace Norbetra
 
 
 			// 条件：マウスモードが「自由」且つ 格子編集中
-			if ( ( MouseMode == NorbetraMouseMode.Free ) && ( PickState != 0 ) ) {
+			if ( ( MouseMode == NorbetraMouseMode.Free ) && ( PickState != PickStates.NONE ) ) {
 
 				// 条件：編集図形データ設定済み
 				if ( ( PickElement == null ) || ( PickElement.GeoPoints.Length <= 0 ) ) {
@@ -1034,7 +1033,7 @@ namespace Norbetra
 			case ElementType.GeoPolyline:
 
 				// 条件：マウスモードが「自由」且つ なんらかの図形編集中
-				if ( ( MouseMode == NorbetraMouseMode.Free ) && ( PickState != 0 ) ) {
+				if ( ( MouseMode == NorbetraMouseMode.Free ) && ( PickState != PickStates.NONE ) ) {
 
 					// 条件：編集図形データ設定済み
 					if ( ( PickElement == null ) || ( PickElement.GeoPoints.Length <= 0 ) ) {
@@ -1170,7 +1169,7 @@ namespace Norbetra
 
 
 			// 条件：マウスモードが「自由」且つ なんらかの図形編集中
-			if ( ( MouseMode == NorbetraMouseMode.Free ) && ( PickState != 0 ) ) {
+			if ( ( MouseMode == NorbetraMouseMode.Free ) && ( PickState != PickStates.NONE ) ) {
 
 
 				// 条件：図形データが未生成の場合
@@ -1215,7 +1214,7 @@ namespace Norbetra
 				// ①図形データと編集支援線を一緒に表示する
 
 				// 色指定処理
-				Color _Col = m_Data.Objects[ 2 ].LineColor;
+				Color _Col = m_Data.Objects[ stDll.EnkoLayer ].LineColor;
 				if ( m_PickElem.LineColor != Color.Transparent ) {
 					if ( m_PickElem.LineColor.A != 0 ) {
 						_Col = m_PickElem.LineColor;
@@ -1658,7 +1657,7 @@ namespace Norbetra
 				switch( PickState ) {
 
 				// 原点編集支援処理の時のみ
-				case 0:
+				case PickStates.NONE:
 
 					// 始点の格納
 					p = new Point( e.X, e.Y );
@@ -1851,7 +1850,7 @@ namespace Norbetra
 						PickState = 3;
 					}
 					else {
-						PickState = 0;
+						PickState = PickStates.NONE;
 					}
 
 					this.Invalidate();
@@ -1898,7 +1897,7 @@ namespace Norbetra
 						PickState = 3;
 					}
 					else {
-						PickState = 0;
+						PickState = PickStates.NONE;
 					}
 
 					this.Invalidate();
@@ -1953,7 +1952,7 @@ namespace Norbetra
 						PickIndex = 0;
 
 						// 通常の編集支援処理中状態
-						PickState = 0;
+						PickState = PickStates.NONE;
 
 						this.Invalidate();
 
@@ -1974,7 +1973,7 @@ namespace Norbetra
 				switch( PickState ) {
 
 				// 原点編集支援処理の時のみ
-				case 0:
+				case PickStates.NONE:
 
 					// 始点の格納
 					p = new Point( e.X, e.Y );
@@ -2184,7 +2183,7 @@ namespace Norbetra
 				switch( PickState ) {
 
 				// 原点編集支援処理の時のみ
-				case 0:
+				case PickStates.NONE:
 
 					// 始点の格納
 					p = new Point( e.X, e.Y );
@@ -2230,7 +2229,7 @@ namespace Norbetra
 									PickIndex = 0;
 
 									// 通常の編集支援処理中状態（編集中）
-									PickState = 0;
+									PickState = PickStates.NONE;
 
 									this.Invalidate();
 
@@ -2263,7 +2262,7 @@ namespace Norbetra
 						PickIndex = 0;
 
 						// 通常の編集支援処理中状態（編集中）
-						PickState = 0;
+						PickState = PickStates.NONE;
 
 						this.Invalidate();
 
@@ -2301,7 +2300,7 @@ namespace Norbetra
 							PickIndex = 0;
 
 							// 通常の編集支援処理中状態
-							PickState = 0;
+							PickState = PickStates.NONE;
 
 							this.Invalidate();
 						}
@@ -2317,7 +2316,7 @@ namespace Norbetra
 				switch( PickState ) {
 
 				// 原点編集支援処理の時のみ
-				case 0:
+				case PickStates.NONE:
 
 					// 座標値の読み込み
 					p = new Point( e.X, e.Y );
@@ -2421,7 +2420,7 @@ namespace Norbetra
 				switch( PickState ) {
 
 				// 原点編集支援処理の時のみ
-				case 0:
+				case PickStates.NONE:
 
 					// ①始点の格納
 					p = new Point( e.X, e.Y );
@@ -2506,7 +2505,7 @@ namespace Norbetra
 						}
 						else {
 							// 通常の編集支援処理中状態
-							PickState = 0;
+							PickState = PickStates.NONE;
 						}
 					}
 
@@ -2561,7 +2560,7 @@ namespace Norbetra
 					BuildEnko();
 
 					// 通常の編集支援処理中状態
-					PickState = 0;
+					PickState = PickStates.NONE;
 
 					// 図形生成による他モジュール更新
 					if ( Pick != null ) {
@@ -2578,7 +2577,7 @@ namespace Norbetra
 				switch( PickState ) {
 
 				// 原点編集支援処理の時のみ
-				case 0:
+				case PickStates.NONE:
 
 					// ①始点の格納
 					p = new Point( e.X, e.Y );
@@ -2727,8 +2726,7 @@ namespace Norbetra
 
 					// 条件：選択モード中で、支援処理中なら
 					{
-						NorbetraEditMode _EditMode = EditMode;
-						if ( ( _EditMode == NorbetraEditMode.SelectElement ) &&
+						if ( ( EditMode == NorbetraEditMode.SelectElement ) &&
 							 ( PickState == 1 ) ) {
 
 							// 座標値の読み込み
@@ -2832,7 +2830,7 @@ namespace Norbetra
 			switch( PickState ) {
 
 			// 原点編集支援処理の時のみ
-			case 0:
+			case PickStates.NONE:
 
 				// 座標値の読み込み
 				p = new Point( e.X, e.Y );
@@ -3130,7 +3128,7 @@ namespace Norbetra
 				switch( PickState ) {
 
 				// 原点編集支援処理の時のみ
-				case 0:
+				case PickStates.NONE:
 
 					// 座標値の読み込み
 					p = new Point( e.X, e.Y );
@@ -3242,7 +3240,7 @@ namespace Norbetra
 			switch( PickState ) {
 
 			// 原点編集支援処理の時のみ
-			case 0:
+			case PickStates.NONE:
 
 				// 座標値の読み込み
 				p = new Point( e.X, e.Y );
@@ -3362,9 +3360,7 @@ namespace Norbetra
 
 				// 条件：編集モードが「崖線図形の編集」以外の場合
 				{
-					NorbetraEditMode _EditMode = EditMode;
-
-					if ( _EditMode != NorbetraEditMode.EditEnko ) {
+					if ( EditMode != NorbetraEditMode.EditEnko ) {
 						m_move_start = false;
 						m_QuickMode = false;
 					}
@@ -3529,7 +3525,7 @@ namespace Norbetra
 					switch( PickState ) {
 
 					// 原点編集支援処理の時のみ
-					case 0:
+					case PickStates.NONE:
 
 						m_PageStatus.StatusRightClick = stDll.gl("NorbetraBox_msg_22");
 						break;
@@ -3565,7 +3561,7 @@ namespace Norbetra
 					switch( PickState ) {
 
 					// 原点編集支援処理の時のみ
-					case 0:
+					case PickStates.NONE:
 						m_PageStatus.StatusLeftClick = stDll.gl("NorbetraBox_msg_55");
 						m_PageStatus.StatusRightClick = stDll.gl("NorbetraBox_msg_56");
 						break;
@@ -3645,7 +3641,7 @@ namespace Norbetra
 		// 図形編集中（新規入力中も含む）ならば崖線を生成
 		public void BuildEnko()
 		{
-			double dCent_X = 0.0;
+			double dRadius = 0.0;
 			double dCent_Z = 0.0;
 
 
@@ -3704,10 +3700,10 @@ namespace Norbetra
 			pt_Cross1.Y = PickElement.GeoValues[ 1 ];
 			pt_Cross1.Z = PickElement.GeoValues[ 2 ];
 
-			dCent_X = PickElement.GeoValues[ 3 ];
+			dRadius = PickElement.GeoValues[ 3 ];
 
 			// 条件：半径が無い場合
-			if ( dCent_X < 0.001 ) {
+			if ( dRadius < 0.001 ) {
 				return;
 			}
 
@@ -3773,13 +3769,13 @@ namespace Norbetra
 					// 方程式で交点を求める
 					else if ( stDraw.CrossLineCircle( pt_Kijyo,
 													pt_Enko,
-													pt_Center, dCent_X, 
+													pt_Center, dRadius, 
 													out pt_Cross_Enk1,
 													out pt_Cross_Enk3 ) > 0 ) {
 
 						// 条件：線上の交点で、中心からの長さが半径と一緒
 						if ( stDraw.OnLine( pt_Kijyo, pt_Enko, pt_Cross_Enk1 ) &&
-							 stcc.Compare(stDraw.GetLength(pt_Center, pt_Cross_Enk1),dCent_X) ) {
+							 stcc.Compare(stDraw.GetLength(pt_Center, pt_Cross_Enk1),dRadius) ) {
 							dCross_X = pt_Cross_Enk1.X;
 
 							//重複チェック
@@ -3798,7 +3794,7 @@ namespace Norbetra
 
 						// 条件：線上の交点で、中心からの長さが半径と一緒
 						if ( stDraw.OnLine( pt_Kijyo, pt_Enko, pt_Cross_Enk3 ) &&
-							 stcc.Compare(stDraw.GetLength(pt_Center, pt_Cross_Enk3),dCent_X) ) {
+							 stcc.Compare(stDraw.GetLength(pt_Center, pt_Cross_Enk3),dRadius) ) {
 							dCross_X = pt_Cross_Enk3.X;
 
 							//重複チェック
@@ -3852,7 +3848,7 @@ namespace Norbetra
 						i1 = 0;
 						i2 = 1;
 					}
-					stDraw.GetMovePoint( dCross_ang[ i1 ] + 1.0, dCent_X,
+					stDraw.GetMovePoint( dCross_ang[ i1 ] + 1.0, dRadius,
 										out dCross_X1, out dCross_Y1 );
 					dCross_X1 = pt_Center.X + dCross_X1;
 					dCross_Y1 = pt_Center.Y + dCross_Y1;
@@ -3862,7 +3858,7 @@ namespace Norbetra
 
 					// 崖線内の点か判定
 					if ( !stDraw.IsPointInPolygon( pEnk, stDraw.Change3dTo2d( Enk1.GetPoints() ) ) ) {
-						stDraw.GetMovePoint( dCross_ang[ i2 ] - 1.0, dCent_X,
+						stDraw.GetMovePoint( dCross_ang[ i2 ] - 1.0, dRadius,
 											out dCross_X1, out dCross_Y1 );
 						dCross_X1 = pt_Center.X + dCross_X1;
 						dCross_Y1 = pt_Center.Y + dCross_Y1;
@@ -3871,7 +3867,7 @@ namespace Norbetra
 
 						// 崖線内の点か判定
 						if ( !stDraw.IsPointInPolygon( pEnk, stDraw.Change3dTo2d( Enk1.GetPoints() ) ) ) {
-							stDraw.GetMovePoint( dCross_ang[ i1 ] + stcc.Dev( _dCross_Ang01, 2 ), dCent_X,
+							stDraw.GetMovePoint( dCross_ang[ i1 ] + stcc.Dev( _dCross_Ang01, 2 ), dRadius,
 												out dCross_X1, out dCross_Y1 );
 							dCross_X1 = pt_Center.X + dCross_X1;
 							dCross_Y1 = pt_Center.Y + dCross_Y1;
@@ -3902,7 +3898,7 @@ namespace Norbetra
 					PickElement.GeoValues[ 0 ] = pt_Cross1.X;
 					PickElement.GeoValues[ 1 ] = pt_Cross1.Y;
 					PickElement.GeoValues[ 2 ] = pt_Cross1.Z;
-					PickElement.GeoValues[ 3 ] = dCent_X;
+					PickElement.GeoValues[ 3 ] = dRadius;
 					PickElement.GeoValues[ 4 ] = dCross_ang[ i1 ];
 					PickElement.GeoValues[ 5 ] = _dCross_Ang01;
 					PickElement.GeoValues[ 6 ] = pEnko[ i1 ].X;
@@ -3943,7 +3939,7 @@ namespace Norbetra
 					PickElement.GeoValues[ 0 ] = pt_Cross1.X;
 					PickElement.GeoValues[ 1 ] = pt_Cross1.Y;
 					PickElement.GeoValues[ 2 ] = pt_Cross1.Z;
-					PickElement.GeoValues[ 3 ] = dCent_X;
+					PickElement.GeoValues[ 3 ] = dRadius;
 				}
 			}
 
@@ -4064,7 +4060,7 @@ namespace Norbetra
 
 				// 条件：なし
 				{	
-					EditStart(_ObjID, PickElement.Type, false, 0);
+					EditStart(_ObjID, PickElement.Type, false, PickStates.NONE);
 				}
 
 
@@ -4156,8 +4152,8 @@ namespace Norbetra
 		{
 			EditMode = NorbetraEditMode.NotEdit;
 
-			FrmStableSetting	frmWall = new FrmStableSetting();
-			frmWall.ShowEdit(this);
+			FrmStableSetting	frmStable = new FrmStableSetting();
+			frmStable.ShowEdit(this);
 		}
 
 		/// <summary>
@@ -4230,7 +4226,7 @@ namespace Norbetra
 		/// <returns>true=編集開始 false=編集開始しない（キャンセルした）</returns>
 		public bool EditStart( int vObjectID, ElementType vElemType, bool vNew )
 		{
-			int _pickState = 0;
+			int _pickState = PickStates.NONE;
 			switch ( vElemType ) {
 				case ElementType.GeoArc_2D:
 				case ElementType.GeoDiaGrid:
@@ -4268,7 +4264,7 @@ namespace Norbetra
 				MoudePoint1 = Point.Empty;
 				MoudePoint2 = Point.Empty;
 
-				PickState = 0;
+				PickState = PickStates.NONE;
 				PickIndex = 0;
 			}
 
@@ -4292,9 +4288,9 @@ namespace Norbetra
 
 
 			// 編集処理の初期描画
-			m_EdieNew = vNew;
+			m_EditNew = vNew;
 			// 条件：新規作成図形入力処理開始
-			if ( m_EdieNew ) {
+			if ( m_EditNew ) {
 
 				// 編集対象図形の初期化
 				PickElement = null;
@@ -4366,7 +4362,7 @@ namespace Norbetra
 
 			// 条件：矩形格子図形の入力が新規ではなく既存の場合
 			if ( ( vElemType == ElementType.GeoDiaGrid ) &&
-				 ( !m_EdieNew ) && ( PickState == 0 ) ) {
+				 ( !m_EditNew ) && ( PickState == PickStates.NONE ) ) {
 
 				// 表示（属性入力支援表示）
 				ShowEditInfo();
@@ -4721,7 +4717,7 @@ namespace Norbetra
 				PickGridActive( vObjectID ) ) {
 
 				// 編集投入の準備
-				EditStart( vObjectID, vElemtype, false, 0 );
+				EditStart( vObjectID, vElemtype, false, PickStates.NONE );
 
 				return;
 			}
@@ -4868,8 +4864,8 @@ namespace Norbetra
 
 			if( e.Button == MouseButtons.Left ) {
 				page.Location = new Point(
-					page.Location.X + e.X - m_PageMoucePoint.X,
-					page.Location.Y + e.Y - m_PageMoucePoint.Y );
+					page.Location.X + e.X - m_PageMousePoint.X,
+					page.Location.Y + e.Y - m_PageMousePoint.Y );
 			}
 		}
 
@@ -4881,7 +4877,7 @@ namespace Norbetra
 		private void page_MouseDown(object sender, MouseEventArgs e)
 		{
 			if( e.Button == MouseButtons.Left ) {
-				m_PageMoucePoint = new Point(e.X, e.Y);
+				m_PageMousePoint = new Point(e.X, e.Y);
 			}
 		}
 
