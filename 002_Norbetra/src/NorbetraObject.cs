@@ -1630,7 +1630,7 @@ namespace Norbetra
         public bool Import(string vFile, Form vOwnerForm, bool vAppend)
         {
             string v_extension = stFile.GetExtension(vFile).ToLower();
-            if (v_extension == ".neu") return this.Import(vFile, ModelFileType.FemapNuetral, vOwnerForm, vAppend);
+            if (v_extension == ".neu") return this.Import(vFile, ModelFileType.FemapNeutral, vOwnerForm, vAppend);
 
             if (v_extension == ".dat") return this.Import(vFile, ModelFileType.NorbetraDatModel, vOwnerForm, vAppend);
 
@@ -1650,8 +1650,8 @@ namespace Norbetra
             if (vAppend == false) ClearObject();
             switch (vFileType)
             {
-                case ModelFileType.FemapNuetral:
-                    return this.ImportNue(vFile, vOwnerForm, vAppend);
+                case ModelFileType.FemapNeutral:
+                    return this.ImportNeutral(vFile, vOwnerForm, vAppend);
                 case ModelFileType.NorbetraDatModel:
                     return this.ImportNorbetraDat(vFile, vOwnerForm, vAppend);
             }
@@ -1791,11 +1791,11 @@ namespace Norbetra
 
 
         /// <summary>
-        /// オブジェクトにFEMAP Modile Neutral File(.neu)から要素を足し込む
+        /// オブジェクトにFEMAP Model Neutral File(.neu)から要素を足し込む
         /// </summary>
         /// <param name="vFile">ファイル名</param>
         /// <returns>成否</returns>
-        private bool ImportNue(string vFile, Form vOwnerForm, bool vAppend)
+        private bool ImportNeutral(string vFile, Form vOwnerForm, bool vAppend)
         {
             if (stFile.Exist(vFile) == false) return false;
             //ファイルの大きさ
@@ -1807,19 +1807,18 @@ namespace Norbetra
             int secid = 0;
             int secsubid = 0;
 
-            int vMatID = 0;
+            int vValueCount = 0;
             int vPlateCount = 0;
-            int vNodeCount = 0;
+            int vNodeID = 0;
             int vPropNo = 0;
             int vRenban = 0;
-            int tempID = 0;
             int vShapeKind = 0;
 
             String[] tokens;
 
             List<int> vIdList = new List<int>();
 
-            double dtemp = 0;
+            double vVersion = 0;
 
             Node node = Node.NullNode;
             Element elem = Element.NullElement;
@@ -1852,8 +1851,7 @@ namespace Norbetra
                                 if (this.Propertys.ContainsKey(vIdList[j]) == true)
                                 {
                                     prop = this.Propertys[vIdList[j]];
-                                    tempID = prop.ID2;
-                                    prop.ID = tempID;
+                                    prop.ID = prop.ID2;
                                     m_PropertysTmp[prop.ID] = prop;
                                 }
                             }
@@ -1883,7 +1881,7 @@ namespace Norbetra
                                     case 1:
                                         break;
                                     case 2:
-                                        dtemp = stcc.Double(tokens[0]);
+                                        vVersion = stcc.Double(tokens[0]);
                                         break;
                                 }
                                 ++secsubid;
@@ -1995,43 +1993,43 @@ namespace Norbetra
                                         break;
                                     case 4:         //変数列数
                                         prop.num_lam = stcc.Int(tokens[0]);
-                                        vMatID = 0;
+                                        vValueCount = 0;
                                         secsubid = 5;
                                         if (prop.num_lam == 0) secsubid = 6;
                                         break;
                                     case 5:         //変数列値
-                                        vMatID = vMatID + tokens.Length - 1;
-                                        if (vMatID >= prop.num_lam) secsubid = 6;
+                                        vValueCount = vValueCount + tokens.Length - 1;
+                                        if (vValueCount >= prop.num_lam) secsubid = 6;
                                         break;
                                     case 6:         //ベース列数
                                         prop.num_val = stcc.Int(tokens[0]);
-                                        vMatID = 0;
+                                        vValueCount = 0;
                                         secsubid = 7;
                                         if (prop.num_val == 0) secsubid = 8;
                                         break;
                                     case 7:         //ベース列値
-                                        vMatID = vMatID + tokens.Length - 1;
-                                        if (vMatID >= prop.num_val) secsubid = 8;
+                                        vValueCount = vValueCount + tokens.Length - 1;
+                                        if (vValueCount >= prop.num_val) secsubid = 8;
                                         break;
                                     case 8:         //出力指定子数
                                         prop.num_outline = stcc.Int(tokens[0]);
-                                        vMatID = 0;
+                                        vValueCount = 0;
                                         secsubid = 9;
                                         if (prop.num_outline == 0) secsubid = 10;
                                         break;
                                     case 9:         //出力指定子値
-                                        vMatID = vMatID + tokens.Length - 1;
-                                        if (vMatID >= prop.num_outline) secsubid = 10;
+                                        vValueCount = vValueCount + tokens.Length - 1;
+                                        if (vValueCount >= prop.num_outline) secsubid = 10;
                                         break;
                                     case 10:        //出力値数
                                         prop.num_outline_2 = stcc.Int(tokens[0]);
-                                        vMatID = 0;
+                                        vValueCount = 0;
                                         secsubid = 11;
                                         if (prop.num_outline_2 == 0) secsubid = 1;
                                         break;
                                     case 11:        //出力値値
-                                        vMatID = vMatID + tokens.Length - 1;
-                                        if (vMatID >= prop.num_outline_2) secsubid = 1;
+                                        vValueCount = vValueCount + tokens.Length - 1;
+                                        if (vValueCount >= prop.num_outline_2) secsubid = 1;
                                         break;
                                 }
                                 break;
@@ -2066,7 +2064,7 @@ namespace Norbetra
                                         secsubid = 2;
                                         continue;
                                     case 2:
-                                        if (dtemp >= 12 && vPlateCount == 0)
+                                        if (vVersion >= 12 && vPlateCount == 0)
                                         {
                                             vPlateCount = 1;
                                             secsubid = 2;
@@ -2075,11 +2073,11 @@ namespace Norbetra
                                         elem.NodesInit();
                                         for (int j = 0; j < 10; j++)
                                         {
-                                            vNodeCount = stcc.Int(tokens[j]);
-                                            if (vNodeCount == 0) break;
-                                            if (this.Nodes.ContainsKey(vNodeCount) == true)
+                                            vNodeID = stcc.Int(tokens[j]);
+                                            if (vNodeID == 0) break;
+                                            if (this.Nodes.ContainsKey(vNodeID) == true)
                                             {
-                                                elem.Nodes[j] = this.Nodes[vNodeCount];
+                                                elem.Nodes[j] = this.Nodes[vNodeID];
                                             }
                                         }
                                         secsubid = 3;
@@ -2087,11 +2085,11 @@ namespace Norbetra
                                     case 3:
                                         for (int j = 0; j < 10; j++)
                                         {
-                                            vNodeCount = stcc.Int(tokens[j]);
-                                            if (vNodeCount == 0) break;
-                                            if (this.Nodes.ContainsKey(vNodeCount) == true)
+                                            vNodeID = stcc.Int(tokens[j]);
+                                            if (vNodeID == 0) break;
+                                            if (this.Nodes.ContainsKey(vNodeID) == true)
                                             {
-                                                elem.Nodes[j + 10] = this.Nodes[vNodeCount];
+                                                elem.Nodes[j + 10] = this.Nodes[vNodeID];
                                             }
                                         }
                                         if (elem.ID >= 0) this.AddElem(elem);

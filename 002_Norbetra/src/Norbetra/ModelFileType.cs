@@ -3,7 +3,7 @@ namespace Norbetra {
         /// <summary>
         /// FEMAPニュートラルファイル
         /// </summary>
-        FemapNuetral = 10,
+        FemapNeutral = 10,
 
         /// <summary>
         /// EMXのバイナリファイル
