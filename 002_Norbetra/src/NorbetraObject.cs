@@ -297,7 +297,7 @@ namespace Norbetra
             get { return m_NodeMaxID; }
         }
 
-        public int PropertytMaxID
+        public int PropertyMaxID
         {
             get { return m_PropertyMaxID; }
         }
