@@ -1597,7 +1597,6 @@ namespace Norbetra
                             sb.Append(stf.R(elem.GeoValues[3]));
                             sb.Append(stf.R5("2"));
                             sb.Append(stf.R5("1.0"));
-                            elem.GetInfoStr("TITLE");
                             sb.Append(stf.L(elem.GetInfoStr("TITLE"), 20));
                             sb.Append(stf.R5(elem.GetInfoInt("JORYU_FLG")));
                             sw.WriteLine(sb.ToString());
@@ -1697,7 +1696,7 @@ namespace Norbetra
             try
             {
                 if (vAppend == false) this.ClearObject();
-                sr = new StreamReader(vFile, System.Text.Encoding.GetEncoding(932));
+                sr = new StreamReader(vFile, System.Text.Encoding.GetEncoding(stFile.EncodeID_ShiftJIS));
                 while (sr.Peek() > -1)
                 {
                     sline = sr.ReadLine();
@@ -1836,7 +1835,7 @@ namespace Norbetra
             {
                 if (vAppend == false) this.ClearObject();
                 SortedDictionary<int, Property> vHeldProps = new SortedDictionary<int, Property>(m_Propertys);   //足し込む前から持つプロパティ
-                sr = new StreamReader(vFile, System.Text.Encoding.GetEncoding(932));
+                sr = new StreamReader(vFile, System.Text.Encoding.GetEncoding(stFile.EncodeID_ShiftJIS));
                 while (sr.Peek() > -1)
                 {
                     sline = sr.ReadLine();
