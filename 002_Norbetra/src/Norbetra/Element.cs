@@ -295,7 +295,7 @@ namespace Norbetra
         {
             if (m_InfoInt.ContainsKey(vKey))
             {
-                return (int)m_InfoInt[vKey];
+                return m_InfoInt[vKey];
             }
             else
             {
@@ -334,7 +334,7 @@ namespace Norbetra
         {
             if (m_InfoDouble.ContainsKey(vKey))
             {
-                return (double)m_InfoDouble[vKey];
+                return m_InfoDouble[vKey];
             }
             else
             {
@@ -373,7 +373,7 @@ namespace Norbetra
         {
             if (m_InfoStr.ContainsKey(vKey))
             {
-                return (string)m_InfoStr[vKey];
+                return m_InfoStr[vKey];
             }
             else
             {
@@ -719,7 +719,7 @@ namespace Norbetra
 
         public bool IsGeoElem()
         {
-            return ((int)(this.Type) >= 150 && (int)(this.Type) < 255);
+            return (this.Type >= ElementType.GeoArc_2D && this.Type < ElementType.Null);
         }
         
         public static Element NullElement = new Element();
