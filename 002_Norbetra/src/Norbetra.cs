@@ -18,7 +18,7 @@ namespace Norbetra
 		}
 		public TransFormer(double vScale, PointF vGlobalOriginOnView)
 		{
-			m_FirsetSet = true;
+			m_FirstSet = true;
 			m_Scale = vScale;
 			m_GlobalOriginOnView = vGlobalOriginOnView;
 			m_ScaleChanged = true;
@@ -26,7 +26,7 @@ namespace Norbetra
 
 		public void Init()
 		{
-			m_FirsetSet = false;
+			m_FirstSet = false;
 			m_SetValue = true;
 			m_Scale = 0.05;
 			m_GlobalOriginOnView = new PointF(100,220);
@@ -36,13 +36,13 @@ namespace Norbetra
 		{
 			return m_SetValue;
 		}
-		public bool IsFirsetSet()
+		public bool IsFirstSet()
 		{
-			return m_FirsetSet;
+			return m_FirstSet;
 		}
 
 
-		private bool m_FirsetSet;
+		private bool m_FirstSet;
 		private bool m_SetValue;
 		private double m_Scale;
 		public double Scale
@@ -52,7 +52,7 @@ namespace Norbetra
 			{
 				if (m_Scale == value) return;
 				m_Scale = value;
-				m_FirsetSet = true;
+				m_FirstSet = true;
 				m_ScaleChanged = true;
 			}
 		}
@@ -118,7 +118,7 @@ namespace Norbetra
 			set
 			{
 				m_GlobalOriginOnView = value;
-				m_FirsetSet = true;
+				m_FirstSet = true;
 			}
 		}
 		public Point3d ViewOriginOnGlobal
@@ -133,7 +133,7 @@ namespace Norbetra
 				vFpnt.X = stcc.DevFloat(value.X, Scale) * -1;
 				vFpnt.Y = stcc.DevFloat(value.Y, Scale);
 				GlobalOriginOnView = vFpnt;
-				m_FirsetSet = true;
+				m_FirstSet = true;
 			}
 		}
 		public bool SetFromRect(Point3d vGlobalPoint1, Point3d vGlobalPoint2, Rectangle vViewRect, int vPaddingSize)
@@ -183,7 +183,7 @@ namespace Norbetra
 		}
 		public void Zoom(Rectangle vViewRect, Point vPnt1, Point vPnt2)
 		{
-			if(! m_FirsetSet)return;
+			if(! m_FirstSet)return;
 			Point vPnt1_Int = stDraw.GetMinPoint(vPnt1, vPnt2);
 			Point vPnt2_Int = stDraw.GetMaxPoint(vPnt1, vPnt2);
 			Point3d vPnt3Min = GetGlobalPointMin(vPnt1_Int, vPnt2_Int);
@@ -192,7 +192,7 @@ namespace Norbetra
 		}
 		public void Zoom(Rectangle vViewRect, int vWidthUp, int vHeightUp)
 		{
-			if(! m_FirsetSet)return;
+			if(! m_FirstSet)return;
 			Point vPnt1_Int = new Point();
 			vPnt1_Int.X = vViewRect.Left + stcc.DevInt(vWidthUp, 2);
 			vPnt1_Int.Y = vViewRect.Top + stcc.DevInt(vHeightUp, 2);
@@ -203,7 +203,7 @@ namespace Norbetra
 		}
 		public void Zoom(Rectangle vViewRect, int vWidthUp, int vHeightUp, Point vCenterPoint)
 		{
-			if(! m_FirsetSet)return;
+			if(! m_FirstSet)return;
 			Point vPnt1_Int = new Point();
 			vPnt1_Int.X = vCenterPoint.X - stcc.DevInt(vViewRect.Width - vWidthUp, 2);
 			vPnt1_Int.Y = vCenterPoint.Y - stcc.DevInt(vViewRect.Height - vHeightUp, 2);
