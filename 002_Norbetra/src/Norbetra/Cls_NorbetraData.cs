@@ -79,7 +79,7 @@ namespace Norbetra
         /// Metafile描用の座標変換クラス
         /// <para>MfTrans</para>
         /// </summary>
-        public TransFormer MfTaransFormer
+        public TransFormer MfTransFormer
         {
             get { return m_MfTrans; }
         }
