@@ -178,8 +178,7 @@ namespace Norbetra
                     //逆順にする
                     List<Node> BList = Nodes;
                     Nodes = new List<Node>();
-                    int ni3 = BList.Count - 1;
-                    for (int ni2 = ni3; ni2 >= 0; ni2--)
+                    for (int ni2 = BList.Count - 1; ni2 >= 0; ni2--)
                     {
                         Nodes.Add(BList[ni2]);
                     }
@@ -241,7 +240,7 @@ namespace Norbetra
 
         //対象ノードの前のノードを取得する
         //「list_del_node」 に含まれるノードは直線なので飛ばす
-        private static Node NodePref(int vIndex, Node[] vNodes, List<int> list_del_node)
+        private static Node NodePrev(int vIndex, Node[] vNodes, List<int> list_del_node)
         {
             int a_prev = vIndex;
             do
@@ -301,7 +300,7 @@ namespace Norbetra
                 {
 
                     //分析した対象のノードの前後を判定する
-                    Node nd_prev = NodePref(ni, vNodes, list_del_node);         // 対象ノードの前ノードを取得する
+                    Node nd_prev = NodePrev(ni, vNodes, list_del_node);         // 対象ノードの前ノードを取得する
                     Node nd_next = NodeNext(ni, vNodes, list_del_node);         // 対象ノードの次ノードを取得する
 
                     bool Del_flg = false;
