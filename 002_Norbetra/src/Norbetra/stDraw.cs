@@ -11,7 +11,7 @@ namespace Norbetra
     {
 
         // Degree to Radian
-        public static double GetRadian(double vAngle) { return stcc.Dev(3.141592653589793 * vAngle, 180.0); } // 라디안계산
+        public static double GetRadian(double vAngle) { return stcc.Dev(Math.PI * vAngle, 180.0); } // 라디안계산
 
         // 각도간거리
         public static double GetAngleDistance(double vStartAngle, double vEndAngle)
@@ -59,7 +59,7 @@ namespace Norbetra
         // 윈도우즈성향의 좌표계에서 각도
         public static double GetAngle(double vOriginX, double vOriginY, double vX, double vY)
         {
-            double vAngle = Math.Atan2(vY - vOriginY, vX - vOriginX) * 180.0 / 3.141592653589793;
+            double vAngle = Math.Atan2(vY - vOriginY, vX - vOriginX) * 180.0 / Math.PI;
             if (vAngle < 0.0)
             {
                 vAngle += 360;
@@ -670,7 +670,7 @@ namespace Norbetra
             var vGHD = vG.GetHdc();
 
             // X축쪽의 길이를 기준으로 메타파일크기를 구한다
-            float vMetaWidth = 102400;
+            float vMetaWidth = stDll.MetafileWidth;
             float vMetaHeight = stcc.Float(stcc.Dev((double)vMetaWidth, vPointMax.X - vPointMin.X) * (vPointMax.Y - vPointMin.Y));
             var vMetaRectF = new RectangleF(0.0f, 0.0f, vMetaWidth, vMetaHeight); // 소수점이 붙어서 선이 흩어지는걸 방지
 
