@@ -98,7 +98,7 @@ namespace Norbetra
             bool Y0 = pointTarget.X <= PolyPoint.X;
             bool X0 = pointTarget.Y <= PolyPoint.Y;
             Point p = default;
-            for (int i = 1, loopTo = nCount; i < loopTo + 1; i++)
+            for (int i = 1; i <= nCount; i++)
             {
                 p = aPoint[i % nCount];
                 bool Y1 = pointTarget.X <= p.X;
@@ -141,7 +141,7 @@ namespace Norbetra
             bool Y0 = pointTarget.X <= PolyPoint.X;
             bool X0 = pointTarget.Y <= PolyPoint.Y;
             PointF p = default;
-            for (int i = 1, loopTo = nCount; i < loopTo + 1; i++)
+            for (int i = 1; i <= nCount; i++)
             {
                 p = aPoint[i % nCount];
                 bool Y1 = pointTarget.X <= p.X;
@@ -158,8 +158,8 @@ namespace Norbetra
                     }
                     else
                     {
-                        double fylobe = PolyPoint.X + ((p.X - PolyPoint.X) * (pointTarget.Y - PolyPoint.Y) / (p.Y - PolyPoint.Y));
-                        if (pointTarget.X <= fylobe)
+                        double crossX = PolyPoint.X + ((p.X - PolyPoint.X) * (pointTarget.Y - PolyPoint.Y) / (p.Y - PolyPoint.Y));
+                        if (pointTarget.X <= crossX)
                         {
                             nCross += X0 ? -1 : 1;
                         }
@@ -187,7 +187,7 @@ namespace Norbetra
             bool Y0 = pointTarget.X <= PolyPoint.X;
             bool X0 = pointTarget.Y <= PolyPoint.Y;
             Point2d p = default;
-            for (int i = 1, loopTo = nCount; i < loopTo + 1; i++)
+            for (int i = 1; i <= nCount; i++)
             {
                 p = aPoint[i % nCount];
                 bool Y1 = pointTarget.X <= p.X;
@@ -204,8 +204,8 @@ namespace Norbetra
                     }
                     else
                     {
-                        double fylobe = PolyPoint.X + ((p.X - PolyPoint.X) * (pointTarget.Y - PolyPoint.Y) / (p.Y - PolyPoint.Y));
-                        if (pointTarget.X <= fylobe)
+                        double crossX = PolyPoint.X + ((p.X - PolyPoint.X) * (pointTarget.Y - PolyPoint.Y) / (p.Y - PolyPoint.Y));
+                        if (pointTarget.X <= crossX)
                         {
                             nCross += X0 ? -1 : 1;
                         }
@@ -294,18 +294,14 @@ namespace Norbetra
         public static int LineCrossCheck(Point2d p1_1, Point2d p1_2, Point2d p2_1, Point2d p2_2, out Point2d p_out)
         {
             p_out = default;
-            Point2d p1;
-            p1 = default;
-            Point2d p1_v;
-            p1_v = default;
+            Point2d p1 = default;
+            Point2d p1_v = default;
             p1.X = p1_1.X;
             p1.Y = p1_1.Y;
             p1_v.X = p1_2.X - p1_1.X;
             p1_v.Y = p1_2.Y - p1_1.Y;
-            Point2d p2;
-            p2 = default;
-            Point2d p2_v;
-            p2_v = default;
+            Point2d p2 = default;
+            Point2d p2_v = default;
             p2.X = p2_1.X;
             p2.Y = p2_1.Y;
             p2_v.X = p2_2.X - p2_1.X;
@@ -318,17 +314,13 @@ namespace Norbetra
                 bool EqP2 = false;
 
                 // point가 겹쳤는지 체크
-                Point2d p1_vtmp;
-                p1_vtmp = default;
-                Point2d p11;
-                p11 = default;
+                Point2d p1_vtmp = default;
+                Point2d p11 = default;
                 p1_vtmp.X = p1_2.X - p1_1.X;
                 p1_vtmp.Y = p1_2.Y - p1_1.Y;
                 p11 = Vec2Normalize(p1_vtmp);
-                Point2d p22;
-                p22 = default;
-                Point2d p22tmp;
-                p22tmp = default;
+                Point2d p22 = default;
+                Point2d p22tmp = default;
                 p22tmp.X = p2_1.X - p1_1.X;
                 p22tmp.Y = p2_1.Y - p1_1.Y;
                 p22 = Vec2Normalize(p22tmp);
@@ -337,10 +329,8 @@ namespace Norbetra
                     EqP1 = true;
                 }
 
-                Point2d p32;
-                p32 = default;
-                Point2d p32tmp;
-                p32tmp = default;
+                Point2d p32 = default;
+                Point2d p32tmp = default;
                 p32tmp.X = p2_2.X - p1_1.X;
                 p32tmp.Y = p2_2.Y - p1_1.Y;
                 p32 = Vec2Normalize(p32tmp);
@@ -578,7 +568,7 @@ namespace Norbetra
         // 점과 선사이의 거리를 계산합니다.
         public static int GetLengthLinePointInt(int vLX1, int vLY1, int vLX2, int vLY2, int vPX, int vPY)
         {
-            return stcc.Int(GetLengthLinePoint(stcc.Int(vLX1), stcc.Int(vLY1), stcc.Int(vLX2), stcc.Int(vLY2), stcc.Int(vPX), stcc.Int(vPY)));
+            return stcc.Int(GetLengthLinePoint(vLX1, vLY1, vLX2, vLY2, vPX, vPY));
         }
 
         public static double GetLengthLinePoint(double vLX1, double vLY1, double vLX2, double vLY2, double vPX, double vPY)
@@ -707,12 +697,11 @@ namespace Norbetra
             double q;
             double t;
 
-            double hue = v_hue / (double)360;
+            double hue = v_hue / 360;
             double sat = v_sat;
             double bri = v_bri;
             while (hue >= 1.0)
-                if (hue >= 1.0)
-                    hue -= 1.0;
+                hue -= 1.0;
 
             if (sat > 1)
             {
@@ -739,20 +728,20 @@ namespace Norbetra
                 bri = 0;
             }
 
-            double o_rx = (double)0, o_gx, o_bx;
-            o_gx = (double)0;
-            o_bx = (double)0;
+            double o_rx = 0, o_gx, o_bx;
+            o_gx = 0;
+            o_bx = 0;
             if (sat == 0)
             {
-                o_r = o_g = o_b = bri * (double)255;
+                o_r = o_g = o_b = bri * 255;
                 return;
             }
 
-            i = (hue - System.Math.Floor(hue)) * (double)6;
+            i = (hue - System.Math.Floor(hue)) * 6;
             f = i - System.Math.Floor(i);
-            p = bri * ((double)1 - sat);
-            q = bri * ((double)1 - sat * f);
-            t = bri * ((double)1 - sat * ((double)1 - f));
+            p = bri * (1 - sat);
+            q = bri * (1 - sat * f);
+            t = bri * (1 - sat * (1 - f));
             switch ((int)i)
             {
                 case 0:
@@ -804,9 +793,9 @@ namespace Norbetra
                     }
             }
 
-            o_r = o_rx * (double)255;
-            o_g = o_gx * (double)255;
-            o_b = o_bx * (double)255;
+            o_r = o_rx * 255;
+            o_g = o_gx * 255;
+            o_b = o_bx * 255;
         }
 
         public static void RGBtoHSB(double v_r, double v_g, double v_b, out double o_hue, out double o_sat, out double o_bri)
@@ -816,9 +805,9 @@ namespace Norbetra
             double saturation, lightness;
             double delta;
 
-            double R = v_r / (double)255;
-            double G = v_g / (double)255;
-            double B = v_b / (double)255;
+            double R = v_r / 255;
+            double G = v_g / 255;
+            double B = v_b / 255;
             if (R > 1)
             {
                 R = 1;
@@ -857,13 +846,13 @@ namespace Norbetra
                 min = B;
             delta = max - min;
             lightness = max;
-            if (max != (double)0)
+            if (max != 0)
                 saturation = delta / max;
             else
-                saturation = (double)0;
+                saturation = 0;
             double hue_loc;
-            if (saturation == (double)0)
-                hue_loc = (double)0;
+            if (saturation == 0)
+                hue_loc = 0;
             else
             {
                 double Rd = ((max - R) / delta);
@@ -879,7 +868,7 @@ namespace Norbetra
                 if (hue_loc < 0)
                     hue_loc += 1;
             }
-            o_hue = hue_loc * (double)360;
+            o_hue = hue_loc * 360;
             o_sat = saturation;
             o_bri = lightness;
         }
@@ -889,9 +878,9 @@ namespace Norbetra
             double h = 0;
             double s = 0;
             double b = 0;
-            double r = (double)v_Col.R;
-            double g = (double)v_Col.G;
-            double bb = (double)v_Col.B;
+            double r = v_Col.R;
+            double g = v_Col.G;
+            double bb = v_Col.B;
             RGBtoHSB(r, g, bb, out h, out s, out b);
             h += v_AdjHue;
             s += v_AdjSaturation;
@@ -1055,7 +1044,7 @@ namespace Norbetra
         public static Point2d[] Change3dTo2d(Point3d[] vPnts)
         {
             var vPnt2 = new Point2d[vPnts.Length];
-            for (int i = 0, loopTo = vPnts.Length - 1; i <= loopTo; i++)
+            for (int i = 0; i < vPnts.Length; i++)
             {
                 vPnt2[i].X = vPnts[i].X;
                 vPnt2[i].Y = vPnts[i].Y;
@@ -1068,7 +1057,7 @@ namespace Norbetra
         public static Point GetCenterPoint(Point[] vPnt)
         {
             var vCTpnt = new Point(0, 0);
-            for (int i = 0, loopTo = vPnt.Length - 1; i <= loopTo; i++)
+            for (int i = 0; i < vPnt.Length; i++)
             {
                 vCTpnt.X += vPnt[i].X;
                 vCTpnt.Y += vPnt[i].Y;
@@ -1082,7 +1071,7 @@ namespace Norbetra
         public static Point GetCenterPoint(PointF[] vPnt)
         {
             var vCTpnt = new Point(0, 0);
-            for (int i = 0, loopTo = vPnt.Length - 1; i <= loopTo; i++)
+            for (int i = 0; i < vPnt.Length; i++)
             {
                 vCTpnt.X += (int)vPnt[i].X;
                 vCTpnt.Y += (int)vPnt[i].Y;
@@ -1096,7 +1085,7 @@ namespace Norbetra
         public static PointF GetCenterPointF(PointF[] vPnt)
         {
             var vCTpnt = new PointF(0.0f, 0.0f);
-            for (int i = 0, loopTo = vPnt.Length - 1; i <= loopTo; i++)
+            for (int i = 0; i < vPnt.Length; i++)
             {
                 vCTpnt.X += vPnt[i].X;
                 vCTpnt.Y += vPnt[i].Y;
@@ -1115,11 +1104,11 @@ namespace Norbetra
                 return new Point3d();
             }
 
-            Point3d rrr;
-            rrr.X = ((double)vViewPoint.X - (double)vTrans.GlobalOriginOnView.X) * vTrans.Scale;
-            rrr.Y = ((double)vTrans.GlobalOriginOnView.Y - (double)vViewPoint.Y) * vTrans.Scale;
-            rrr.Z = 0.0;
-            return rrr;
+            Point3d vResult;
+            vResult.X = ((double)vViewPoint.X - (double)vTrans.GlobalOriginOnView.X) * vTrans.Scale;
+            vResult.Y = ((double)vTrans.GlobalOriginOnView.Y - (double)vViewPoint.Y) * vTrans.Scale;
+            vResult.Z = 0.0;
+            return vResult;
         }
 
         // 좌표고정된 Global좌표를 리턴합니다
@@ -1130,11 +1119,11 @@ namespace Norbetra
                 return new Point3d();
             }
 
-            Point3d rrr;
-            rrr.X = ((double)vViewPoint.X - (double)vTrans.GlobalOriginOnView.X) * vTrans.Scale;
-            rrr.Y = ((double)vTrans.GlobalOriginOnView.Y - (double)vViewPoint.Y) * vTrans.Scale;
-            rrr.Z = 0.0;
-            return rrr;
+            Point3d vResult;
+            vResult.X = ((double)vViewPoint.X - (double)vTrans.GlobalOriginOnView.X) * vTrans.Scale;
+            vResult.Y = ((double)vTrans.GlobalOriginOnView.Y - (double)vViewPoint.Y) * vTrans.Scale;
+            vResult.Z = 0.0;
+            return vResult;
         }
 
         // 좌표고정된 ViewPoint좌표를 리턴합니다.
@@ -1164,8 +1153,7 @@ namespace Norbetra
 
         public static Point3d GetMinPoint3d(Point3d vPoint1, Point3d vPoint2)
         {
-            Point3d vResult;
-            vResult = default;
+            Point3d vResult = default;
             if (vPoint1.X <= vPoint2.X)
             {
                 vResult.X = vPoint1.X;
@@ -1198,8 +1186,7 @@ namespace Norbetra
 
         public static Point3d GetMaxPoint3d(Point3d vPoint1, Point3d vPoint2)
         {
-            Point3d vResult;
-            vResult = default;
+            Point3d vResult = default;
             if (vPoint1.X <= vPoint2.X)
             {
                 vResult.X = vPoint2.X;
@@ -1232,8 +1219,7 @@ namespace Norbetra
 
         public static PointF GetMinPointF(PointF vPoint1, PointF vPoint2)
         {
-            PointF vResult;
-            vResult = default;
+            PointF vResult = default;
             if (vPoint1.X <= vPoint2.X)
             {
                 vResult.X = vPoint1.X;
@@ -1257,8 +1243,7 @@ namespace Norbetra
 
         public static PointF GetMaxPointF(PointF vPoint1, PointF vPoint2)
         {
-            PointF vResult;
-            vResult = default;
+            PointF vResult = default;
             if (vPoint1.X <= vPoint2.X)
             {
                 vResult.X = vPoint2.X;
@@ -1282,8 +1267,7 @@ namespace Norbetra
 
         public static Point GetMinPoint(Point vPoint1, Point vPoint2)
         {
-            Point vResult;
-            vResult = default;
+            Point vResult = default;
             if (vPoint1.X <= vPoint2.X)
             {
                 vResult.X = vPoint1.X;
@@ -1307,8 +1291,7 @@ namespace Norbetra
 
         public static Point GetMaxPoint(Point vPoint1, Point vPoint2)
         {
-            Point vResult;
-            vResult = default;
+            Point vResult = default;
             if (vPoint1.X <= vPoint2.X)
             {
                 vResult.X = vPoint2.X;
