@@ -622,8 +622,7 @@ namespace Norbetra
                         pt.Z = elem.GeoValues[2];
                         pt3 = vTrans.GetViewPoint(pt);
                         //円
-                        int pickLength;
-                        pickLength = stcc.Int(elem.GeoValues[3] * vTrans.ScaleGtoV);
+                        int pickLength = stcc.Int(elem.GeoValues[3] * vTrans.ScaleGtoV);
                         //開始角度
                         double angleStart = elem.GeoValues[4];
                         //終了角度
@@ -1032,8 +1031,8 @@ namespace Norbetra
             m_Trans.SetFromRect(vPointMin, vPointMax, new PointF(mfZone.X, mfZone.Y), new PointF(mfZone.Right, mfZone.Bottom));
 
             //要素とエンコとスケールの表示領域をMEtafile空間で計算
-            PointF mfMfPointMin = new PointF(-Width * 0.1f, -Height * 0.1f);
-            PointF mfMfPointMax = new PointF(Width + Width * 0.1f, Height + Height * 0.1f);
+            PointF mfPointMin = new PointF(-Width * 0.1f, -Height * 0.1f);
+            PointF mfPointMax = new PointF(Width + Width * 0.1f, Height + Height * 0.1f);
             //メタファイル描画
             Graphics mfG = Graphics.FromImage(m_Mf);
             //色設定
@@ -1043,13 +1042,13 @@ namespace Norbetra
             Pen mfLinePenEnko = new Pen(EnkoColor, 0.1f);
             Pen mfLinePenEnko2;
             //背景
-            mfG.FillRectangle(Brushes.Black, mfMfPointMin.X, mfMfPointMin.Y, 2.0F, 2.0F);
-            mfG.FillRectangle(Brushes.Black, mfMfPointMax.X - 2.0F, mfMfPointMin.Y, 2.0F, 2.0F);
-            mfG.FillRectangle(Brushes.Black, mfMfPointMax.X - 2.0F, mfMfPointMax.Y - 2.0F, 2.0F, 2.0F);
-            mfG.FillRectangle(Brushes.Black, mfMfPointMin.X, mfMfPointMax.Y - 2.0F, 2.0F, 2.0F);
+            mfG.FillRectangle(Brushes.Black, mfPointMin.X, mfPointMin.Y, 2.0F, 2.0F);
+            mfG.FillRectangle(Brushes.Black, mfPointMax.X - 2.0F, mfPointMin.Y, 2.0F, 2.0F);
+            mfG.FillRectangle(Brushes.Black, mfPointMax.X - 2.0F, mfPointMax.Y - 2.0F, 2.0F, 2.0F);
+            mfG.FillRectangle(Brushes.Black, mfPointMin.X, mfPointMax.Y - 2.0F, 2.0F, 2.0F);
             //描画範囲更新
-            m_PointMfMin = m_Trans.GetGlobalPointMin(mfMfPointMin, mfMfPointMax);
-            m_PointMfMax = m_Trans.GetGlobalPointMax(mfMfPointMin, mfMfPointMax);
+            m_PointMfMin = m_Trans.GetGlobalPointMin(mfPointMin, mfPointMax);
+            m_PointMfMax = m_Trans.GetGlobalPointMax(mfPointMin, mfPointMax);
 
             //要素を描き込み
             foreach (KeyValuePair<int, Element> kvp in m_Elements)
@@ -1169,10 +1168,8 @@ namespace Norbetra
                     ptEndCircle.Y = ptCenterCircle.Y + elem.GeoValues[3] * 2.0;
                     ptEndCircle.Z = 0;
                     RectangleF vCircleZone = vTrans.GetViewRectangleF(ptCenterCircle, ptEndCircle);
-                    float angleStart = 0f;
-                    float angleEnd = 0f;
-                    angleStart = stcc.Float(elem.GeoValues[4]);
-                    angleEnd = stcc.Float(elem.GeoValues[5]);
+                    float angleStart = stcc.Float(elem.GeoValues[4]);
+                    float angleEnd = stcc.Float(elem.GeoValues[5]);
                     gb.DrawArc(p2, vCircleZone, 360 - angleStart - angleEnd, angleEnd);
                     break;
                 case Topology.GeoPolygon:
@@ -1681,7 +1678,7 @@ namespace Norbetra
             int elementReadCount = 0;
             int nodeTotalCount = 0;
             int nodeReadCount = 0;
-            int propeID = 0;
+            int propID = 0;
 
             FortranFileFormater ffFormat = new FortranFileFormater();
 
@@ -1739,15 +1736,15 @@ namespace Norbetra
                         case 200:       //要素
                             elem = new Element();
                             elem.ID = ffFormat.getValueInt(sline, 0);
-                            propeID = ffFormat.getValueInt(sline, 1);
-                            if (this.Propertys.ContainsKey(propeID) == true)
+                            propID = ffFormat.getValueInt(sline, 1);
+                            if (this.Propertys.ContainsKey(propID) == true)
                             {
-                                elem.Prop = this.Propertys[propeID];
+                                elem.Prop = this.Propertys[propID];
                             }
                             else
                             {
                                 prop = new Property();
-                                prop.ID = propeID;
+                                prop.ID = propID;
                                 this.AddProp(prop);
                                 elem.Prop = prop;
                             }
