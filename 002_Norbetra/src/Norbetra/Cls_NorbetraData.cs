@@ -338,10 +338,9 @@ namespace Norbetra
                         if (e.Nodes.Length > 0)
                         {
                             SB= new StringBuilder();
-                            int i, ii;
-                            ii = e.NodesCount();
-                            SB.Append(string.Format("node,{0}", ii));
-                            for (i = 0; i < ii; i++)
+                            int nodeCount = e.NodesCount();
+                            SB.Append(string.Format("node,{0}", nodeCount));
+                            for (int i = 0; i < nodeCount; i++)
                             {
                                 SB.Append(string.Format(",{0}", e.Nodes[i].ID));
                             }
@@ -890,9 +889,9 @@ namespace Norbetra
                                                     case NorbetraElementLabelStyle.PropID: s = string.Format("{0}", el.Prop.ID); break;
                                                     case NorbetraElementLabelStyle.ElemID: s = string.Format("{0}", el.ID); break;
                                                 }
-                                                SizeF zj = g.MeasureString(s, m_Font);
-                                                n.X -= stcc.DevInt(zj.Width * m_ScaleVM, 2 * m_ScaleVM);
-                                                n.Y -= stcc.DevInt(zj.Height * m_ScaleVM, 2 * m_ScaleVM);
+                                                SizeF textSize = g.MeasureString(s, m_Font);
+                                                n.X -= stcc.DevInt(textSize.Width * m_ScaleVM, 2 * m_ScaleVM);
+                                                n.Y -= stcc.DevInt(textSize.Height * m_ScaleVM, 2 * m_ScaleVM);
                                                 gr.DrawString(s, m_Font, Brushes.White, n);
                                                 break;
                                         }
@@ -916,7 +915,7 @@ namespace Norbetra
                                         {
                                             case NorbetraNodeLabelStyle.NodeID: s = string.Format("{0}", nd.ID); break;
                                         }
-                                        SizeF zj = g.MeasureString(s, m_Font);
+                                        SizeF textSize = g.MeasureString(s, m_Font);
                                         if (o.NodeVisible)
                                         {
                                             gr.FillRectangle(b,
@@ -928,7 +927,7 @@ namespace Norbetra
                                         if (o.NodeLabelStyle != NorbetraNodeLabelStyle.Nothing)
                                         {
                                             n.X += 2 * m_ScaleVM;
-                                            n.Y -= zj.Height + 1 * m_ScaleVM;
+                                            n.Y -= textSize.Height + 1 * m_ScaleVM;
                                             gr.DrawString(s, m_Font, Brushes.White, n);
                                         }
                                     }
