@@ -95,33 +95,33 @@ namespace Norbetra
             }
 
             var PolyPoint = aPoint[0];
-            bool Y0 = pointTarget.X <= PolyPoint.X;
-            bool X0 = pointTarget.Y <= PolyPoint.Y;
+            bool X0 = pointTarget.X <= PolyPoint.X;
+            bool Y0 = pointTarget.Y <= PolyPoint.Y;
             Point p = default;
             for (int i = 1; i <= nCount; i++)
             {
                 p = aPoint[i % nCount];
-                bool Y1 = pointTarget.X <= p.X;
-                bool X1 = pointTarget.Y <= p.Y;
+                bool X1 = pointTarget.X <= p.X;
+                bool Y1 = pointTarget.Y <= p.Y;
 
-                if (X0 != X1)
+                if (Y0 != Y1)
                 {
-                    if (Y0 == Y1)
+                    if (X0 == X1)
                     {
-                        if (Y0)
+                        if (X0)
                         {
-                            nCross += X0 ? -1 : 1;
+                            nCross += Y0 ? -1 : 1;
                         }
                     }
                     else if ((pointTarget.X <= (PolyPoint.X + ((p.X - PolyPoint.X) * (pointTarget.Y - PolyPoint.Y) / (p.Y - PolyPoint.Y)))))
                     {
-                        nCross += X0 ? -1 : 1;
+                        nCross += Y0 ? -1 : 1;
                     }
                 }
 
                 PolyPoint = p;
-                Y0 = Y1;
                 X0 = X1;
+                Y0 = Y1;
             }
 
             return !(0 == nCross); // 교차점 리턴
@@ -138,22 +138,22 @@ namespace Norbetra
                 return false;
 
             var PolyPoint = aPoint[0];
-            bool Y0 = pointTarget.X <= PolyPoint.X;
-            bool X0 = pointTarget.Y <= PolyPoint.Y;
+            bool X0 = pointTarget.X <= PolyPoint.X;
+            bool Y0 = pointTarget.Y <= PolyPoint.Y;
             PointF p = default;
             for (int i = 1; i <= nCount; i++)
             {
                 p = aPoint[i % nCount];
-                bool Y1 = pointTarget.X <= p.X;
-                bool X1 = pointTarget.Y <= p.Y;
+                bool X1 = pointTarget.X <= p.X;
+                bool Y1 = pointTarget.Y <= p.Y;
 
-                if (X0 != X1)
+                if (Y0 != Y1)
                 {
-                    if (Y0 == Y1)
+                    if (X0 == X1)
                     {
-                        if (Y0)
+                        if (X0)
                         {
-                            nCross += X0 ? -1 : 1;
+                            nCross += Y0 ? -1 : 1;
                         }
                     }
                     else
@@ -161,14 +161,14 @@ namespace Norbetra
                         double crossX = PolyPoint.X + ((p.X - PolyPoint.X) * (pointTarget.Y - PolyPoint.Y) / (p.Y - PolyPoint.Y));
                         if (pointTarget.X <= crossX)
                         {
-                            nCross += X0 ? -1 : 1;
+                            nCross += Y0 ? -1 : 1;
                         }
                     }
                 }
 
                 PolyPoint = p;
-                Y0 = Y1;
                 X0 = X1;
+                Y0 = Y1;
             }
             // 교차점 리턴
             return !(0 == nCross);
@@ -184,22 +184,22 @@ namespace Norbetra
                 return false;
 
             var PolyPoint = aPoint[0];
-            bool Y0 = pointTarget.X <= PolyPoint.X;
-            bool X0 = pointTarget.Y <= PolyPoint.Y;
+            bool X0 = pointTarget.X <= PolyPoint.X;
+            bool Y0 = pointTarget.Y <= PolyPoint.Y;
             Point2d p = default;
             for (int i = 1; i <= nCount; i++)
             {
                 p = aPoint[i % nCount];
-                bool Y1 = pointTarget.X <= p.X;
-                bool X1 = pointTarget.Y <= p.Y;
+                bool X1 = pointTarget.X <= p.X;
+                bool Y1 = pointTarget.Y <= p.Y;
 
-                if (X0 != X1)
+                if (Y0 != Y1)
                 {
-                    if (Y0 == Y1)
+                    if (X0 == X1)
                     {
-                        if (Y0)
+                        if (X0)
                         {
-                            nCross += X0 ? -1 : 1;
+                            nCross += Y0 ? -1 : 1;
                         }
                     }
                     else
@@ -207,14 +207,14 @@ namespace Norbetra
                         double crossX = PolyPoint.X + ((p.X - PolyPoint.X) * (pointTarget.Y - PolyPoint.Y) / (p.Y - PolyPoint.Y));
                         if (pointTarget.X <= crossX)
                         {
-                            nCross += X0 ? -1 : 1;
+                            nCross += Y0 ? -1 : 1;
                         }
                     }
                 }
 
                 PolyPoint = p;
-                Y0 = Y1;
                 X0 = X1;
+                Y0 = Y1;
             }
 
             // 교차점 리턴
@@ -1003,9 +1003,9 @@ namespace Norbetra
             Color pResult = Color.Black;
             var ColStep = new int[] { 0, 65, 128, 192, 255 };
             int index = -1;
-            int bb = 0;
-            int gg = 0;
-            int rr = 0;
+            int vRed = 0;
+            int vGreen = 0;
+            int vBlue = 0;
             for (int bi = 0; bi <= 4; bi++)
             {
                 for (int gi = 0; gi <= 4; gi++)
@@ -1013,12 +1013,12 @@ namespace Norbetra
                     for (int ri = 0; ri <= 4; ri++)
                     {
                         index += 1;
-                        bb = ColStep[ri];
-                        gg = ColStep[gi];
-                        rr = ColStep[bi];
+                        vRed = ColStep[ri];
+                        vGreen = ColStep[gi];
+                        vBlue = ColStep[bi];
                         if (index == vPalIndex)
                         {
-                            pResult = Color.FromArgb(bb, gg, rr);
+                            pResult = Color.FromArgb(vRed, vGreen, vBlue);
                             break;
                         }
                     }
@@ -1028,12 +1028,12 @@ namespace Norbetra
             for (int wi = 1; wi <= 25; wi++)
             {
                 index += 1;
-                bb = 10 * wi;
-                gg = 10 * wi;
-                rr = 10 * wi;
+                vRed = 10 * wi;
+                vGreen = 10 * wi;
+                vBlue = 10 * wi;
                 if (index == vPalIndex)
                 {
-                    pResult = Color.FromArgb(bb, gg, rr);
+                    pResult = Color.FromArgb(vRed, vGreen, vBlue);
                     break;
                 }
             }
