@@ -430,7 +430,7 @@ namespace Norbetra
             m_Objects.Clear();
             StreamReader sr = new StreamReader(sFile, System.Text.Encoding.GetEncoding("Shift_JIS"));
 
-            int ab = 0;
+            int section = 0;
             int sub = 0;
             string strLine;
             NorbetraObject o = new NorbetraObject();
@@ -446,15 +446,15 @@ namespace Norbetra
                 string cmd = datas[0].Trim().ToLower();
                 if (cmd != "" && cmd[0] == '*') { continue; }
                 int cm = stcc.Int(cmd);
-                switch (ab)
+                switch (section)
                 {
                     case 0:
                         if (cmd != "data") { continue; }
-                        ab = 1;
+                        section = 1;
                         continue;
                     case 1:
-                        if (cmd == "end") { ab = 0; }
-                        if (cmd == "object") { ab = 2; }
+                        if (cmd == "end") { section = 0; }
+                        if (cmd == "object") { section = 2; }
                         switch (cm)
                         {
                             case 1: continue;
@@ -521,18 +521,18 @@ namespace Norbetra
                         if (cmd == "end")
                         {
                             o.EventResume();
-                            ab = 1;
+                            section = 1;
                         }
-                        if (cmd == "prop") { ab = 3; }
-                        if (cmd == "node") { ab = 4; }
+                        if (cmd == "prop") { section = 3; }
+                        if (cmd == "node") { section = 4; }
                         if (cmd == "elem")
                         {
                             e = Element.NullElement;
                             stcc.Int(datas[1]);
                             gp = 0;
-                            ab = 5;
+                            section = 5;
                         }
-                        if (cmd == "group") { ab = 11; }
+                        if (cmd == "group") { section = 11; }
                         switch (cm)
                         {
                             case 1:
@@ -587,7 +587,7 @@ namespace Norbetra
                             if (cm == 1) { p.InfoStr.Add(stcc.Str(datas[1]), stcc.Str(datas[2])); }
                             continue;
                         }
-                        if (cmd == "end") { ab = 2; continue; }
+                        if (cmd == "end") { section = 2; continue; }
                         if (cmd == "infodouble") { sub = 1; continue; }
                         if (cmd == "infoint") { sub = 2; continue; }
                         if (cmd == "infostr") { sub = 3; continue; }
@@ -601,7 +601,7 @@ namespace Norbetra
                         }
                         continue;
                     case 4:
-                        if (cmd == "end") { ab = 2; }
+                        if (cmd == "end") { section = 2; }
 
                         if (cm == 1)
                         {
@@ -617,17 +617,17 @@ namespace Norbetra
                         if (cmd == "end")
                         {
                             if (e != Element.NullElement) { o.AddElem(e); }
-                            ab = 2;
+                            section = 2;
                         }
                         if (cmd == "geopoint")
                         {
                             e.InitGeoPoint(stcc.Int(datas[1]));
                             gp = 0;
-                            ab = 6;
+                            section = 6;
                         }
-                        if (cmd == "infoint") { ab = 7; }
-                        if (cmd == "infodouble") { ab = 8; }
-                        if (cmd == "infostr") { ab = 9; }
+                        if (cmd == "infoint") { section = 7; }
+                        if (cmd == "infodouble") { section = 8; }
+                        if (cmd == "infostr") { section = 9; }
                         if (cmd == "node")
                         {
                             e.NodesInit(stcc.Int(datas[1]));
@@ -662,7 +662,7 @@ namespace Norbetra
                         if (cm == 2 && e != Element.NullElement) { e.SetID = stcc.Int(datas[1]); }
                         continue;
                     case 6:
-                        if (cmd == "end") { ab = 5; }
+                        if (cmd == "end") { section = 5; }
                         if (cm == 1)
                         {
                             e.GeoPoints[gp].X = stcc.Double(datas[1]);
@@ -672,15 +672,15 @@ namespace Norbetra
                         }
                         continue;
                     case 7:
-                        if (cmd == "end") { ab = 5; }
+                        if (cmd == "end") { section = 5; }
                         if (cm == 1) { e.InfoInt.Add(stcc.Str(datas[1]), stcc.Int(datas[2])); }
                         continue;
                     case 8:
-                        if (cmd == "end") { ab = 5; }
+                        if (cmd == "end") { section = 5; }
                         if (cm == 1) { e.InfoDouble.Add(stcc.Str(datas[1]), stcc.Double(datas[2])); }
                         continue;
                     case 9:
-                        if (cmd == "end") { ab = 5; }
+                        if (cmd == "end") { section = 5; }
                         if (cm == 1) { e.InfoStr.Add(stcc.Str(datas[1]), stcc.Str(datas[2])); }
                         continue;
                     case 11:
@@ -689,7 +689,7 @@ namespace Norbetra
                             if (cmd == "end") { sub = 0; }
                             if (cm == 1) { grp.ListLinkElemID.Add(stcc.Int(datas[1])); }
                         }
-                        else if (cmd == "end") { ab = 2; }
+                        else if (cmd == "end") { section = 2; }
                         else if (cmd == "listlinkelemid") { sub = 1; }
                         else if (cm == 1)
                         {
