@@ -899,10 +899,10 @@ namespace Norbetra
 
         public static Color GetShuffleColor(int vIndex, double v_AdjSaturation, double v_AdjBrightness)
         {
-            var vv = stcc.ModInt(stcc.DevInt(vIndex, 6), 16);
+            var cycle = stcc.ModInt(stcc.DevInt(vIndex, 6), 16);
             var sub = stcc.ModInt(vIndex, 6);
             double h = 60.0 * sub;
-            switch (vv)
+            switch (cycle)
             {
                 case 1:
                     {
