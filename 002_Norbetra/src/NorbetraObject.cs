@@ -297,7 +297,7 @@ namespace Norbetra
             get { return m_NodeMaxID; }
         }
 
-        public int PropertytMaxID
+        public int PropertyMaxID
         {
             get { return m_PropertyMaxID; }
         }
@@ -622,8 +622,7 @@ namespace Norbetra
                         pt.Z = elem.GeoValues[2];
                         pt3 = vTrans.GetViewPoint(pt);
                         //円
-                        int pickLength;
-                        pickLength = stcc.Int(elem.GeoValues[3] * vTrans.ScaleGtoV);
+                        int pickLength = stcc.Int(elem.GeoValues[3] * vTrans.ScaleGtoV);
                         //開始角度
                         double angleStart = elem.GeoValues[4];
                         //終了角度
@@ -1032,8 +1031,8 @@ namespace Norbetra
             m_Trans.SetFromRect(vPointMin, vPointMax, new PointF(mfZone.X, mfZone.Y), new PointF(mfZone.Right, mfZone.Bottom));
 
             //要素とエンコとスケールの表示領域をMEtafile空間で計算
-            PointF mfMfPointMin = new PointF(-Width * 0.1f, -Height * 0.1f);
-            PointF mfMfPointMax = new PointF(Width + Width * 0.1f, Height + Height * 0.1f);
+            PointF mfPointMin = new PointF(-Width * 0.1f, -Height * 0.1f);
+            PointF mfPointMax = new PointF(Width + Width * 0.1f, Height + Height * 0.1f);
             //メタファイル描画
             Graphics mfG = Graphics.FromImage(m_Mf);
             //色設定
@@ -1043,13 +1042,13 @@ namespace Norbetra
             Pen mfLinePenEnko = new Pen(EnkoColor, 0.1f);
             Pen mfLinePenEnko2;
             //背景
-            mfG.FillRectangle(Brushes.Black, mfMfPointMin.X, mfMfPointMin.Y, 2.0F, 2.0F);
-            mfG.FillRectangle(Brushes.Black, mfMfPointMax.X - 2.0F, mfMfPointMin.Y, 2.0F, 2.0F);
-            mfG.FillRectangle(Brushes.Black, mfMfPointMax.X - 2.0F, mfMfPointMax.Y - 2.0F, 2.0F, 2.0F);
-            mfG.FillRectangle(Brushes.Black, mfMfPointMin.X, mfMfPointMax.Y - 2.0F, 2.0F, 2.0F);
+            mfG.FillRectangle(Brushes.Black, mfPointMin.X, mfPointMin.Y, 2.0F, 2.0F);
+            mfG.FillRectangle(Brushes.Black, mfPointMax.X - 2.0F, mfPointMin.Y, 2.0F, 2.0F);
+            mfG.FillRectangle(Brushes.Black, mfPointMax.X - 2.0F, mfPointMax.Y - 2.0F, 2.0F, 2.0F);
+            mfG.FillRectangle(Brushes.Black, mfPointMin.X, mfPointMax.Y - 2.0F, 2.0F, 2.0F);
             //描画範囲更新
-            m_PointMfMin = m_Trans.GetGlobalPointMin(mfMfPointMin, mfMfPointMax);
-            m_PointMfMax = m_Trans.GetGlobalPointMax(mfMfPointMin, mfMfPointMax);
+            m_PointMfMin = m_Trans.GetGlobalPointMin(mfPointMin, mfPointMax);
+            m_PointMfMax = m_Trans.GetGlobalPointMax(mfPointMin, mfPointMax);
 
             //要素を描き込み
             foreach (KeyValuePair<int, Element> kvp in m_Elements)
@@ -1169,10 +1168,8 @@ namespace Norbetra
                     ptEndCircle.Y = ptCenterCircle.Y + elem.GeoValues[3] * 2.0;
                     ptEndCircle.Z = 0;
                     RectangleF vCircleZone = vTrans.GetViewRectangleF(ptCenterCircle, ptEndCircle);
-                    float angleStart = 0f;
-                    float angleEnd = 0f;
-                    angleStart = stcc.Float(elem.GeoValues[4]);
-                    angleEnd = stcc.Float(elem.GeoValues[5]);
+                    float angleStart = stcc.Float(elem.GeoValues[4]);
+                    float angleEnd = stcc.Float(elem.GeoValues[5]);
                     gb.DrawArc(p2, vCircleZone, 360 - angleStart - angleEnd, angleEnd);
                     break;
                 case Topology.GeoPolygon:
@@ -1597,7 +1594,6 @@ namespace Norbetra
                             sb.Append(stf.R(elem.GeoValues[3]));
                             sb.Append(stf.R5("2"));
                             sb.Append(stf.R5("1.0"));
-                            elem.GetInfoStr("TITLE");
                             sb.Append(stf.L(elem.GetInfoStr("TITLE"), 20));
                             sb.Append(stf.R5(elem.GetInfoInt("JORYU_FLG")));
                             sw.WriteLine(sb.ToString());
@@ -1630,7 +1626,7 @@ namespace Norbetra
         public bool Import(string vFile, Form vOwnerForm, bool vAppend)
         {
             string v_extension = stFile.GetExtension(vFile).ToLower();
-            if (v_extension == ".neu") return this.Import(vFile, ModelFileType.FemapNuetral, vOwnerForm, vAppend);
+            if (v_extension == ".neu") return this.Import(vFile, ModelFileType.FemapNeutral, vOwnerForm, vAppend);
 
             if (v_extension == ".dat") return this.Import(vFile, ModelFileType.NorbetraDatModel, vOwnerForm, vAppend);
 
@@ -1650,8 +1646,8 @@ namespace Norbetra
             if (vAppend == false) ClearObject();
             switch (vFileType)
             {
-                case ModelFileType.FemapNuetral:
-                    return this.ImportNue(vFile, vOwnerForm, vAppend);
+                case ModelFileType.FemapNeutral:
+                    return this.ImportNeutral(vFile, vOwnerForm, vAppend);
                 case ModelFileType.NorbetraDatModel:
                     return this.ImportNorbetraDat(vFile, vOwnerForm, vAppend);
             }
@@ -1682,7 +1678,7 @@ namespace Norbetra
             int elementReadCount = 0;
             int nodeTotalCount = 0;
             int nodeReadCount = 0;
-            int propeID = 0;
+            int propID = 0;
 
             FortranFileFormater ffFormat = new FortranFileFormater();
 
@@ -1697,7 +1693,7 @@ namespace Norbetra
             try
             {
                 if (vAppend == false) this.ClearObject();
-                sr = new StreamReader(vFile, System.Text.Encoding.GetEncoding(932));
+                sr = new StreamReader(vFile, System.Text.Encoding.GetEncoding(stFile.EncodeID_ShiftJIS));
                 while (sr.Peek() > -1)
                 {
                     sline = sr.ReadLine();
@@ -1740,15 +1736,15 @@ namespace Norbetra
                         case 200:       //要素
                             elem = new Element();
                             elem.ID = ffFormat.getValueInt(sline, 0);
-                            propeID = ffFormat.getValueInt(sline, 1);
-                            if (this.Propertys.ContainsKey(propeID) == true)
+                            propID = ffFormat.getValueInt(sline, 1);
+                            if (this.Propertys.ContainsKey(propID) == true)
                             {
-                                elem.Prop = this.Propertys[propeID];
+                                elem.Prop = this.Propertys[propID];
                             }
                             else
                             {
                                 prop = new Property();
-                                prop.ID = propeID;
+                                prop.ID = propID;
                                 this.AddProp(prop);
                                 elem.Prop = prop;
                             }
@@ -1791,11 +1787,11 @@ namespace Norbetra
 
 
         /// <summary>
-        /// オブジェクトにFEMAP Modile Neutral File(.neu)から要素を足し込む
+        /// オブジェクトにFEMAP Model Neutral File(.neu)から要素を足し込む
         /// </summary>
         /// <param name="vFile">ファイル名</param>
         /// <returns>成否</returns>
-        private bool ImportNue(string vFile, Form vOwnerForm, bool vAppend)
+        private bool ImportNeutral(string vFile, Form vOwnerForm, bool vAppend)
         {
             if (stFile.Exist(vFile) == false) return false;
             //ファイルの大きさ
@@ -1807,19 +1803,18 @@ namespace Norbetra
             int secid = 0;
             int secsubid = 0;
 
-            int vMatID = 0;
+            int vValueCount = 0;
             int vPlateCount = 0;
-            int vNodeCount = 0;
+            int vNodeID = 0;
             int vPropNo = 0;
             int vRenban = 0;
-            int tempID = 0;
             int vShapeKind = 0;
 
             String[] tokens;
 
             List<int> vIdList = new List<int>();
 
-            double dtemp = 0;
+            double vVersion = 0;
 
             Node node = Node.NullNode;
             Element elem = Element.NullElement;
@@ -1837,7 +1832,7 @@ namespace Norbetra
             {
                 if (vAppend == false) this.ClearObject();
                 SortedDictionary<int, Property> vHeldProps = new SortedDictionary<int, Property>(m_Propertys);   //足し込む前から持つプロパティ
-                sr = new StreamReader(vFile, System.Text.Encoding.GetEncoding(932));
+                sr = new StreamReader(vFile, System.Text.Encoding.GetEncoding(stFile.EncodeID_ShiftJIS));
                 while (sr.Peek() > -1)
                 {
                     sline = sr.ReadLine();
@@ -1852,8 +1847,7 @@ namespace Norbetra
                                 if (this.Propertys.ContainsKey(vIdList[j]) == true)
                                 {
                                     prop = this.Propertys[vIdList[j]];
-                                    tempID = prop.ID2;
-                                    prop.ID = tempID;
+                                    prop.ID = prop.ID2;
                                     m_PropertysTmp[prop.ID] = prop;
                                 }
                             }
@@ -1883,7 +1877,7 @@ namespace Norbetra
                                     case 1:
                                         break;
                                     case 2:
-                                        dtemp = stcc.Double(tokens[0]);
+                                        vVersion = stcc.Double(tokens[0]);
                                         break;
                                 }
                                 ++secsubid;
@@ -1995,43 +1989,43 @@ namespace Norbetra
                                         break;
                                     case 4:         //変数列数
                                         prop.num_lam = stcc.Int(tokens[0]);
-                                        vMatID = 0;
+                                        vValueCount = 0;
                                         secsubid = 5;
                                         if (prop.num_lam == 0) secsubid = 6;
                                         break;
                                     case 5:         //変数列値
-                                        vMatID = vMatID + tokens.Length - 1;
-                                        if (vMatID >= prop.num_lam) secsubid = 6;
+                                        vValueCount = vValueCount + tokens.Length - 1;
+                                        if (vValueCount >= prop.num_lam) secsubid = 6;
                                         break;
                                     case 6:         //ベース列数
                                         prop.num_val = stcc.Int(tokens[0]);
-                                        vMatID = 0;
+                                        vValueCount = 0;
                                         secsubid = 7;
                                         if (prop.num_val == 0) secsubid = 8;
                                         break;
                                     case 7:         //ベース列値
-                                        vMatID = vMatID + tokens.Length - 1;
-                                        if (vMatID >= prop.num_val) secsubid = 8;
+                                        vValueCount = vValueCount + tokens.Length - 1;
+                                        if (vValueCount >= prop.num_val) secsubid = 8;
                                         break;
                                     case 8:         //出力指定子数
                                         prop.num_outline = stcc.Int(tokens[0]);
-                                        vMatID = 0;
+                                        vValueCount = 0;
                                         secsubid = 9;
                                         if (prop.num_outline == 0) secsubid = 10;
                                         break;
                                     case 9:         //出力指定子値
-                                        vMatID = vMatID + tokens.Length - 1;
-                                        if (vMatID >= prop.num_outline) secsubid = 10;
+                                        vValueCount = vValueCount + tokens.Length - 1;
+                                        if (vValueCount >= prop.num_outline) secsubid = 10;
                                         break;
                                     case 10:        //出力値数
                                         prop.num_outline_2 = stcc.Int(tokens[0]);
-                                        vMatID = 0;
+                                        vValueCount = 0;
                                         secsubid = 11;
                                         if (prop.num_outline_2 == 0) secsubid = 1;
                                         break;
                                     case 11:        //出力値値
-                                        vMatID = vMatID + tokens.Length - 1;
-                                        if (vMatID >= prop.num_outline_2) secsubid = 1;
+                                        vValueCount = vValueCount + tokens.Length - 1;
+                                        if (vValueCount >= prop.num_outline_2) secsubid = 1;
                                         break;
                                 }
                                 break;
@@ -2066,7 +2060,7 @@ namespace Norbetra
                                         secsubid = 2;
                                         continue;
                                     case 2:
-                                        if (dtemp >= 12 && vPlateCount == 0)
+                                        if (vVersion >= 12 && vPlateCount == 0)
                                         {
                                             vPlateCount = 1;
                                             secsubid = 2;
@@ -2075,11 +2069,11 @@ namespace Norbetra
                                         elem.NodesInit();
                                         for (int j = 0; j < 10; j++)
                                         {
-                                            vNodeCount = stcc.Int(tokens[j]);
-                                            if (vNodeCount == 0) break;
-                                            if (this.Nodes.ContainsKey(vNodeCount) == true)
+                                            vNodeID = stcc.Int(tokens[j]);
+                                            if (vNodeID == 0) break;
+                                            if (this.Nodes.ContainsKey(vNodeID) == true)
                                             {
-                                                elem.Nodes[j] = this.Nodes[vNodeCount];
+                                                elem.Nodes[j] = this.Nodes[vNodeID];
                                             }
                                         }
                                         secsubid = 3;
@@ -2087,11 +2081,11 @@ namespace Norbetra
                                     case 3:
                                         for (int j = 0; j < 10; j++)
                                         {
-                                            vNodeCount = stcc.Int(tokens[j]);
-                                            if (vNodeCount == 0) break;
-                                            if (this.Nodes.ContainsKey(vNodeCount) == true)
+                                            vNodeID = stcc.Int(tokens[j]);
+                                            if (vNodeID == 0) break;
+                                            if (this.Nodes.ContainsKey(vNodeID) == true)
                                             {
-                                                elem.Nodes[j + 10] = this.Nodes[vNodeCount];
+                                                elem.Nodes[j + 10] = this.Nodes[vNodeID];
                                             }
                                         }
                                         if (elem.ID >= 0) this.AddElem(elem);

@@ -79,7 +79,7 @@ namespace Norbetra
         /// Metafile描用の座標変換クラス
         /// <para>MfTrans</para>
         /// </summary>
-        public TransFormer MfTaransFormer
+        public TransFormer MfTransFormer
         {
             get { return m_MfTrans; }
         }
@@ -338,10 +338,9 @@ namespace Norbetra
                         if (e.Nodes.Length > 0)
                         {
                             SB= new StringBuilder();
-                            int i, ii;
-                            ii = e.NodesCount();
-                            SB.Append(string.Format("node,{0}", ii));
-                            for (i = 0; i < ii; i++)
+                            int nodeCount = e.NodesCount();
+                            SB.Append(string.Format("node,{0}", nodeCount));
+                            for (int i = 0; i < nodeCount; i++)
                             {
                                 SB.Append(string.Format(",{0}", e.Nodes[i].ID));
                             }
@@ -431,7 +430,7 @@ namespace Norbetra
             m_Objects.Clear();
             StreamReader sr = new StreamReader(sFile, System.Text.Encoding.GetEncoding("Shift_JIS"));
 
-            int ab = 0;
+            int section = 0;
             int sub = 0;
             string strLine;
             NorbetraObject o = new NorbetraObject();
@@ -447,15 +446,15 @@ namespace Norbetra
                 string cmd = datas[0].Trim().ToLower();
                 if (cmd != "" && cmd[0] == '*') { continue; }
                 int cm = stcc.Int(cmd);
-                switch (ab)
+                switch (section)
                 {
                     case 0:
                         if (cmd != "data") { continue; }
-                        ab = 1;
+                        section = 1;
                         continue;
                     case 1:
-                        if (cmd == "end") { ab = 0; }
-                        if (cmd == "object") { ab = 2; }
+                        if (cmd == "end") { section = 0; }
+                        if (cmd == "object") { section = 2; }
                         switch (cm)
                         {
                             case 1: continue;
@@ -522,18 +521,18 @@ namespace Norbetra
                         if (cmd == "end")
                         {
                             o.EventResume();
-                            ab = 1;
+                            section = 1;
                         }
-                        if (cmd == "prop") { ab = 3; }
-                        if (cmd == "node") { ab = 4; }
+                        if (cmd == "prop") { section = 3; }
+                        if (cmd == "node") { section = 4; }
                         if (cmd == "elem")
                         {
                             e = Element.NullElement;
                             stcc.Int(datas[1]);
                             gp = 0;
-                            ab = 5;
+                            section = 5;
                         }
-                        if (cmd == "group") { ab = 11; }
+                        if (cmd == "group") { section = 11; }
                         switch (cm)
                         {
                             case 1:
@@ -588,7 +587,7 @@ namespace Norbetra
                             if (cm == 1) { p.InfoStr.Add(stcc.Str(datas[1]), stcc.Str(datas[2])); }
                             continue;
                         }
-                        if (cmd == "end") { ab = 2; continue; }
+                        if (cmd == "end") { section = 2; continue; }
                         if (cmd == "infodouble") { sub = 1; continue; }
                         if (cmd == "infoint") { sub = 2; continue; }
                         if (cmd == "infostr") { sub = 3; continue; }
@@ -602,7 +601,7 @@ namespace Norbetra
                         }
                         continue;
                     case 4:
-                        if (cmd == "end") { ab = 2; }
+                        if (cmd == "end") { section = 2; }
 
                         if (cm == 1)
                         {
@@ -618,17 +617,17 @@ namespace Norbetra
                         if (cmd == "end")
                         {
                             if (e != Element.NullElement) { o.AddElem(e); }
-                            ab = 2;
+                            section = 2;
                         }
                         if (cmd == "geopoint")
                         {
                             e.InitGeoPoint(stcc.Int(datas[1]));
                             gp = 0;
-                            ab = 6;
+                            section = 6;
                         }
-                        if (cmd == "infoint") { ab = 7; }
-                        if (cmd == "infodouble") { ab = 8; }
-                        if (cmd == "infostr") { ab = 9; }
+                        if (cmd == "infoint") { section = 7; }
+                        if (cmd == "infodouble") { section = 8; }
+                        if (cmd == "infostr") { section = 9; }
                         if (cmd == "node")
                         {
                             e.NodesInit(stcc.Int(datas[1]));
@@ -663,7 +662,7 @@ namespace Norbetra
                         if (cm == 2 && e != Element.NullElement) { e.SetID = stcc.Int(datas[1]); }
                         continue;
                     case 6:
-                        if (cmd == "end") { ab = 5; }
+                        if (cmd == "end") { section = 5; }
                         if (cm == 1)
                         {
                             e.GeoPoints[gp].X = stcc.Double(datas[1]);
@@ -673,15 +672,15 @@ namespace Norbetra
                         }
                         continue;
                     case 7:
-                        if (cmd == "end") { ab = 5; }
+                        if (cmd == "end") { section = 5; }
                         if (cm == 1) { e.InfoInt.Add(stcc.Str(datas[1]), stcc.Int(datas[2])); }
                         continue;
                     case 8:
-                        if (cmd == "end") { ab = 5; }
+                        if (cmd == "end") { section = 5; }
                         if (cm == 1) { e.InfoDouble.Add(stcc.Str(datas[1]), stcc.Double(datas[2])); }
                         continue;
                     case 9:
-                        if (cmd == "end") { ab = 5; }
+                        if (cmd == "end") { section = 5; }
                         if (cm == 1) { e.InfoStr.Add(stcc.Str(datas[1]), stcc.Str(datas[2])); }
                         continue;
                     case 11:
@@ -690,7 +689,7 @@ namespace Norbetra
                             if (cmd == "end") { sub = 0; }
                             if (cm == 1) { grp.ListLinkElemID.Add(stcc.Int(datas[1])); }
                         }
-                        else if (cmd == "end") { ab = 2; }
+                        else if (cmd == "end") { section = 2; }
                         else if (cmd == "listlinkelemid") { sub = 1; }
                         else if (cm == 1)
                         {
@@ -890,9 +889,9 @@ namespace Norbetra
                                                     case NorbetraElementLabelStyle.PropID: s = string.Format("{0}", el.Prop.ID); break;
                                                     case NorbetraElementLabelStyle.ElemID: s = string.Format("{0}", el.ID); break;
                                                 }
-                                                SizeF zj = g.MeasureString(s, m_Font);
-                                                n.X -= stcc.DevInt(zj.Width * m_ScaleVM, 2 * m_ScaleVM);
-                                                n.Y -= stcc.DevInt(zj.Height * m_ScaleVM, 2 * m_ScaleVM);
+                                                SizeF textSize = g.MeasureString(s, m_Font);
+                                                n.X -= stcc.DevInt(textSize.Width * m_ScaleVM, 2 * m_ScaleVM);
+                                                n.Y -= stcc.DevInt(textSize.Height * m_ScaleVM, 2 * m_ScaleVM);
                                                 gr.DrawString(s, m_Font, Brushes.White, n);
                                                 break;
                                         }
@@ -916,7 +915,7 @@ namespace Norbetra
                                         {
                                             case NorbetraNodeLabelStyle.NodeID: s = string.Format("{0}", nd.ID); break;
                                         }
-                                        SizeF zj = g.MeasureString(s, m_Font);
+                                        SizeF textSize = g.MeasureString(s, m_Font);
                                         if (o.NodeVisible)
                                         {
                                             gr.FillRectangle(b,
@@ -928,7 +927,7 @@ namespace Norbetra
                                         if (o.NodeLabelStyle != NorbetraNodeLabelStyle.Nothing)
                                         {
                                             n.X += 2 * m_ScaleVM;
-                                            n.Y -= zj.Height + 1 * m_ScaleVM;
+                                            n.Y -= textSize.Height + 1 * m_ScaleVM;
                                             gr.DrawString(s, m_Font, Brushes.White, n);
                                         }
                                     }
