@@ -9,8 +9,8 @@ internal static class stf{
 		return stf.L(vData, 10);
 	}
 
-	public static string L(object vData, int vLengh){
-		return stf.Fit(vData, vLengh, true);
+	public static string L(object vData, int vLength){
+		return stf.Fit(vData, vLength, true);
 	}
 
 	public static string R5(object vData){
@@ -21,52 +21,52 @@ internal static class stf{
 		return stf.R(vData, 10);
 	}
 
-	public static string R(object vData, int vLengh){
-		return stf.Fit(vData, vLengh, false);
+	public static string R(object vData, int vLength){
+		return stf.Fit(vData, vLength, false);
 	}
 
-	public static string Fit(object vData, int vLengh, bool vLeftSet){
+	public static string Fit(object vData, int vLength, bool vLeftSet){
 		string text = stcc.Str(vData);
 		if(vData is int){
 			text = string.Format("{0:0}", stcc.Int(vData));
 		}
 		else if(!(vData is string)&&stcc.IsNumeric(vData)){
-			int num = text.IndexOf('.');
-			int num2 = text.Length-num-1;
-			if(num<0||num2<=3){
+			int dotIndex = text.IndexOf('.');
+			int decimals = text.Length-dotIndex-1;
+			if(dotIndex<0||decimals<=3){
 				text = string.Format("{0:0.000}", stcc.Double(vData));
 			}
 		}
-		if(vLengh>=stStr.LengthSJis(text)){
+		if(vLength>=stStr.LengthSJis(text)){
 			if(vLeftSet){
-				return stStr.LeftSJis(stcc.StrPadRight(text, vLengh*2), vLengh);
+				return stStr.LeftSJis(stcc.StrPadRight(text, vLength*2), vLength);
 			}
-			text = stcc.StrPadLeft(text, vLengh*2);
-			return stStr.RightSJis(text, vLengh);
+			text = stcc.StrPadLeft(text, vLength*2);
+			return stStr.RightSJis(text, vLength);
 		}
 		else if(!(vData is string)&&stcc.IsNumeric(vData)){
-			double num3 = stcc.Double(vData);
-			if(stcc.Int64(num3)>=stcc.Int64(Math.Pow(10.0, stcc.Double(vLengh)))){
-				return string.Format("{0:E3}", num3);
+			double value = stcc.Double(vData);
+			if(stcc.Int64(value)>=stcc.Int64(Math.Pow(10.0, vLength))){
+				return string.Format("{0:E3}", value);
 			}
-			if(stcc.Int64(num3)<=stcc.Int64(-Math.Pow(10.0, stcc.Double(vLengh-1)))){
-				return string.Format("{0:E2}", num3);
+			if(stcc.Int64(value)<=stcc.Int64(-Math.Pow(10.0, vLength-1))){
+				return string.Format("{0:E2}", value);
 			}
-			if(Math.Abs(num3)<=0.01){
-				if(num3<0.0){
-					return string.Format("{0:E2}", num3);
+			if(Math.Abs(value)<=0.01){
+				if(value<0.0){
+					return string.Format("{0:E2}", value);
 				}
-				return string.Format("{0:E3}", num3);
+				return string.Format("{0:E3}", value);
 			}
 			else{
-				return stStr.LeftSJis(text, vLengh);
+				return stStr.LeftSJis(text, vLength);
 			}
 		}
 		else{
 			if(vLeftSet){
-				return stStr.LeftSJis(text, vLengh);
+				return stStr.LeftSJis(text, vLength);
 			}
-			return stStr.RightSJis(text, vLengh);
+			return stStr.RightSJis(text, vLength);
 		}
 	}
 }
