@@ -23,7 +23,7 @@ namespace Norbetra
 
 		void HoverImg_EnabledChanged(object sender, EventArgs e)
 		{
-			if (!Enabled && mImageOnDisabele != null)
+			if (!Enabled && mImageOnDisable != null)
 			{
 				this.ReDisp(2);
 			}
@@ -82,7 +82,7 @@ namespace Norbetra
 		Image mImage2;
 		Image mImage2OnHover;
 
-		Image mImageOnDisabele;
+		Image mImageOnDisable;
 
 
 
@@ -151,8 +151,8 @@ namespace Norbetra
 		[Description("無効化時に表示されるイメージ。")]
 		public Image ImageOnDisable
 		{
-			get { return this.mImageOnDisabele; }
-			set { this.mImageOnDisabele = value; }
+			get { return this.mImageOnDisable; }
+			set { this.mImageOnDisable = value; }
 		}
 
 
@@ -192,7 +192,7 @@ namespace Norbetra
 
 		protected override void OnPaint(PaintEventArgs pe)
 		{
-			if (Enabled || mImageOnDisabele != null)
+			if (Enabled || mImageOnDisable != null)
 			{
 				Graphics g = pe.Graphics;
 				switch (m_ImageType)
@@ -242,7 +242,7 @@ namespace Norbetra
 				}
 				if (m_State == 2)
 				{
-					g.DrawImage(mImageOnDisabele, 0, 0, mImageOnDisabele.Width, mImageOnDisabele.Height);
+					g.DrawImage(mImageOnDisable, 0, 0, mImageOnDisable.Width, mImageOnDisable.Height);
 				}
 				return;
 			}
