@@ -368,7 +368,7 @@ namespace Norbetra {
             this.CurrentCell = null;
 
             if (this.Columns[vCol] is DataGridViewCheckBoxColumn) {
-                this.Rows[vRow].Cells[vCol].Value = (bool)((stcc.Bool(vData) == true) ? (true) : (false));
+                this.Rows[vRow].Cells[vCol].Value = stcc.Bool(vData);
             } else {
                 this.Rows[vRow].Cells[vCol].Value = vData;
                 this.Rows[vRow].Cells[vCol].Style.Format = vFormat;
