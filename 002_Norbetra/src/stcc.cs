@@ -620,12 +620,12 @@ internal static class stcc
 			return "0";
 		}
 		System.Text.StringBuilder wkStr = new System.Text.StringBuilder();
-		String Str102 = Str(strIn);
+		String wkSrc = Str(strIn);
 
 		bool fugoF = false;
-		for (int i = 0; i < Str102.Length; i++)
+		for (int i = 0; i < wkSrc.Length; i++)
 		{
-			switch (Str102.Trim() [0 + i] )
+			switch (wkSrc.Trim()[i])
 			{
 				case ',':
 					//カンマ→外す
@@ -638,7 +638,7 @@ internal static class stcc
 						{
 							wkStr.Append('E');
 						}
-						wkStr.Append(Str102.Trim() [0 + i]);
+						wkStr.Append(wkSrc.Trim()[i]);
 					}
 					else
 					{
@@ -661,7 +661,7 @@ internal static class stcc
 					{
 						wkStr.Append('E');
 					}
-					wkStr.Append(Str102.Trim() [0 + i]);
+					wkStr.Append(wkSrc.Trim()[i]);
 					fugoF = false;
 					break;
 				case 'E':
@@ -691,18 +691,18 @@ internal static class stcc
 			return false;
 		}
 		System.Text.StringBuilder wkStr = new System.Text.StringBuilder();
-		string Str102 = Str(strIn);
+		string wkSrc = Str(strIn);
 
 		bool fugoF = false;
-		for (int i = 0; i < Str102.Length; i++) {
-			switch (Str102.Trim()[0 + i]) {
+		for (int i = 0; i < wkSrc.Length; i++) {
+			switch (wkSrc.Trim()[i]) {
 				case '+':
 				case '-':
 					if (i == 0 || fugoF == true) {
 						if (fugoF == true) {
 							wkStr.Append('E');
 						}
-						wkStr.Append(Str102.Trim()[0 + i]);
+						wkStr.Append(wkSrc.Trim()[i]);
 					} else {
 						return false;
 					}
@@ -722,7 +722,7 @@ internal static class stcc
 					if (fugoF == true) {
 						wkStr.Append('E');
 					}
-					wkStr.Append(Str102.Trim()[0 + i]);
+					wkStr.Append(wkSrc.Trim()[i]);
 					fugoF = false;
 					break;
 				case 'E':
