@@ -469,7 +469,7 @@ namespace Norbetra
 				m_NorbetraBox.PickElemEdit();
 				m_NorbetraBox.BuildEnko();
 
-				m_NorbetraBox.PickState = 0;
+				m_NorbetraBox.PickState = PickStates.NONE;
 
 				if (m_NorbetraBox.PickElement.GeoValues.Length < 12)
 				{
@@ -520,7 +520,7 @@ namespace Norbetra
 
 				m_NorbetraBox.PickElemEdit();
 				m_NorbetraBox.BuildEnko();
-				m_NorbetraBox.PickState = 0;
+				m_NorbetraBox.PickState = PickStates.NONE;
 
 				m_NorbetraBox.Data.Objects[stDll.EnkoLayer].AddElem(m_NorbetraBox.PickElement);
 			}

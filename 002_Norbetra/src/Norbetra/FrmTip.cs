@@ -787,7 +787,7 @@ namespace Norbetra
             }
             Point3d vPoint;
             double vLen = 0;
-            int vState = 0;
+            int vState = PickStates.NONE;
             vPoint = new Point3d();
             switch (this.m_NorbetraBox.PickElement.Type)
             {
@@ -811,7 +811,7 @@ namespace Norbetra
                             break;
                         case 2:
                             vLen = stcc.Double(this.dgvMain.GetCell(0, 1));
-                            vState = 0;
+                            vState = PickStates.NONE;
                             break;
                     }
 
@@ -1029,8 +1029,6 @@ namespace Norbetra
             {
                 return;
             }
-            int vState = 0;
-
 
             switch (this.m_NorbetraBox.PickElement.Type)
             {
@@ -1044,7 +1042,7 @@ namespace Norbetra
                     {
                         return;
                     }
-                    this.m_NorbetraBox.PickState = vState;
+                    this.m_NorbetraBox.PickState = PickStates.NONE;
                     break;
             }
 

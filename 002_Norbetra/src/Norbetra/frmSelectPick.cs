@@ -232,7 +232,7 @@ namespace Norbetra
 		#region btnCancel
 		void btnCancel_Click(object sender, EventArgs e)
 		{
-			m_NorbetraBox.PickState = 0;
+			m_NorbetraBox.PickState = PickStates.NONE;
 			m_NorbetraBox.EditMode = NorbetraEditMode.NotEdit;
 			m_NorbetraBox.PickElement = null;
 			m_NorbetraBox.PickElements = null;
