@@ -626,8 +626,8 @@ namespace Norbetra
 							this.dgvMain.SetCell(1, 1, stcc.StrNum(vPoint.Y, "0.00000"));
 							break;
 						case 2:
-							double vWidth = 0;
 							double vHeight = 0;
+							double vOffset = 0;
                             this.lblTitle.Text = stDll.gl(
 "titles_diagridlenght");
                             this.dgvMain.RowsNum = 2;
@@ -641,8 +641,8 @@ namespace Norbetra
 							if(m_NorbetraBox.PickElement.GeoValues.Length >= 5)
 							{
 								v1 = m_NorbetraBox.PickElement.GeoValues[0];
-								vWidth = m_NorbetraBox.PickElement.GeoValues[1];
-								vHeight = m_NorbetraBox.PickElement.GeoValues[2];
+								vHeight = m_NorbetraBox.PickElement.GeoValues[1];
+								vOffset = m_NorbetraBox.PickElement.GeoValues[2];
 								vInt1 = stcc.IntRound(m_NorbetraBox.PickElement.GeoValues[3]);
 								vInt2 = stcc.IntRound(m_NorbetraBox.PickElement.GeoValues[4]);
 							}
@@ -650,22 +650,22 @@ namespace Norbetra
                             if (!m_LoadFromElem)
                             {
                                 vPoint2 = this.m_NorbetraBox.Data.TransFormer.GetGlobalPoint(m_ClickPoint);
-                                vWidth = vPoint.Y - vPoint2.Y;
-                                if (vWidth < 0)
+                                vHeight = vPoint.Y - vPoint2.Y;
+                                if (vHeight < 0)
                                 {
-                                    vWidth = 0;
+                                    vHeight = 0;
                                 }
 
-                                vHeight = vPoint2.X - vPoint.X;
+                                vOffset = vPoint2.X - vPoint.X;
                             }
 
-							this.dgvMain.SetCell(0, 1, stcc.StrNum(vWidth, "0.00000"));
-							this.dgvMain.SetCell(1, 1, stcc.StrNum(vHeight, "0.00000"));
+							this.dgvMain.SetCell(0, 1, stcc.StrNum(vHeight, "0.00000"));
+							this.dgvMain.SetCell(1, 1, stcc.StrNum(vOffset, "0.00000"));
                             this.btnUpdate.Text = stDll.gl(
 "btn_kousin");
 							break;
 						case 3:
-							double vAng = 0; 
+							double vWidth = 0; 
 							double vSpc = 0; 
 							int vCnt = 2;
 							int vRnd = 2;
@@ -682,7 +682,7 @@ namespace Norbetra
                             }
                             if (m_NorbetraBox.PickElement.GeoValues.Length >= 5)
                             {
-                                vAng = m_NorbetraBox.PickElement.GeoValues[0];
+                                vWidth = m_NorbetraBox.PickElement.GeoValues[0];
                                 v2 = m_NorbetraBox.PickElement.GeoValues[1];
                                 vSpc = m_NorbetraBox.PickElement.GeoValues[2];
                                 vCnt = stcc.IntRound(m_NorbetraBox.PickElement.GeoValues[3]);
@@ -692,14 +692,14 @@ namespace Norbetra
                             if (!m_LoadFromElem)
                             {
                                 vPoint2 = this.m_NorbetraBox.Data.TransFormer.GetGlobalPoint(m_ClickPoint);
-                                vAng = vPoint2.X - vPoint.X - vSpc;
-                                if (vAng < 0)
+                                vWidth = vPoint2.X - vPoint.X - vSpc;
+                                if (vWidth < 0)
                                 {
-                                    vAng = 0;
+                                    vWidth = 0;
                                 }
                             }
 
-							this.dgvMain.SetCell(0, 1, stcc.StrNum(vAng, "0.00000"));
+							this.dgvMain.SetCell(0, 1, stcc.StrNum(vWidth, "0.00000"));
 							this.dgvMain.SetCell(1, 1, stcc.StrNum(vCnt, "0"));
 							this.dgvMain.SetCell(2, 1, stcc.StrNum(vRnd, "0"));
                             this.btnUpdate.Text = stDll.gl(
