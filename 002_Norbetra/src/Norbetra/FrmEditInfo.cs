@@ -189,7 +189,7 @@ namespace Norbetra
 			}
 
 			Point3d tCen = new Point3d();
-			double tArcDeg = 0;
+			double tRadius = 0;
 			switch (m_NorbetraBox.PickElement.Type)
 			{
 				case ElementType.GeoArc_2D:
@@ -208,7 +208,7 @@ namespace Norbetra
 						tCen.X = m_NorbetraBox.PickElement.GeoValues[0];
 						tCen.Y = m_NorbetraBox.PickElement.GeoValues[1];
 						tCen.Z = m_NorbetraBox.PickElement.GeoValues[2];
-						tArcDeg = m_NorbetraBox.PickElement.GeoValues[3];
+						tRadius = m_NorbetraBox.PickElement.GeoValues[3];
 					}
 					else
 					{
@@ -220,7 +220,7 @@ namespace Norbetra
 					dgvMain.SetCell(0, 1, m_NorbetraBox.PickElement.ID);
 					dgvMain.SetCell(1, 1, stcc.StrNum(tCen.X, "0.00000"));
 					dgvMain.SetCell(2, 1, stcc.StrNum(tCen.Y, "0.00000"));
-					dgvMain.SetCell(3, 1, stcc.StrNum(tArcDeg, "0.00000"));
+					dgvMain.SetCell(3, 1, stcc.StrNum(tRadius, "0.00000"));
 					dgvMain.SetCell(4, 1, stcc.StrNum(m_NorbetraBox.PickElement.GetInfoInt("SLINFO"), "0"));
 					dgvMain.SetCell(5, 1, m_NorbetraBox.PickElement.GetInfoStr("TITLE"));
 					dgvMain.SetCell(6, 1, stcc.StrNum(m_NorbetraBox.PickElement.GetInfoInt("JORYU_FLG") - 1, "0"));
@@ -230,7 +230,7 @@ namespace Norbetra
 				case ElementType.GeoDiaGrid:
 					double tWidth=0;
 					double tHeight=0;
-					double tAngle=0;
+					double tOffset=0;
 					int tCountSide = 2;
 					int tCountCenter = 2;
 					dgvMain.RowsNum = 8;
@@ -260,7 +260,7 @@ namespace Norbetra
 					{
 						tWidth = m_NorbetraBox.PickElement.GeoValues[0];
 						tHeight = m_NorbetraBox.PickElement.GeoValues[1];
-						tAngle = m_NorbetraBox.PickElement.GeoValues[2];
+						tOffset = m_NorbetraBox.PickElement.GeoValues[2];
 						tCountSide = stcc.IntRound(m_NorbetraBox.PickElement.GeoValues[3]);
 						tCountCenter = stcc.IntRound(m_NorbetraBox.PickElement.GeoValues[4]);
 					}
@@ -270,7 +270,7 @@ namespace Norbetra
 					dgvMain.SetCell(2, 1, stcc.StrNum(tCen.Y, "0.00000"));
 					dgvMain.SetCell(3, 1, stcc.StrNum(tWidth, "0.00000"));
 					dgvMain.SetCell(4, 1, stcc.StrNum(tHeight, "0.00000"));
-					dgvMain.SetCell(5, 1, stcc.StrNum(tAngle, "0.00000"));
+					dgvMain.SetCell(5, 1, stcc.StrNum(tOffset, "0.00000"));
 					dgvMain.SetCell(6, 1, stcc.StrNum(tCountSide, "0"));
 					dgvMain.SetCell(7, 1, stcc.StrNum(tCountCenter, "0"));
 					pnlNode.Visible = false;
@@ -342,7 +342,7 @@ namespace Norbetra
 				return;
 			}
 			Point3d tCen = new Point3d();
-			double tArcDeg = 0;
+			double tRadius = 0;
 			switch (m_NorbetraBox.PickElement.Type)
 			{
 				case ElementType.GeoArc_2D:
@@ -351,13 +351,13 @@ namespace Norbetra
 						tCen.X = m_NorbetraBox.PickElement.GeoValues[0];
 						tCen.Y = m_NorbetraBox.PickElement.GeoValues[1];
 						tCen.Z = m_NorbetraBox.PickElement.GeoValues[2];
-                        tArcDeg = m_NorbetraBox.PickElement.GeoValues[3];
+                        tRadius = m_NorbetraBox.PickElement.GeoValues[3];
 					}
 
 
 					tCen.X = stcc.Double(dgvMain.GetCell(1, 1));
 					tCen.Y = stcc.Double(dgvMain.GetCell(2, 1));
-					tArcDeg = stcc.Double(dgvMain.GetCell(3, 1));
+					tRadius = stcc.Double(dgvMain.GetCell(3, 1));
 					if (m_NorbetraBox.PickElement.GeoValues.Length <4)
 					{
 						m_NorbetraBox.PickElement.InitGeoValue(4);
@@ -367,7 +367,7 @@ namespace Norbetra
 					m_NorbetraBox.PickElement.GeoValues[0] = tCen.X;
 					m_NorbetraBox.PickElement.GeoValues[1] = tCen.Y;
 					m_NorbetraBox.PickElement.GeoValues[2] = 0;
-					m_NorbetraBox.PickElement.GeoValues[3] = tArcDeg;
+					m_NorbetraBox.PickElement.GeoValues[3] = tRadius;
 
 					m_NorbetraBox.PickElement.SetInfoInt("SLINFO", stcc.Int(dgvMain.GetCell(4, 1)));
 					m_NorbetraBox.PickElement.SetInfoStr("TITLE", stcc.Str(dgvMain.GetCell(5, 1)));
