@@ -498,8 +498,7 @@ namespace Norbetra
                     switch (this.m_PickState)
                     {
                         case 1:
-                            this.lblTitle.Text = stDll.gl(
-"titles_originzahyou");
+                            this.lblTitle.Text = stDll.gl("titles_originzahyou");
                             this.dgvMain.RowsNum = 2;
                             this.dgvMain.SetCell(0, 0, stDll.gl("titles_X"));
                             this.dgvMain.SetCell(1, 0, stDll.gl("titles_Y"));
@@ -519,8 +518,7 @@ namespace Norbetra
                             this.dgvMain.SetCell(1, 1, stcc.StrNum(vPoint.Y, "0.00000"));
                             break;
                         case 2:
-                            this.lblTitle.Text = stDll.gl(
-"arc_kakudo");
+                            this.lblTitle.Text = stDll.gl("arc_kakudo");
                             this.dgvMain.RowsNum = 1;
                             this.dgvMain.SetCell(0, 0, stDll.gl("radius"));
                             if (this.m_LoadFromElem && this.m_NorbetraBox.PickElement.GeoValues.Length >= 4)
@@ -536,8 +534,7 @@ namespace Norbetra
                             this.dgvMain.SetCell(0, 1, stcc.StrNum(vlength, "0.00000"));
                             break;
                     }
-                    this.btnUpdate.Text = stDll.gl(
-"btn_kousin");
+                    this.btnUpdate.Text = stDll.gl("btn_kousin");
                     break;
 
 				case ElementType.GeoPolygon:
@@ -546,8 +543,7 @@ namespace Norbetra
                     {
                         case 0:
 						case 1:
-                            this.lblTitle.Text = stDll.gl(
-"titles_shiteizahyou");
+                            this.lblTitle.Text = stDll.gl("titles_shiteizahyou");
 							this.dgvMain.RowsNum = 2;
                             this.dgvMain.SetCell(0, 0, stDll.gl("titles_X"));
                             this.dgvMain.SetCell(1, 0, stDll.gl("titles_Y"));
@@ -563,24 +559,19 @@ namespace Norbetra
 							this.dgvMain.SetCell(0, 1, stcc.StrNum(vPoint.X, "0.00000"));
 							this.dgvMain.SetCell(1, 1, stcc.StrNum(vPoint.Y, "0.00000"));
 
-                            this.btnUpdate.Text = stDll.gl(
-"btn_kousin");
+                            this.btnUpdate.Text = stDll.gl("btn_kousin");
                             this.btnDel.Visible = true;
 							break;
 						case 2:
 							if (this.m_NorbetraBox.PickIndex < 0 || this.m_NorbetraBox.PickIndex >= this.m_NorbetraBox.PickElement.GeoPoints.Length)
 							{
-                                this.lblTitle.Text = stDll.gl(
-"titles_add_nyuuryoku");
-                                this.btnUpdate.Text = stDll.gl(
-"btn_add");
+                                this.lblTitle.Text = stDll.gl("titles_add_nyuuryoku");
+                                this.btnUpdate.Text = stDll.gl("btn_add");
 							}
 							else
 							{
-                                this.lblTitle.Text = stDll.gl(
-"titles_insert_nyuuryoku");
-                                this.btnUpdate.Text = stDll.gl(
-"btn_insert");
+                                this.lblTitle.Text = stDll.gl("titles_insert_nyuuryoku");
+                                this.btnUpdate.Text = stDll.gl("btn_insert");
 							}
 							this.dgvMain.RowsNum = 2;
                             this.dgvMain.SetCell(0, 0, stDll.gl("titles_X"));
@@ -605,10 +596,8 @@ namespace Norbetra
                     {
                         case 0:
                         case 1:
-                            this.lblTitle.Text = stDll.gl(
-"titles_shiteizahyou");
-                            this.btnUpdate.Text = stDll.gl(
-"btn_kousin");
+                            this.lblTitle.Text = stDll.gl("titles_shiteizahyou");
+                            this.btnUpdate.Text = stDll.gl("btn_kousin");
                             this.dgvMain.RowsNum = 2;
                             this.dgvMain.SetCell(0, 0, stDll.gl("titles_X"));
                             this.dgvMain.SetCell(1, 0, stDll.gl("titles_Y"));
@@ -628,8 +617,7 @@ namespace Norbetra
 						case 2:
 							double vHeight = 0;
 							double vOffset = 0;
-                            this.lblTitle.Text = stDll.gl(
-"titles_diagridlenght");
+                            this.lblTitle.Text = stDll.gl("titles_diagridlenght");
                             this.dgvMain.RowsNum = 2;
                             this.dgvMain.SetCell(0, 0, stDll.gl("width"));
                             this.dgvMain.SetCell(1, 0, stDll.gl("hight"));
@@ -661,16 +649,14 @@ namespace Norbetra
 
 							this.dgvMain.SetCell(0, 1, stcc.StrNum(vHeight, "0.00000"));
 							this.dgvMain.SetCell(1, 1, stcc.StrNum(vOffset, "0.00000"));
-                            this.btnUpdate.Text = stDll.gl(
-"btn_kousin");
+                            this.btnUpdate.Text = stDll.gl("btn_kousin");
 							break;
 						case 3:
 							double vWidth = 0; 
 							double vSpc = 0; 
 							int vCnt = 2;
 							int vRnd = 2;
-                            this.lblTitle.Text = stDll.gl(
-"titles_runout");
+                            this.lblTitle.Text = stDll.gl("titles_runout");
                             this.dgvMain.RowsNum = 3;
                             this.dgvMain.SetCell(0, 0, stDll.gl("runouthight"));
                             this.dgvMain.SetCell(1, 0, stDll.gl("titles_rowcnt"));
@@ -702,15 +688,13 @@ namespace Norbetra
 							this.dgvMain.SetCell(0, 1, stcc.StrNum(vWidth, "0.00000"));
 							this.dgvMain.SetCell(1, 1, stcc.StrNum(vCnt, "0"));
 							this.dgvMain.SetCell(2, 1, stcc.StrNum(vRnd, "0"));
-                            this.btnUpdate.Text = stDll.gl(
-"btn_kousin");
+                            this.btnUpdate.Text = stDll.gl("btn_kousin");
 							break;
 						case 4:
 						case 5:
 							int vCntNum = 2;
 							int vRndNum = 2;
-                            this.lblTitle.Text = stDll.gl(
-"titles_originzahyou");
+                            this.lblTitle.Text = stDll.gl("titles_originzahyou");
                             this.dgvMain.RowsNum = 2;
                             this.dgvMain.SetCell(0, 0, stDll.gl("titles_rowcnt"));
                             this.dgvMain.SetCell(1, 0, stDll.gl("titles_rowrnd"));
@@ -730,8 +714,7 @@ namespace Norbetra
 
 							this.dgvMain.SetCell(0, 1, stcc.StrNum(vCntNum, "0"));
 							this.dgvMain.SetCell(1, 1, stcc.StrNum(vRndNum, "0"));
-                            this.btnUpdate.Text = stDll.gl(
-"btn_kousin");
+                            this.btnUpdate.Text = stDll.gl("btn_kousin");
 
                             if (m_PickState == 5)
                             {
