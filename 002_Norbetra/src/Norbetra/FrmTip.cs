@@ -498,8 +498,7 @@ namespace Norbetra
                     switch (this.m_PickState)
                     {
                         case 1:
-                            this.lblTitle.Text = stDll.gl(
-"titles_originzahyou");
+                            this.lblTitle.Text = stDll.gl("titles_originzahyou");
                             this.dgvMain.RowsNum = 2;
                             this.dgvMain.SetCell(0, 0, stDll.gl("titles_X"));
                             this.dgvMain.SetCell(1, 0, stDll.gl("titles_Y"));
@@ -519,8 +518,7 @@ namespace Norbetra
                             this.dgvMain.SetCell(1, 1, stcc.StrNum(vPoint.Y, "0.00000"));
                             break;
                         case 2:
-                            this.lblTitle.Text = stDll.gl(
-"arc_kakudo");
+                            this.lblTitle.Text = stDll.gl("arc_kakudo");
                             this.dgvMain.RowsNum = 1;
                             this.dgvMain.SetCell(0, 0, stDll.gl("radius"));
                             if (this.m_LoadFromElem && this.m_NorbetraBox.PickElement.GeoValues.Length >= 4)
@@ -536,8 +534,7 @@ namespace Norbetra
                             this.dgvMain.SetCell(0, 1, stcc.StrNum(vlength, "0.00000"));
                             break;
                     }
-                    this.btnUpdate.Text = stDll.gl(
-"btn_kousin");
+                    this.btnUpdate.Text = stDll.gl("btn_kousin");
                     break;
 
 				case ElementType.GeoPolygon:
@@ -546,8 +543,7 @@ namespace Norbetra
                     {
                         case 0:
 						case 1:
-                            this.lblTitle.Text = stDll.gl(
-"titles_shiteizahyou");
+                            this.lblTitle.Text = stDll.gl("titles_shiteizahyou");
 							this.dgvMain.RowsNum = 2;
                             this.dgvMain.SetCell(0, 0, stDll.gl("titles_X"));
                             this.dgvMain.SetCell(1, 0, stDll.gl("titles_Y"));
@@ -563,24 +559,19 @@ namespace Norbetra
 							this.dgvMain.SetCell(0, 1, stcc.StrNum(vPoint.X, "0.00000"));
 							this.dgvMain.SetCell(1, 1, stcc.StrNum(vPoint.Y, "0.00000"));
 
-                            this.btnUpdate.Text = stDll.gl(
-"btn_kousin");
+                            this.btnUpdate.Text = stDll.gl("btn_kousin");
                             this.btnDel.Visible = true;
 							break;
 						case 2:
 							if (this.m_NorbetraBox.PickIndex < 0 || this.m_NorbetraBox.PickIndex >= this.m_NorbetraBox.PickElement.GeoPoints.Length)
 							{
-                                this.lblTitle.Text = stDll.gl(
-"titles_add_nyuuryoku");
-                                this.btnUpdate.Text = stDll.gl(
-"btn_add");
+                                this.lblTitle.Text = stDll.gl("titles_add_nyuuryoku");
+                                this.btnUpdate.Text = stDll.gl("btn_add");
 							}
 							else
 							{
-                                this.lblTitle.Text = stDll.gl(
-"titles_insert_nyuuryoku");
-                                this.btnUpdate.Text = stDll.gl(
-"btn_insert");
+                                this.lblTitle.Text = stDll.gl("titles_insert_nyuuryoku");
+                                this.btnUpdate.Text = stDll.gl("btn_insert");
 							}
 							this.dgvMain.RowsNum = 2;
                             this.dgvMain.SetCell(0, 0, stDll.gl("titles_X"));
@@ -605,10 +596,8 @@ namespace Norbetra
                     {
                         case 0:
                         case 1:
-                            this.lblTitle.Text = stDll.gl(
-"titles_shiteizahyou");
-                            this.btnUpdate.Text = stDll.gl(
-"btn_kousin");
+                            this.lblTitle.Text = stDll.gl("titles_shiteizahyou");
+                            this.btnUpdate.Text = stDll.gl("btn_kousin");
                             this.dgvMain.RowsNum = 2;
                             this.dgvMain.SetCell(0, 0, stDll.gl("titles_X"));
                             this.dgvMain.SetCell(1, 0, stDll.gl("titles_Y"));
@@ -626,10 +615,9 @@ namespace Norbetra
 							this.dgvMain.SetCell(1, 1, stcc.StrNum(vPoint.Y, "0.00000"));
 							break;
 						case 2:
-							double vWidth = 0;
 							double vHeight = 0;
-                            this.lblTitle.Text = stDll.gl(
-"titles_diagridlenght");
+							double vOffset = 0;
+                            this.lblTitle.Text = stDll.gl("titles_diagridlenght");
                             this.dgvMain.RowsNum = 2;
                             this.dgvMain.SetCell(0, 0, stDll.gl("width"));
                             this.dgvMain.SetCell(1, 0, stDll.gl("hight"));
@@ -641,8 +629,8 @@ namespace Norbetra
 							if(m_NorbetraBox.PickElement.GeoValues.Length >= 5)
 							{
 								v1 = m_NorbetraBox.PickElement.GeoValues[0];
-								vWidth = m_NorbetraBox.PickElement.GeoValues[1];
-								vHeight = m_NorbetraBox.PickElement.GeoValues[2];
+								vHeight = m_NorbetraBox.PickElement.GeoValues[1];
+								vOffset = m_NorbetraBox.PickElement.GeoValues[2];
 								vInt1 = stcc.IntRound(m_NorbetraBox.PickElement.GeoValues[3]);
 								vInt2 = stcc.IntRound(m_NorbetraBox.PickElement.GeoValues[4]);
 							}
@@ -650,27 +638,25 @@ namespace Norbetra
                             if (!m_LoadFromElem)
                             {
                                 vPoint2 = this.m_NorbetraBox.Data.TransFormer.GetGlobalPoint(m_ClickPoint);
-                                vWidth = vPoint.Y - vPoint2.Y;
-                                if (vWidth < 0)
+                                vHeight = vPoint.Y - vPoint2.Y;
+                                if (vHeight < 0)
                                 {
-                                    vWidth = 0;
+                                    vHeight = 0;
                                 }
 
-                                vHeight = vPoint2.X - vPoint.X;
+                                vOffset = vPoint2.X - vPoint.X;
                             }
 
-							this.dgvMain.SetCell(0, 1, stcc.StrNum(vWidth, "0.00000"));
-							this.dgvMain.SetCell(1, 1, stcc.StrNum(vHeight, "0.00000"));
-                            this.btnUpdate.Text = stDll.gl(
-"btn_kousin");
+							this.dgvMain.SetCell(0, 1, stcc.StrNum(vHeight, "0.00000"));
+							this.dgvMain.SetCell(1, 1, stcc.StrNum(vOffset, "0.00000"));
+                            this.btnUpdate.Text = stDll.gl("btn_kousin");
 							break;
 						case 3:
-							double vAng = 0; 
+							double vWidth = 0; 
 							double vSpc = 0; 
 							int vCnt = 2;
 							int vRnd = 2;
-                            this.lblTitle.Text = stDll.gl(
-"titles_runout");
+                            this.lblTitle.Text = stDll.gl("titles_runout");
                             this.dgvMain.RowsNum = 3;
                             this.dgvMain.SetCell(0, 0, stDll.gl("runouthight"));
                             this.dgvMain.SetCell(1, 0, stDll.gl("titles_rowcnt"));
@@ -682,7 +668,7 @@ namespace Norbetra
                             }
                             if (m_NorbetraBox.PickElement.GeoValues.Length >= 5)
                             {
-                                vAng = m_NorbetraBox.PickElement.GeoValues[0];
+                                vWidth = m_NorbetraBox.PickElement.GeoValues[0];
                                 v2 = m_NorbetraBox.PickElement.GeoValues[1];
                                 vSpc = m_NorbetraBox.PickElement.GeoValues[2];
                                 vCnt = stcc.IntRound(m_NorbetraBox.PickElement.GeoValues[3]);
@@ -692,25 +678,23 @@ namespace Norbetra
                             if (!m_LoadFromElem)
                             {
                                 vPoint2 = this.m_NorbetraBox.Data.TransFormer.GetGlobalPoint(m_ClickPoint);
-                                vAng = vPoint2.X - vPoint.X - vSpc;
-                                if (vAng < 0)
+                                vWidth = vPoint2.X - vPoint.X - vSpc;
+                                if (vWidth < 0)
                                 {
-                                    vAng = 0;
+                                    vWidth = 0;
                                 }
                             }
 
-							this.dgvMain.SetCell(0, 1, stcc.StrNum(vAng, "0.00000"));
+							this.dgvMain.SetCell(0, 1, stcc.StrNum(vWidth, "0.00000"));
 							this.dgvMain.SetCell(1, 1, stcc.StrNum(vCnt, "0"));
 							this.dgvMain.SetCell(2, 1, stcc.StrNum(vRnd, "0"));
-                            this.btnUpdate.Text = stDll.gl(
-"btn_kousin");
+                            this.btnUpdate.Text = stDll.gl("btn_kousin");
 							break;
 						case 4:
 						case 5:
 							int vCntNum = 2;
 							int vRndNum = 2;
-                            this.lblTitle.Text = stDll.gl(
-"titles_originzahyou");
+                            this.lblTitle.Text = stDll.gl("titles_originzahyou");
                             this.dgvMain.RowsNum = 2;
                             this.dgvMain.SetCell(0, 0, stDll.gl("titles_rowcnt"));
                             this.dgvMain.SetCell(1, 0, stDll.gl("titles_rowrnd"));
@@ -730,8 +714,7 @@ namespace Norbetra
 
 							this.dgvMain.SetCell(0, 1, stcc.StrNum(vCntNum, "0"));
 							this.dgvMain.SetCell(1, 1, stcc.StrNum(vRndNum, "0"));
-                            this.btnUpdate.Text = stDll.gl(
-"btn_kousin");
+                            this.btnUpdate.Text = stDll.gl("btn_kousin");
 
                             if (m_PickState == 5)
                             {
@@ -787,7 +770,7 @@ namespace Norbetra
             }
             Point3d vPoint;
             double vLen = 0;
-            int vState = 0;
+            int vState = PickStates.NONE;
             vPoint = new Point3d();
             switch (this.m_NorbetraBox.PickElement.Type)
             {
@@ -811,7 +794,7 @@ namespace Norbetra
                             break;
                         case 2:
                             vLen = stcc.Double(this.dgvMain.GetCell(0, 1));
-                            vState = 0;
+                            vState = PickStates.NONE;
                             break;
                     }
 
@@ -1029,8 +1012,6 @@ namespace Norbetra
             {
                 return;
             }
-            int vState = 0;
-
 
             switch (this.m_NorbetraBox.PickElement.Type)
             {
@@ -1044,7 +1025,7 @@ namespace Norbetra
                     {
                         return;
                     }
-                    this.m_NorbetraBox.PickState = vState;
+                    this.m_NorbetraBox.PickState = PickStates.NONE;
                     break;
             }
 
