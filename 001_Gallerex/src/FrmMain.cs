@@ -635,7 +635,7 @@ namespace Gallerex
         private void toolStripStableSetting_Click(object sender, EventArgs e)
         {
             double wp_old = norbetraMain.Data.wpress_wp;
-            norbetraMain.ShowSatbleStting();
+            norbetraMain.ShowStableSetting();
             if (!stcc.Compare(norbetraMain.Data.wpress_wp, "=", wp_old) && norbetraMain.Data.spg_file != "")
             {
                 if (MessageBox.Show(this, stApp.gl("frmmain_m_16"), stApp.gl("frmmain_m_16_tit"), MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.Cancel)
@@ -2712,8 +2712,8 @@ namespace Gallerex
             this.norbetraMain.Location = new System.Drawing.Point(0, 0);
             this.norbetraMain.MessageControl = null;
             this.norbetraMain.MinimumSize = new System.Drawing.Size(102, 102);
-            this.norbetraMain.MoudePoint1 = new System.Drawing.Point(0, 0);
-            this.norbetraMain.MoudePoint2 = new System.Drawing.Point(0, 0);
+            this.norbetraMain.MousePoint1 = new System.Drawing.Point(0, 0);
+            this.norbetraMain.MousePoint2 = new System.Drawing.Point(0, 0);
             this.norbetraMain.MouseMode = NorbetraMouseMode.Free;
             this.norbetraMain.Name = "norbetraMain";
             this.norbetraMain.PickElement = null;

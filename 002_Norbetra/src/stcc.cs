@@ -8,13 +8,13 @@ internal static class stcc
 	/// <summary>
 	/// 負の値ならば、０を返す。
 	/// </summary>
-	/// <param name="v_vaule"></param>
+	/// <param name="v_value"></param>
 	/// <returns></returns>
-	public static int AdjPlus(int v_vaule)
+	public static int AdjPlus(int v_value)
 	{
-		if (0 <= v_vaule)
+		if (0 <= v_value)
 		{
-			return v_vaule;
+			return v_value;
 		}
 		else
 		{
@@ -519,10 +519,6 @@ internal static class stcc
 	/// Object型を数値として指定書式で編集した文字列に変換して返す。
 	/// </summary>
 	public static String StrNum(object vVal, string vFrm)
-	{
-		return StrNum(vVal, 0, vFrm);
-	}
-	public static String StrNum(object vVal, string vFrm, bool vFlg)
 	{
 		return StrNum(vVal, 0, vFrm);
 	}

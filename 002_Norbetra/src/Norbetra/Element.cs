@@ -303,11 +303,6 @@ namespace Norbetra
             }
         }
 
-        public int GetInfoInt(string vKey, int vDefault)
-        {
-            return m_InfoInt.ContainsKey(vKey) ? GetInfoInt(vKey) : vDefault;
-        }
-
         /// <summary>
         /// 整型信息赋值
         /// </summary>
@@ -340,11 +335,6 @@ namespace Norbetra
             {
                 return 0.0;
             }
-        }
-
-        public double GetInfoDouble(string vKey, double vDefault)
-        {
-            return m_InfoDouble.ContainsKey(vKey) ? GetInfoDouble(vKey) : vDefault;
         }
 
         /// <summary>

@@ -217,14 +217,14 @@ namespace Norbetra
             switch (vPickLast)
             {
                 case (1):   // 中心座標
-                    P1 = m_NorbetraBox.Data.TransFormer.GetGlobalPoint(m_NorbetraBox.MoudePoint1);
+                    P1 = m_NorbetraBox.Data.TransFormer.GetGlobalPoint(m_NorbetraBox.MousePoint1);
 
                     txtCenterX.Text = stcc.StrNum(P1.X, "0.00000");
                     txtCenterY.Text = stcc.StrNum(P1.Y, "0.00000");
                     break;
                 case (2):   // 半径
-                    P1 = m_NorbetraBox.Data.TransFormer.GetGlobalPoint(m_NorbetraBox.MoudePoint1);
-                    P2 = m_NorbetraBox.Data.TransFormer.GetGlobalPoint(m_NorbetraBox.MoudePoint2);
+                    P1 = m_NorbetraBox.Data.TransFormer.GetGlobalPoint(m_NorbetraBox.MousePoint1);
+                    P2 = m_NorbetraBox.Data.TransFormer.GetGlobalPoint(m_NorbetraBox.MousePoint2);
                     d = stDraw.GetLength(P1, P2);
 
                     txtRadius.Text = stcc.StrNum(d, "0.00000");
@@ -280,7 +280,7 @@ namespace Norbetra
             P1.X = stcc.Double(txtCenterX.Text);
             P1.Y = stcc.Double(txtCenterY.Text);
             P1.Z = 0;
-            m_NorbetraBox.MoudePoint1 = m_NorbetraBox.Data.TransFormer.GetViewPoint(P1);
+            m_NorbetraBox.MousePoint1 = m_NorbetraBox.Data.TransFormer.GetViewPoint(P1);
 
             vRadius = stcc.Double(txtRadius.Text);
 

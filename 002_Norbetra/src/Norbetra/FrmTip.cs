@@ -527,7 +527,7 @@ namespace Norbetra
                             }
                             else
                             {
-                                vPoint = this.m_NorbetraBox.Data.TransFormer.GetGlobalPoint(this.m_NorbetraBox.MoudePoint1);
+                                vPoint = this.m_NorbetraBox.Data.TransFormer.GetGlobalPoint(this.m_NorbetraBox.MousePoint1);
                                 vPoint2 = this.m_NorbetraBox.Data.TransFormer.GetGlobalPoint(this.m_ClickPoint);
                                 vlength = stDraw.GetLength(vPoint, vPoint2);
                             }

@@ -558,7 +558,7 @@ namespace Norbetra
 		/// <summary>
 		/// マウスカーソルのポイントを格納するプロパティ１
 		/// </summary>
-		public Point MoudePoint1
+		public Point MousePoint1
 		{
 			get {
 				return m_mouse1;
@@ -571,7 +571,7 @@ namespace Norbetra
 		/// <summary>
 		/// マウスカーソルのポイントを格納するプロパティ２
 		/// </summary>
-		public Point MoudePoint2
+		public Point MousePoint2
 		{
 			get {
 				return m_mouse2;
@@ -3998,8 +3998,8 @@ namespace Norbetra
 
 				// 他のメソッドを使用できないようにモード解除
 				MouseMode = NorbetraMouseMode.Free;
-				MoudePoint1 = Point.Empty;
-				MoudePoint2 = Point.Empty;
+				MousePoint1 = Point.Empty;
+				MousePoint2 = Point.Empty;
 
 				PickElementType = vElemType;
 			}
@@ -4148,7 +4148,7 @@ namespace Norbetra
 		/// <summary>
 		/// 安定計算情報を表示する
 		/// </summary>
-		public void ShowSatbleStting()
+		public void ShowStableSetting()
 		{
 			EditMode = NorbetraEditMode.NotEdit;
 
@@ -4261,8 +4261,8 @@ namespace Norbetra
 
 				// 他のメソッドを使用できないようにモード解除
 				MouseMode = NorbetraMouseMode.Free;
-				MoudePoint1 = Point.Empty;
-				MoudePoint2 = Point.Empty;
+				MousePoint1 = Point.Empty;
+				MousePoint2 = Point.Empty;
 
 				PickState = PickStates.NONE;
 				PickIndex = 0;

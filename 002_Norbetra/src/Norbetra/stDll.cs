@@ -17,9 +17,9 @@ namespace Norbetra
         public static int Grid_NY_def = 10;
         public static float MetafileWidth = 102400;
 
-        public static string gl(string v_key, string v_def = null, int v_len = -1, bool v_adj = true)
+        public static string gl(string v_key)
         {
-            if (!glbl.ContainsKey(v_key.ToLower().Trim())) return v_def ?? "";
+            if (!glbl.ContainsKey(v_key.ToLower().Trim())) return "";
             string v_cap = glbl[v_key.ToLower().Trim()];
             while (v_cap.EndsWith("\n") || v_cap.EndsWith("\r"))
             {
