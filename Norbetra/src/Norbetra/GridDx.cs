@@ -100,8 +100,8 @@ namespace Norbetra {
         /// </summary>
         [Description("自動行追加機能で行が追加された後に発生します。"), Category("動作"), Browsable(true)]
         public event DataGridViewRowEventHandler AutoNewRowMade {
-            add { this.m_AutoNewRowMade = this.m_AutoNewRowMade + value; }
-            remove { this.m_AutoNewRowMade = this.m_AutoNewRowMade - value; }
+            add { this.m_AutoNewRowMade += value; }
+            remove { this.m_AutoNewRowMade -= value; }
         }
 
         /// <summary>
@@ -109,8 +109,8 @@ namespace Norbetra {
         /// </summary>
         [Description("Enterキーが押された場合に発生します。"), Category("動作"), Browsable(true)]
         public event System.ComponentModel.CancelEventHandler EnterKeyDown {
-            add { this.m_EnterKeyDown = this.m_EnterKeyDown + value; }
-            remove { this.m_EnterKeyDown = this.m_EnterKeyDown - value; }
+            add { this.m_EnterKeyDown += value; }
+            remove { this.m_EnterKeyDown -= value; }
         }
 
 
