@@ -603,7 +603,7 @@ namespace Norbetra
             //-------------------------
             // 図形を抽出しない状態に戻す
             //-------------------------
-            m_NorbetraBox.PickState = 0;
+            m_NorbetraBox.PickState = PickStates.NONE;
             m_NorbetraBox.PickElement = null;
             m_NorbetraBox.Invalidate();
         }

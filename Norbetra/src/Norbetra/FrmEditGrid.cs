@@ -524,7 +524,7 @@ namespace Norbetra
 					this.m_NorbetraBox.PickElement.SetInfoInt("IU", this.rdoIU1.Checked ? 1 : 2);
 					this.m_NorbetraBox.PickElement.SetInfoInt("ARC", this.checkBox_Arc.Checked ? 1 : 0);
 					this.m_NorbetraBox.PickElemEdit();
-					this.m_NorbetraBox.PickState = 0;
+					this.m_NorbetraBox.PickState = PickStates.NONE;
 				}
 				this.m_NorbetraBox.Invalidate();
 				this.m_Update = true;
@@ -764,7 +764,7 @@ namespace Norbetra
 												this.m_NorbetraBox.PickElement.SetInfoInt("ENKO_NO_Y", ensekiY);
 												this.m_NorbetraBox.PickElemEdit();
 												this.m_NorbetraBox.BuildEnko();
-												this.m_NorbetraBox.PickState = 0;
+												this.m_NorbetraBox.PickState = PickStates.NONE;
 												this.m_NorbetraBox.Data.Objects[stDll.EnkoLayer].AddElem(this.m_NorbetraBox.PickElement);
 											}
 										}
